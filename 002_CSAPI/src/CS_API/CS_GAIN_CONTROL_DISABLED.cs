@@ -1,0 +1,14 @@
+namespace CS_API {
+
+/// <summary>
+/// Only value 0 means gain control is active.
+/// </summary>
+public enum CS_GAIN_CONTROL_DISABLED {
+  GAIN_CONTROL_RUNNING,
+  DISABLED_LIGHT_SWITCHED_OFF_INTERNALLY,
+  DISABLED_LIGHT_SWITCHED_OFF_EXTERNALLY,
+  DISABLED_BY_GAIN_CONTROL_CONDITION,
+  NO_REFERENCES_SET
+}
+
+}

@@ -1,0 +1,13 @@
+namespace CS_API {
+
+/// <summary>
+/// Each step doubles the length: 32 times 2^n pixels.
+/// </summary>
+public enum CS_INTERNAL_LB_ROI_LENGTH {
+  INTERNAL_LIGHT_BARRIER_ROI_LENGTH_32P,
+  INTERNAL_LIGHT_BARRIER_ROI_LENGTH_64P,
+  INTERNAL_LIGHT_BARRIER_ROI_LENGTH_128P,
+  INTERNAL_LIGHT_BARRIER_ROI_LENGTH_256P
+}
+
+}

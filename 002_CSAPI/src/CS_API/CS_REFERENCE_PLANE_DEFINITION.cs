@@ -1,0 +1,22 @@
+namespace CS_API {
+
+/// <summary>
+/// Colour planes are 0 to 2 and monochrome is 3; the special planes follow from 4 to 12.
+/// </summary>
+public enum CS_REFERENCE_PLANE_DEFINITION {
+  RED_REF_PLANE,
+  GREEN_REF_PLANE,
+  BLUE_REF_PLANE,
+  MONOCHROME_REF_PLANE,
+  SPECIAL_REF_PLANE1,
+  SPECIAL_REF_PLANE2,
+  SPECIAL_REF_PLANE3,
+  SPECIAL_REF_PLANE4,
+  SPECIAL_REF_PLANE5,
+  SPECIAL_REF_PLANE6,
+  SPECIAL_REF_PLANE7,
+  SPECIAL_REF_PLANE8,
+  SPECIAL_REF_PLANE9
+}
+
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Opaque non-owning pointer wrapper; it frees nothing and has no finalizer.
+/// </summary>
+public class SWIGTYPE_p_signed___int64 {
+  private HandleRef swigCPtr;
+
+  internal SWIGTYPE_p_signed___int64(IntPtr cPtr, bool futureUse) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  /// <summary>
+  /// Leaves the pointer zero so subclasses start without native memory.
+  /// </summary>
+  protected SWIGTYPE_p_signed___int64() {
+    swigCPtr = new HandleRef(null, IntPtr.Zero);
+  }
+
+  internal static HandleRef getCPtr(SWIGTYPE_p_signed___int64 obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+}
