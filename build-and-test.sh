@@ -1,0 +1,7 @@
+#!/usr/bin/env bash
+# Builds every project of the solution and runs all tests under Xvfb (Mono runs the net48 assemblies).
+set -euo pipefail
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+dotnet build CalmeVan.slnx
+xvfb-run -a dotnet test CalmeVan.slnx --no-build
