@@ -1,5 +1,7 @@
 using System;
 
+namespace CS_API {
+
 /// <summary>
 /// Exposes the native library's constants. Every getter calls into the native library on each
 /// access and caches nothing, so hoist values out of tight loops.
@@ -225,4 +227,6 @@ public class CS_API {
     CLanvovioCameraIf ret = (cPtr == IntPtr.Zero) ? null : new CLanvovioCameraIf(cPtr, false);
     return ret;
   }
+}
+
 }

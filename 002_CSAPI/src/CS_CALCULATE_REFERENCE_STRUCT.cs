@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using CS_API;
 
 /// <summary>
 /// Wraps the input for a reference calculation: the source image and its geometry, the line range,

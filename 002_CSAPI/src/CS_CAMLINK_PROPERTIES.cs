@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using CS_API;
 
 /// <summary>
 /// Wraps the native Camera Link settings. Enum values cross the boundary as plain ints.

@@ -141,5 +141,24 @@ namespace cSharpWrapper
             sgmImgHeight = 2056;
             sgmImgPaddingSize = 30;
         }
+
+        /// <summary>
+        /// Copies every setting; the arrays are copied, the two native pointers shared.
+        /// </summary>
+        public unsafe DALVINIAConfig(DALVINIAConfig _src)
+        {
+            foreach (System.Reflection.PropertyInfo p in typeof(DALVINIAConfig).GetProperties())
+            {
+                object v = p.GetValue(_src, null);
+                p.SetValue(this, v is System.Array ? ((System.Array)v).Clone() : v, null);
+            }
+            foreach (System.Reflection.FieldInfo f in typeof(DALVINIAConfig).GetFields())
+            {
+                if (!f.FieldType.IsPointer)
+                    f.SetValue(this, f.GetValue(_src));
+            }
+            api = _src.api;
+            apiConfig = _src.apiConfig;
+        }
     };
 } // namespace

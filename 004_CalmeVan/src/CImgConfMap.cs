@@ -135,6 +135,15 @@ public class CImgConfMap{
           //Data input init	
           m_confMapInByte = new byte[sizeW * sizeH * 4];
 	      m_confMapInByte = File.ReadAllBytes(m_componentFilePath);
+	      if (Path.GetExtension(m_componentFilePath) == ".tiff"){
+	        //legacy confidence map: gray image of confidence * 255
+	        using (Bitmap tiffImg = new Bitmap(m_componentFilePath)){
+	          float[] tiffInFloat = new float[sizeW * sizeH];
+	          for (int k = 0; k < tiffInFloat.Length; k++) tiffInFloat[k] = tiffImg.GetPixel(k % sizeW, k / sizeW).R / 255f;
+	          m_confMapInByte = new byte[tiffInFloat.Length * 4];
+	          Buffer.BlockCopy(tiffInFloat, 0, m_confMapInByte, 0, m_confMapInByte.Length);
+	        }
+	      }
 	    }else{
 	      using (ZipArchive archive = ZipFile.OpenRead(_packageName))
 	      {

@@ -21,9 +21,9 @@ public class CImgConfig{
       int slashIdx = _packageName.LastIndexOf("_p3d.dalvinia");
       String packageNameTrunc = _packageName.Substring(0, slashIdx);
       m_componentFilePath = packageNameTrunc + "_cfg.ini";
-      int lastSlashPos = _configuration.api.config.calibrationFile.LastIndexOf("\\");
+      int lastSlashPos = _configuration.api.config.calibrationFile.LastIndexOfAny(new char[] { '\\', '/' });
       String calibFileNameOriginal = _configuration.api.config.calibrationFile.Substring(lastSlashPos + 1);
-      m_calibFilePath = Path.GetDirectoryName(packageNameTrunc) + "\\" + calibFileNameOriginal;
+      m_calibFilePath = Path.Combine(Path.GetDirectoryName(packageNameTrunc), calibFileNameOriginal);
       return File.Exists(m_componentFilePath) || File.Exists(m_calibFilePath);
     }
     else {
@@ -36,6 +36,7 @@ public class CImgConfig{
     if (Path.GetExtension(_packageName) == ".dalvinia")
     {
       int slashIdx = _packageName.LastIndexOf("_p3d.dalvinia");
+      if (slashIdx < 0) return false;
       String packageNameTrunc = _packageName.Substring(0, slashIdx);
       m_componentFilePath = packageNameTrunc + "_cfg.ini";
       return File.Exists(m_componentFilePath);
@@ -81,7 +82,7 @@ public class CImgConfig{
       try{
         String _cfgFileName = "";
         //Create a temp folder
-	    String _p3d3dTempFilderPath = Path.GetTempPath() + "Lanvovio\\3D\\TempConfig\\";
+	    String _p3d3dTempFilderPath = Path.Combine(Path.GetTempPath(), "Lanvovio", "3D", "TempConfig") + Path.DirectorySeparatorChar;
 	    if (!Directory.Exists(_p3d3dTempFilderPath)){
 	      Directory.CreateDirectory(_p3d3dTempFilderPath);
 	    }
@@ -125,9 +126,9 @@ public class CImgConfig{
       String packageNameTrunc = _packageName.Substring(0, slashIdx);
       m_componentFilePath = packageNameTrunc + "_cfg.ini"; 
       
-      int lastSlashPos = _configuration.api.config.calibrationFile.LastIndexOf("\\");
+      int lastSlashPos = _configuration.api.config.calibrationFile.LastIndexOfAny(new char[] { '\\', '/' });
 	  String calibFileNameOriginal = _configuration.api.config.calibrationFile.Substring(lastSlashPos+1);
-	  m_calibFilePath = Path.GetDirectoryName(packageNameTrunc) + "\\" + calibFileNameOriginal;
+	  m_calibFilePath = Path.Combine(Path.GetDirectoryName(packageNameTrunc), calibFileNameOriginal);
 	  
 	  if (_configuration.api.saveCalibration(m_calibFilePath) < 0 && !_isOffline){
 	    return Package3dGlobals.Package3dErr.CalibSaveFailed;
@@ -139,12 +140,12 @@ public class CImgConfig{
     else{
       try{
         String _p3d3dTempFilderPath = Path.GetTempPath();
-        _p3d3dTempFilderPath += "Lanvovio\\3D\\TempConfig\\";
+        _p3d3dTempFilderPath = Path.Combine(_p3d3dTempFilderPath, "Lanvovio", "3D", "TempConfig") + Path.DirectorySeparatorChar;
 	    Directory.CreateDirectory(_p3d3dTempFilderPath);
 	    String cfgFileName = Path.GetFileNameWithoutExtension(_packageName) + "_cfg.ini";
 	    String cfgFilePath = _p3d3dTempFilderPath + cfgFileName;
 		
-		int lastSlashPos = _configuration.api.config.calibrationFile.LastIndexOf("\\");
+		int lastSlashPos = _configuration.api.config.calibrationFile.LastIndexOfAny(new char[] { '\\', '/' });
 	    String calibFileNameOriginal = _configuration.api.config.calibrationFile.Substring(lastSlashPos+1);
 	    m_calibFilePath = _p3d3dTempFilderPath + calibFileNameOriginal;
 	    if (_configuration.api.saveCalibration(m_calibFilePath) < 0 && !_isOffline){

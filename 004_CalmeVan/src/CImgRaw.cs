@@ -35,9 +35,9 @@ namespace CalmeVan
         {
             if (System.IO.Path.GetExtension(_packageName) == ".dalvinia")
             {
-                // The package name must end in "_p3d.dalvinia"; otherwise LastIndexOf gives -1 and
-                // Substring throws. For "C:\m\run1_p3d.dalvinia" the base is "C:\m\run1", so the
-                // images are "C:\m\run1_AB.png" and so on.
+                // The package name ends in "_p3d.dalvinia": CImgConfig.sourceFileExists, checked
+                // first, refuses any other ".dalvinia" name. For "C:\m\run1_p3d.dalvinia" the base
+                // is "C:\m\run1", so the images are "C:\m\run1_AB.png" and so on.
                 var lastIndex = _packageName.LastIndexOf("_p3d.dalvinia");
                 var subString = _packageName.Substring(0, lastIndex);
 

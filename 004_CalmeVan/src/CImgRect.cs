@@ -11,6 +11,12 @@ namespace CalmeVan
     /// </summary>
     public class CImgRect
     {
+        public enum RectColorChannel
+        {
+            RectColorChannelA = 0,
+            RectColorChannelB = 1
+        }
+
         public System.Drawing.Bitmap m_rectImg = null;
         private System.IO.Stream m_stream = null;
         private string m_componentFilePath = "";

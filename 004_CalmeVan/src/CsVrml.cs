@@ -278,7 +278,7 @@ namespace CalmeVan
 					m_memStream.Close();
 
 					string name = Path.GetFileNameWithoutExtension(_filename);
-					string path = Path.GetDirectoryName(_filename) + "\\" + name + ".png";
+					string path = Path.Combine(Path.GetDirectoryName(_filename), name + ".png");
 					// The texture is the same ROI crop that the texture coordinates refer to.
 					m_rectBmp.Clone(new Rectangle(m_startX, m_startY, m_roiWidth, m_roiHeight),
 						m_rectBmp.PixelFormat).Save(path);
@@ -297,7 +297,7 @@ namespace CalmeVan
 			{	
 				// save related bmp
 				string name = Path.GetFileNameWithoutExtension(_filename);
-				string path = Path.GetDirectoryName(_filename) + "\\" + name + ".png";
+				string path = Path.Combine(Path.GetDirectoryName(_filename), name + ".png");
 				m_rectBmp.Clone(new Rectangle(m_startX, m_startY, m_roiWidth, m_roiHeight),
 				m_rectBmp.PixelFormat).Save(path);
 

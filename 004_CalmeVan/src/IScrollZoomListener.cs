@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using cSharpWrapper;
-using CSPluginRoi;
 using CalmeVan.Properties;
 namespace CalmeVan
 {

@@ -3,11 +3,6 @@ namespace CalmeVan
     partial class mainForm
     {
         /// 
-        /// Required designer variable.
-        /// 
-        private System.ComponentModel.Container components = null;
-
-        /// 
         /// Clean up any resources being used.
         /// 
         /// true if managed resources should be disposed; otherwise, false.

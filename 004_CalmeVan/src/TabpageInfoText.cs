@@ -77,8 +77,8 @@ namespace CalmeVan
                 float tmpDistMm = 0.0f;
                 if (pcmRoiIsValid && (pcmRoiAvgDist != 0.0f))
                 {
-                    // The ROI mean is scaled by 255, so a mean of 0.5 gives 127.
-                    nRes = configuration.api.grayToMm( &tmpDistMm, (UInt16)(pcmRoiAvgDist * 255));
+                    // The ROI mean is scaled by 256 like the pixel value, so a mean of 0.5 gives 128.
+                    nRes = configuration.api.grayToMm( &tmpDistMm, (UInt16)(pcmRoiAvgDist * 256));
                     decimal tmpDistMmDeciPoints = decimal.Round((decimal)tmpDistMm, 3);
                     if (nRes == 0)
                     {

@@ -33,8 +33,8 @@ namespace CalmeVan
             // The path separator is added here, so the public folder path is expected without a
             // trailing backslash.
             String publicFolder = helper.getPublicFolderPath();
-            m_defaultConfigFile = publicFolder + @"\defaultConfig.ini";
-            m_defaultCalibFile = publicFolder + @"\defaultCalibration.ini";
+            m_defaultConfigFile = System.IO.Path.Combine(publicFolder, "defaultConfig.ini");
+            m_defaultCalibFile = System.IO.Path.Combine(publicFolder, "defaultCalibration.ini");
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using cSharpWrapper;
-using CSViewerUtility;
 namespace CalmeVan
 {
     /// <summary>

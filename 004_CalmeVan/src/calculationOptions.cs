@@ -392,8 +392,8 @@ namespace CalmeVan
 
             // The method radios must be set before enableElementsBasedOnMethodSelected, which
             // enables the parameter groups from them.
-            radioButton_blockMatching.Checked = (m_config.api.config.matchingMethod == MatchingMethodForWrapper.MATCHING_METHOD_BLOCK_MATCHING);
-            radioButton_legBlockMatching.Checked = (m_config.api.config.matchingMethod == MatchingMethodForWrapper.MATCHING_METHOD_LEGACY_BLOCK_MATCHING);
+            radioButton_blockMatching.Checked = (m_config.api.config.matchingMethod == MatchingMethodForWrapper.BLOCK_MATCHING_NEXT);
+            radioButton_legBlockMatching.Checked = (m_config.api.config.matchingMethod == MatchingMethodForWrapper.BLOCK_MATCHING_LEGACY);
             radioButton_sgmMode.Checked = (!radioButton_blockMatching.Checked && !radioButton_legBlockMatching.Checked);
 
             enableElementsBasedOnMethodSelected();
@@ -702,7 +702,7 @@ namespace CalmeVan
                     this.LRConsUD.Enabled = true;
                     this.windowSizeComboBox.Enabled = true;
                     this.minGrayValUD.Value = (decimal)cfg.mingw;
-                    this.maxGrayValUD.Value = (decimal)cfg.maxgw;
+                    this.maxGrayValUD.Value = (decimal)cfg.MaxGradientWeight;
                     // May throw ArgumentOutOfRangeException if dStart/dEnd lie outside the limits
                     // set by updateDistance. That exception is caught below and disables Apply.
                     this.dispStartUD.Value = (decimal)(cfg.dStart);
@@ -867,16 +867,16 @@ namespace CalmeVan
 
                 // The P1/P2 lists hold "0".."MAX", so the list index equals the parameter value. A
                 // stored value above the maximum throws and is handled by the catch below.
-                comboBox_sgmP1.SelectedIndex = m_config.api.config.p1;
-                comboBox_sgmP2.SelectedIndex = m_config.api.config.p2;
-                checkBox_sgmHeightRangeMode.Checked = (m_config.api.config.heightRangeMode == HeightRangeModeForWrapper.HR_MODE_fix_128);
+                comboBox_sgmP1.SelectedIndex = m_config.api.config.smoothnessPenalty1;
+                comboBox_sgmP2.SelectedIndex = m_config.api.config.smoothnessPenalty2;
+                checkBox_sgmHeightRangeMode.Checked = (m_config.api.config.heightRangeMode == HeightRangeModeForWrapper.FIXED_RANGE);
 
                 // The method radios are set again after loading so that a newly loaded config
                 // replaces the state from the constructor. enableElementsBasedOnMethodSelected
                 // then re-applies the dependent enable states.
-                radioButton_sgmMode.Checked = (m_config.api.config.matchingMethod == MatchingMethodForWrapper.MATCHING_METHOD_SEMI_GLOBAL_MATCHING);
-                radioButton_blockMatching.Checked = (m_config.api.config.matchingMethod == MatchingMethodForWrapper.MATCHING_METHOD_BLOCK_MATCHING);
-                radioButton_legBlockMatching.Checked = (m_config.api.config.matchingMethod == MatchingMethodForWrapper.MATCHING_METHOD_LEGACY_BLOCK_MATCHING);
+                radioButton_sgmMode.Checked = (m_config.api.config.matchingMethod == MatchingMethodForWrapper.SEMI_GLOBAL_MATCHING);
+                radioButton_blockMatching.Checked = (m_config.api.config.matchingMethod == MatchingMethodForWrapper.BLOCK_MATCHING_NEXT);
+                radioButton_legBlockMatching.Checked = (m_config.api.config.matchingMethod == MatchingMethodForWrapper.BLOCK_MATCHING_LEGACY);
 
                 // Must follow the radio assignments. Under SGM it forces confidence map and
                 // smoothing off, overriding the values loaded on lines 725 and 387.
@@ -917,7 +917,7 @@ namespace CalmeVan
         private void saveGuiValuesToApiConfig()
         {
             this.m_config.api.config.mingw = (double)this.minGrayValUD.Value;
-            this.m_config.api.config.maxgw = (double)this.maxGrayValUD.Value;
+            this.m_config.api.config.MaxGradientWeight = (double)this.maxGrayValUD.Value;
             this.m_config.api.config.dStart = (int)this.dispStartUD.Value;
             this.m_config.api.config.dEnd = (int)this.dispEndUD.Value;
             this.m_config.api.config.minKkf = (double)this.minCorrUD.Value;
@@ -947,29 +947,29 @@ namespace CalmeVan
             this.m_config.api.config.doCalcRectifiedImageB = this.checkBoxDoCalcRectImgB.Checked;
             
             // SGM parameters
-            this.m_config.api.config.p1 = (byte)comboBox_sgmP1.SelectedIndex;
-            this.m_config.api.config.p2 = (byte)comboBox_sgmP2.SelectedIndex;
+            this.m_config.api.config.smoothnessPenalty1 = (byte)comboBox_sgmP1.SelectedIndex;
+            this.m_config.api.config.smoothnessPenalty2 = (byte)comboBox_sgmP2.SelectedIndex;
             if (checkBox_sgmHeightRangeMode.Checked == true)
             {
-                this.m_config.api.config.heightRangeMode = HeightRangeModeForWrapper.HR_MODE_fix_128;
+                this.m_config.api.config.heightRangeMode = HeightRangeModeForWrapper.FIXED_RANGE;
             }
             else
             {
-                this.m_config.api.config.heightRangeMode = HeightRangeModeForWrapper.HR_MODE_dynamic;
+                this.m_config.api.config.heightRangeMode = HeightRangeModeForWrapper.DYNAMIC_RANGE;
             }
 
             // matching method
             if (radioButton_blockMatching.Checked == true)
             {
-                this.m_config.api.config.matchingMethod = MatchingMethodForWrapper.MATCHING_METHOD_BLOCK_MATCHING;
+                this.m_config.api.config.matchingMethod = MatchingMethodForWrapper.BLOCK_MATCHING_NEXT;
             }
             else if(radioButton_legBlockMatching.Checked == true)
             {
-                this.m_config.api.config.matchingMethod = MatchingMethodForWrapper.MATCHING_METHOD_LEGACY_BLOCK_MATCHING;
+                this.m_config.api.config.matchingMethod = MatchingMethodForWrapper.BLOCK_MATCHING_LEGACY;
             }
             else
             {
-                this.m_config.api.config.matchingMethod = MatchingMethodForWrapper.MATCHING_METHOD_SEMI_GLOBAL_MATCHING;
+                this.m_config.api.config.matchingMethod = MatchingMethodForWrapper.SEMI_GLOBAL_MATCHING;
             }
         }
 
@@ -1064,9 +1064,9 @@ namespace CalmeVan
             if (this.dispEndUD.Value > this.dispStartUD.Value || this.relativeDistEndUD.Value > this.relativeDistStartUD.Value)
             {
                 // Any switch of the matching method always requires a recalculation.
-                if ((this.m_oldCfg.matchingMethod == MatchingMethodForWrapper.MATCHING_METHOD_BLOCK_MATCHING && (!this.radioButton_blockMatching.Checked)) ||
-                    (this.m_oldCfg.matchingMethod == MatchingMethodForWrapper.MATCHING_METHOD_LEGACY_BLOCK_MATCHING && (!this.radioButton_legBlockMatching.Checked)) ||
-                    (this.m_oldCfg.matchingMethod == MatchingMethodForWrapper.MATCHING_METHOD_SEMI_GLOBAL_MATCHING && (!this.radioButton_sgmMode.Checked)))
+                if ((this.m_oldCfg.matchingMethod == MatchingMethodForWrapper.BLOCK_MATCHING_NEXT && (!this.radioButton_blockMatching.Checked)) ||
+                    (this.m_oldCfg.matchingMethod == MatchingMethodForWrapper.BLOCK_MATCHING_LEGACY && (!this.radioButton_legBlockMatching.Checked)) ||
+                    (this.m_oldCfg.matchingMethod == MatchingMethodForWrapper.SEMI_GLOBAL_MATCHING && (!this.radioButton_sgmMode.Checked)))
                 {
                     this.m_doCalculation = true;
                 }
@@ -1074,7 +1074,7 @@ namespace CalmeVan
                 //do calculation if necessary
                 this.m_doCalculation |= (((this.dispStartUD.Value != this.m_oldCfg.dStart) || (this.dispEndUD.Value != this.m_oldCfg.dEnd)) ||
                                          (!(this.windowSizeComboBox.SelectedIndex == this.m_oldCfg.windowType)) ||
-                                         (this.minGrayValUD.Value != (decimal)this.m_oldCfg.mingw) || (this.maxGrayValUD.Value != (decimal)this.m_oldCfg.maxgw) ||
+                                         (this.minGrayValUD.Value != (decimal)this.m_oldCfg.mingw) || (this.maxGrayValUD.Value != (decimal)this.m_oldCfg.MaxGradientWeight) ||
                                          (this.minCorrUD.Value != (decimal)this.m_oldCfg.minKkf) || (this.LRConsUD.Value != (decimal)this.m_oldCfg.maxConsistent) ||
                                          (this.minContrastUD.Value != (decimal)this.m_oldCfg.minStdDevA) || (!(this.doSmoothCheckBox.Checked == this.m_oldCfgDoSmooth)) ||
                                          (!(this.selectedColorChannelComboBox.SelectedIndex == this.m_oldUsedIntensityCh)) ||
@@ -1085,9 +1085,9 @@ namespace CalmeVan
                                          (!(this.checkBoxDoCalcRectImgA.Checked == this.m_oldCfg.doCalcRectifiedImage)) ||
                                          (!(this.checkBoxDoCalcRectImgB.Checked == this.m_oldCfg.doCalcRectifiedImageB)) ||
                                          (!(this.checkBoxDoCalcHeightMap.Checked == this.m_oldCfg.doCalcHeightImage)) ||
-                                         (!(checkBox_sgmHeightRangeMode.Checked == (m_oldCfg.heightRangeMode == HeightRangeModeForWrapper.HR_MODE_fix_128))) ||
-                                         (!(comboBox_sgmP1.SelectedIndex == m_oldCfg.p1)) ||
-                                         (!(comboBox_sgmP2.SelectedIndex == m_oldCfg.p2)));
+                                         (!(checkBox_sgmHeightRangeMode.Checked == (m_oldCfg.heightRangeMode == HeightRangeModeForWrapper.FIXED_RANGE))) ||
+                                         (!(comboBox_sgmP1.SelectedIndex == m_oldCfg.smoothnessPenalty1)) ||
+                                         (!(comboBox_sgmP2.SelectedIndex == m_oldCfg.smoothnessPenalty2)));
 
                 // reload last image anyway if requested later by reloading a config file
                 this.m_doCalculation &= (!this.m_doResetLastImg);
@@ -1326,7 +1326,7 @@ namespace CalmeVan
                 {
                     // Builds the calibration target path: the directory of the new config plus the
                     // current calibration file name.
-                    string calfile = Path.GetDirectoryName(path) + "\\" + Path.GetFileName(this.m_config.api.config.calibrationFile);
+                    string calfile = Path.Combine(Path.GetDirectoryName(path), Path.GetFileName(this.m_config.api.config.calibrationFile.Replace('\\', '/')));
                     if (File.Exists(calfile))
                     {
                         string txt, caption;
@@ -2012,11 +2012,11 @@ namespace CalmeVan
         {
             if (checkBox_sgmHeightRangeMode.Checked == true)
             {
-                m_config.api.config.heightRangeMode = HeightRangeModeForWrapper.HR_MODE_fix_128;
+                m_config.api.config.heightRangeMode = HeightRangeModeForWrapper.FIXED_RANGE;
             }
             else
             {
-                m_config.api.config.heightRangeMode = HeightRangeModeForWrapper.HR_MODE_dynamic;
+                m_config.api.config.heightRangeMode = HeightRangeModeForWrapper.DYNAMIC_RANGE;
             }
         }
 
@@ -2034,7 +2034,7 @@ namespace CalmeVan
                     comboBox_sgmP1.SelectedIndex = 0;
                 }
             }
-            m_config.api.config.p1 = (byte)comboBox_sgmP1.SelectedIndex;
+            m_config.api.config.smoothnessPenalty1 = (byte)comboBox_sgmP1.SelectedIndex;
         }
 
         private void comboBox_sgmP2_SelectedIndexChanged(object sender, EventArgs e)
@@ -2044,7 +2044,7 @@ namespace CalmeVan
             {
                 comboBox_sgmP2.SelectedIndex = comboBox_sgmP1.SelectedIndex + 1;
             }
-            m_config.api.config.p2 = (byte)comboBox_sgmP2.SelectedIndex;
+            m_config.api.config.smoothnessPenalty2 = (byte)comboBox_sgmP2.SelectedIndex;
         }
 
         /// <summary>

@@ -21,7 +21,7 @@ namespace CalmeVan
         /// <summary>
         /// m_camera - cs_camera object (csharpwrapper)
         /// </summary>
-        CChromasensCameraIf m_camera;
+        CLanvovioCameraIf m_camera;
 
         /// <summary>
         /// m_numCams - number of detected cameras
@@ -102,9 +102,9 @@ namespace CalmeVan
             /*
              * start to detect cameras
              */
-            m_camera = CS_API.InitCsCameraIf(@"..\data\cydetor_config");
+            m_camera = CS_API.CS_API.InitCsCameraIf(@"..\data\cydetor_config");
             // When initialization fails, m_camera stays null and the combo box stays empty.
-            // Auto-detect then fails on m_camera, and load or save fails on an index of -1.
+            // Auto-detect then finds no camera, and load or save fails on an index of -1.
             if (m_camera == null)
             {
                 label_exec_res.Text = "CYDETOR initialization failed!";
@@ -134,16 +134,16 @@ namespace CalmeVan
                     // below ask for the descriptions again.
                     for (short i = 0; i < interfaceCount; ++i)
                     {
-                        var sb = new StringBuilder("", CS_API.MAX_ERROR_TEXT_LENGTH);
+                        var sb = new StringBuilder("", CS_API.CS_API.MAX_ERROR_TEXT_LENGTH);
                         m_camera.get_interface_description(i, sb);
                     }
 
                     // Camera Link ports take the first countOfCL interface indices, and their port
                     // number is the interface index itself. This order is assumed by the RS232
                     // loop below, which starts at countOfCL.
-                    for (short i = 0; i < countOfCL; ++i)
+                    for (short i = 0; i < countOfCL && i < interfaceCount; ++i)
                     {
-                        var sb = new StringBuilder("", CS_API.MAX_ERROR_TEXT_LENGTH);
+                        var sb = new StringBuilder("", CS_API.CS_API.MAX_ERROR_TEXT_LENGTH);
                         m_camera.get_interface_description(i, sb);
 
                         _cfg.camConnInfoArr[i] = new CamConnectionInfo("CL", i, "", "", sb.ToString(), "", "");
@@ -152,15 +152,16 @@ namespace CalmeVan
                     // Entries from countOfCL up to interfaceCount are treated as RS232; the port
                     // number comes from the first digits after "COM" in the description, e.g. "...
                     // COM12 ..." gives 12. If "COM" is absent, IndexOf returns -1, so the search
-                    // restarts at index 2, and Int32.Parse throws when no digits follow.
+                    // restarts at index 2; when no digits follow, the port number is -1.
                     for (short i = countOfCL; i < interfaceCount; ++i)
                     {
-                        var sb = new StringBuilder("", CS_API.MAX_ERROR_TEXT_LENGTH);
+                        var sb = new StringBuilder("", CS_API.CS_API.MAX_ERROR_TEXT_LENGTH);
                         m_camera.get_interface_description(i, sb);
                         String desc = sb.ToString();
 
                         int pos_COM = desc.IndexOf("COM");
-                        int comNo = Int32.Parse(Regex.Match(desc.Substring(pos_COM + 3), @"\d+").Value);
+                        Match comMatch = Regex.Match(desc.Substring(pos_COM + 3), @"\d+");
+                        int comNo = comMatch.Success ? Int32.Parse(comMatch.Value) : -1;
 
                         _cfg.camConnInfoArr[i] = new CamConnectionInfo("RS232", comNo, "", "", sb.ToString(), "", "");
                     }
@@ -246,13 +247,13 @@ namespace CalmeVan
             ProgressbarFormWithBgworker task = new ProgressbarFormWithBgworker("Search existing camera connection", 
                 "Detection of camera connection can last several minutes.\n"
                 + "Please wait till the process is finished.", delegate { return m_numCams 
-                    = m_camera.autodetect_cameras(checkBox_useCL.Checked, checkBox_useRS232.Checked); });
+                    = (m_camera == null) ? (short)0 : m_camera.autodetect_cameras(checkBox_useCL.Checked, checkBox_useRS232.Checked); });
 
             // The worker's result is narrowed from int to short. A count above 32767 would wrap,
             // but the detect delegate already stores its result in the short m_numCams.
             m_numCams = (short) (int) task.getExecutionRes();
             this.Enabled = true;
-            if(m_numCams > 0)
+            if(m_numCams > 0 && m_viewerCfg.camConnInfoArr != null)
             {
 
                 label_exec_res.Text = m_numCams.ToString() + " camera connection found!";
@@ -262,23 +263,25 @@ namespace CalmeVan
 
                     m_camera.get_camera_information(i, cs_camera_information);
                     int portNo = -1;
+                    String connectionType = "";
                     // The serial port number takes priority. The Camera Link port number is used
                     // only when the serial one is -1; if both are -1, portNo stays -1.
                     if (cs_camera_information.serialPortNo != -1)
                     {
                         portNo = cs_camera_information.serialPortNo;
+                        connectionType = "RS232";
                     }
                     else if (cs_camera_information.camLinkPortNo != -1)
                     {
                         portNo = cs_camera_information.camLinkPortNo;
+                        connectionType = "CL";
                     }
 
-                    // A detected camera is matched to a list entry only by port number. A Camera
-                    // Link port and a COM port that share a number both receive this camera's
-                    // data, and a camera whose port is not in the list is dropped.
+                    // A detected camera is matched to a list entry by connection type and port
+                    // number; a camera whose port is not in the list is dropped.
                     for (int j = 0; j < m_viewerCfg.camConnInfoArr.Length; ++j)
                     {
-                        if (m_viewerCfg.camConnInfoArr[j].portNo == portNo)
+                        if (m_viewerCfg.camConnInfoArr[j].portNo == portNo && m_viewerCfg.camConnInfoArr[j].connectionType == connectionType)
                         {
                             m_viewerCfg.camConnInfoArr[j].sn = cs_camera_information.cameraSerialNumber.ToString();
                             // Only the text after the last '-' of the serial number is kept, e.g.

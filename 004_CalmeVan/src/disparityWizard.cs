@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Timers;
-using unoCmdVisLib;
 using System.Security.Principal;
 
 namespace CalmeVan

@@ -60,7 +60,7 @@ namespace CalmeVan
 
         public static bool openGLVerNotEnough()
         {
-            string[] versions = OpenTK.Graphics.OpenGL.GL.GetString(StringName.Version).Split('.');
+            string[] versions = OpenTK.Graphics.OpenGL.GL.GetString(StringName.Version).Split('.', ' ');
             if (versions.Length >= 3)
             {
                 int major = int.Parse(versions[0]);
@@ -209,14 +209,14 @@ namespace CalmeVan
 
         public static string getPublicFolderPath()
         {
-            string publicFolderPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments) + "\\Lanvovio\\3D\\viewer settings";
+            string publicFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments), "Lanvovio", "3D", "viewer settings");
             System.IO.Directory.CreateDirectory(publicFolderPath);
             return publicFolderPath;
         }
         public static string getInstallFolderPath()
         {
             string exeDir = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetEntryAssembly().Location);
-            int index = exeDir.LastIndexOf("\\");
+            int index = exeDir.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
             string rootDir = exeDir.Substring(0, index);
             return rootDir;
         }
@@ -1219,7 +1219,7 @@ namespace CalmeVan
                             unequalWidth = true;
                         }
 
-                        status |= _viewerCfg.api.setSrcImgChannelOrder(0, channelOrder.BGR);
+                        status |= _viewerCfg.api.setSrcImgChannelOrder(0, channelOrder.CO_BGR);
 
                         if (status < 0)
                         {
@@ -1255,7 +1255,7 @@ namespace CalmeVan
                                         helper.infoBox("Can't set SrcImageInfo B ! ERR:" + status.ToString() + ". " + msg);
                                         unequalWidth = true;
                                     }
-                                    status |= _viewerCfg.api.setSrcImgChannelOrder(1, channelOrder.BGR);
+                                    status |= _viewerCfg.api.setSrcImgChannelOrder(1, channelOrder.CO_BGR);
                                     if (status < 0)
                                     {
                                         _viewerCfg.api.errorToString(ref msg, _viewerCfg.m_generalSettings.m_errTextMaxLength, ref lenOut, status, _viewerCfg.m_generalSettings.m_errTextLang);

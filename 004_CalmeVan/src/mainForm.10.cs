@@ -68,7 +68,7 @@ namespace CalmeVan
         /// (null) and reloads images right away. Turning it on only sets the check and reloads when
         /// a 24-bit mask image is already loaded; with no mask image, nothing is recomputed yet.
         /// </summary>
-        private void enableMaskToolStripMenuItem_Click(object sender, System.EventArgs e) {
+        private unsafe void enableMaskToolStripMenuItem_Click(object sender, System.EventArgs e) {
 
             if (enableMaskToolStripMenuItem.Checked) {
 
@@ -101,21 +101,14 @@ namespace CalmeVan
         }
 
         private void setMainWindowTitle() {
-            if (m_configuration.api.config.matchingMethod == MatchingMethodForWrapper.BlockMatching) {
+            if (m_configuration.api.config.matchingMethod == MatchingMethodForWrapper.BLOCK_MATCHING_LEGACY) {
                 this.Text = m_mainWindowTitel + " [Block Matching]";
-            } else if (m_configuration.api.config.matchingMethod == MatchingMethodForWrapper.BlockMatchingNext) {
+            } else if (m_configuration.api.config.matchingMethod == MatchingMethodForWrapper.BLOCK_MATCHING_NEXT) {
                 this.Text = m_mainWindowTitel + " [Block Matching (Next)]";
             } else {
                 // Any method other than the two block matching variants is shown as SGM.
                 this.Text = m_mainWindowTitel + " [SGM]";
             }
-        }
-
-        protected override void Dispose(bool disposing) {
-            if (disposing && components != null) {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
     }

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using TDx.TDxInput;
 
 using cSharpWrapper;
-using csharp_CS_API;
 
 
 namespace CalmeVan
@@ -69,7 +68,7 @@ namespace CalmeVan
                 if (numArgs > i + 1 && args[i].Equals("--maxGrayVal"))
                 {
                     Double maxGrayVal = Convert.ToDouble((args[i + 1]).Replace(".", System.Globalization.NumberFormatInfo.CurrentInfo.CurrencyDecimalSeparator));
-                    m_configuration.api.config.maxgw = Math.Max(Math.Min(maxGrayVal, 255.0), 0.0);
+                    m_configuration.api.config.MaxGradientWeight = Math.Max(Math.Min(maxGrayVal, 255.0), 0.0);
                 }
                 if (numArgs > i + 1 && args[i].Equals("--minStdDevA"))
                 {
@@ -128,6 +127,27 @@ namespace CalmeVan
                 {
                     m_configuration.enableDevloperMode = true;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Connects the 3D mouse and attaches its motion and key handlers. Without a device the
+        /// viewer starts all the same.
+        /// </summary>
+        private void initSpaceNavigator()
+        {
+            try
+            {
+                device = new Device();
+                device.Connect();
+                sensor = device.Sensor;
+                keyboard = device.Keyboard;
+                sensor.Motion += new MotionHandler(sensorMotionHandler);
+                keyboard.KeyDown += new KeyHandler(sensorKeyDownHandler);
+                keyboard.KeyUp += new KeyHandler(sensorKeyUpHandler);
+            }
+            catch (Exception)
+            {
             }
         }
 
@@ -273,7 +293,7 @@ namespace CalmeVan
         /// Loads raw images and clears all derived results, masks and the point cloud, so that
         /// nothing from the previous image survives. Returns whether loading succeeded.
         /// </summary>
-        private bool loadRawImageFromDisk(string fnInput, string fnInput2, int numSources)
+        private unsafe bool loadRawImageFromDisk(string fnInput, string fnInput2, int numSources)
         {
             m_lastViewerCfg = new config3DViewer(m_configuration);
 
@@ -370,7 +390,7 @@ namespace CalmeVan
             return m_validImageLoaded;
         }
 
-        private void loadMaskImageFromDisk(string fnInput)
+        private unsafe void loadMaskImageFromDisk(string fnInput)
         {
             Boolean apiStarted = m_configuration.api.isStarted();
             // The mask helper overwrites m_lastViewerCfg with a fresh copy of m_configuration.
@@ -517,7 +537,7 @@ namespace CalmeVan
                                 BitmapData bitmapData = m_pkg3d.m_imgRaw.m_sourceImgA.LockBits(rectA, ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
                                 UInt64 dataSize = Convert.ToUInt64(m_pkg3d.m_imgRaw.m_sourceImgA.Height * bitmapData.Stride);
                                 int ret = m_configuration.api.setSrcImgInfo(0, m_pkg3d.m_imgRaw.m_sourceImgA.Width, m_pkg3d.m_imgRaw.m_sourceImgA.Height, m_configuration.m_generalSettings.m_imgChannel, m_configuration.m_generalSettings.m_imgBPP, bitmapData.Stride, dataSize);
-                                ret = m_configuration.api.setSrcImgChannelOrder(0, channelOrder.channelLeft2Right_Down2Up);
+                                ret = m_configuration.api.setSrcImgChannelOrder(0, channelOrder.CO_BGR);
                                 IntPtr tempIptr = bitmapData.Scan0;
                                 unsafe
                                 {
@@ -539,7 +559,7 @@ namespace CalmeVan
                                         bitmapDataB = m_pkg3d.m_imgRaw.m_sourceImgB.LockBits(rectA, ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
                                         dataSize = Convert.ToUInt64(m_pkg3d.m_imgRaw.m_sourceImgB.Height * bitmapDataB.Stride);
                                         ret = m_configuration.api.setSrcImgInfo(1, m_pkg3d.m_imgRaw.m_sourceImgB.Width, m_pkg3d.m_imgRaw.m_sourceImgB.Height, m_configuration.m_generalSettings.m_imgChannel, m_configuration.m_generalSettings.m_imgBPP, bitmapDataB.Stride, dataSize);
-                                        ret = m_configuration.api.setSrcImgChannelOrder(1, channelOrder.channelLeft2Right_Down2Up);
+                                        ret = m_configuration.api.setSrcImgChannelOrder(1, channelOrder.CO_BGR);
                                         IntPtr tempIptrB = bitmapDataB.Scan0;
 
 

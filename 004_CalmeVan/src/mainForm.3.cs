@@ -1,8 +1,6 @@
 using cSharpWrapper;
-using csharp_CS_API;
 using OpenTK;
 using OpenTK.Graphics.OpenGL;
-using QuantumConcepts.Formats.StereoLithography;
 using ReadWriteMemory;
 using System;
 using System.Drawing;
@@ -11,7 +9,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using System.Windows.Media.Media3D;
 using static cSharpWrapper.cs_3d_structs;
 
 
@@ -185,7 +182,7 @@ namespace CalmeVan
                 if (m_validImageLoaded && m_apiInitialized)
                 {
                     #region send source images to dll and register with pointers
-                    rawImgAdata = m_pkg3d.m_imgRaw.m_sourceImgA.LockBits(new Rectangle(0, 0, m_pkg3d.m_imgRaw.m_sourceImgA.Width, m_pkg3d.m_imgRaw.m_sourceImgA.Height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+                    rawImgAdata = m_pkg3d.m_imgRaw.m_sourceImgA.LockBits(new Rectangle(0, 0, m_pkg3d.m_imgRaw.m_sourceImgA.Width, m_pkg3d.m_imgRaw.m_sourceImgA.Height), ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                     dataLen = Convert.ToUInt64(m_pkg3d.m_imgRaw.m_sourceImgA.Height * rawImgAdata.Stride);
                     rv = m_configuration.api.setSrcImgInfo(0, m_pkg3d.m_imgRaw.m_sourceImgA.Width, m_pkg3d.m_imgRaw.m_sourceImgA.Height, m_configuration.m_generalSettings.m_imgChannel,
                                                       m_configuration.m_generalSettings.m_imgBPP, rawImgAdata.Stride, dataLen);
@@ -196,7 +193,7 @@ namespace CalmeVan
                         return false;
                     }
                     // set raw image color channel to BGR 
-                    rv = m_configuration.api.setSrcImgChannelOrder(0, channelOrder.SOURCE_IMAGE_FORMAT_BGR);
+                    rv = m_configuration.api.setSrcImgChannelOrder(0, channelOrder.CO_BGR);
                     if (rv < 0)
                     {
                         m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref ret, rv, m_configuration.m_generalSettings.m_errTextLang);
@@ -222,7 +219,7 @@ namespace CalmeVan
 
                     if (m_configuration.api.config.numCams == 2)
                     {
-                        rawImgBData = m_pkg3d.m_imgRaw.m_sourceImgB.LockBits(new Rectangle(0, 0, m_pkg3d.m_imgRaw.m_sourceImgB.Width, m_pkg3d.m_imgRaw.m_sourceImgB.Height), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+                        rawImgBData = m_pkg3d.m_imgRaw.m_sourceImgB.LockBits(new Rectangle(0, 0, m_pkg3d.m_imgRaw.m_sourceImgB.Width, m_pkg3d.m_imgRaw.m_sourceImgB.Height), ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                         dataLen = Convert.ToUInt64(m_pkg3d.m_imgRaw.m_sourceImgB.Height * rawImgBData.Stride);
                         rv = m_configuration.api.setSrcImgInfo(1, m_pkg3d.m_imgRaw.m_sourceImgB.Width, m_pkg3d.m_imgRaw.m_sourceImgB.Height, m_configuration.m_generalSettings.m_imgChannel,
                                                              m_configuration.m_generalSettings.m_imgBPP, rawImgBData.Stride, dataLen);
@@ -233,7 +230,7 @@ namespace CalmeVan
                             return false;
                         }
                         // set raw image color channel to BGR 
-                        rv = m_configuration.api.setSrcImgChannelOrder(1, channelOrder.SOURCE_IMAGE_FORMAT_BGR);
+                        rv = m_configuration.api.setSrcImgChannelOrder(1, channelOrder.CO_BGR);
                         if (rv < 0)
                         {
                             m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref ret, rv, m_configuration.m_generalSettings.m_errTextLang);
@@ -259,7 +256,7 @@ namespace CalmeVan
                     if (m_pkg3d.m_imgRaw.m_MaskImg_24bit != null)
                     {
                         Bitmap grayMask = helper.MakeGrayscale(m_pkg3d.m_imgRaw.m_MaskImg_24bit);
-                        rawGrayImgAMaskData = grayMask.LockBits(new Rectangle(0, 0, grayMask.Width, grayMask.Height), ImageLockMode.WriteOnly, PixelFormat.Format8bppIndexed);
+                        rawGrayImgAMaskData = grayMask.LockBits(new Rectangle(0, 0, grayMask.Width, grayMask.Height), ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format8bppIndexed);
                         rawGrayImgAMaskPtr = rawGrayImgAMaskData.Scan0;
                         rawGrayImgAMaskDataLen = Convert.ToUInt64(grayMask.Height * rawGrayImgAMaskData.Stride);
                         rawDataPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(Convert.ToInt32(rawGrayImgAMaskDataLen));
@@ -621,7 +618,7 @@ namespace CalmeVan
                         }
                         if (m_pcm.m_pcmRoi != System.Drawing.Rectangle.Empty && m_pcm.m_pcmRoiIsValid == true && m_pcm.m_drawPcm == true)
                         {
-                            m_pcm.m_pcmBmp = new Bitmap(m_pcm.m_pcmRoi.Width, m_pcm.m_pcmRoi.Height, PixelFormat.Format24bppRgb);
+                            m_pcm.m_pcmBmp = new Bitmap(m_pcm.m_pcmRoi.Width, m_pcm.m_pcmRoi.Height, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                             if (m_pcmVisualPara.m_useAbsoluteDStartDEnd == true)
                             {
                                 float startDist = 0;

@@ -3,14 +3,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using CS_API;
 using cSharpWrapper;
-using CS_API.Experimental;
 using OpenTK.Graphics.OpenGL;
 using OpenTK;
 using System.Xml.Serialization;
-using Gui.Framework;
 using System.ComponentModel;
 using OpenTK.Input;
-using QuantumConcepts.Formats.StereoLithography;
 
 namespace CalmeVan
 {

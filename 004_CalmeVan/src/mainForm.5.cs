@@ -1,15 +1,8 @@
 using CalmeVan;
 using cSharpWrapper;
-using csharp_CS_API;
 using OpenTK;
 using OpenTK.Graphics;
 using OpenTK.Graphics.OpenGL;
-using QuantumConcepts.Common.Extensions;
-using QuantumConcepts.Common.Utils;
-using QuantumConcepts.Formats.StereoLithography;
-using QuantumConcepts.GraphicsGL.Structures;
-using QuantumConcepts.GraphicsGL.Utils;
-using QuantumConcepts.WinForms.Controls;
 using System;
 using System.Drawing;
 using System.IO.Compression;
@@ -626,7 +619,6 @@ namespace CalmeVan
                     if (m_movingDemo > 0)
                     {
                         globalMouseHook.Start();
-                        globalMouseHook.MouseAction += new EventHandler(m_rotator.updateMouseLastMoved);
                     }
                 }
                 // default background color

@@ -8,21 +8,7 @@ using System.IO;
 using BitMiracle.LibTiff.Classic;
 using OpenTK;
 using System.Runtime.InteropServices;
-using WellaVo.ROIHandlerZoom;
-using WellaVo.ThreeDPackageHandler;
-using WellaVo.ToolTips;
-using WellaVo.Config;
-using WellaVo.ScrollbarZoomUpdate;
-using WellaVo.Helper;
-using WellaVo.RotateThread;
-using WellaVo.TabObjectHandler;
-using WellaVo.OpenGL;
-using WellaVo.Measured;
-using WellaVo.DisplayRestriction;
-using WellaVo.PCMap;
-using WellaVo.PCRange;
 using cSharpWrapper;
-using QuantumConcepts.Formats.StereoLithography;
 
 
 namespace CalmeVan
@@ -606,7 +592,7 @@ namespace CalmeVan
 
             // Every part of the package is derived from the chosen name without its extension.
             // Example: C:\d\scan.dalvinia gives C:\d\scan_height.tiff and C:\d\scan_cfg.ini.
-            string saveBasePath = Path.GetDirectoryName(pkgSaveFile) + "\\" + Path.GetFileNameWithoutExtension(pkgSaveFile);
+            string saveBasePath = Path.Combine(Path.GetDirectoryName(pkgSaveFile), Path.GetFileNameWithoutExtension(pkgSaveFile));
 
             rawFileBoth = saveBasePath + "_AB.png";
             rawFileA = saveBasePath + "_A.png";
@@ -625,7 +611,7 @@ namespace CalmeVan
             // The calibration path is cut down to its file name only for the config write, then
             // restored and written again. This lets the saved .ini refer to a calibration file
             // next to the package.
-            int ind = orgPath.LastIndexOf("\\");
+            int ind = orgPath.LastIndexOfAny(new char[] { '\\', '/' });
             m_configuration.api.config.calibrationFile = orgPath.Substring(ind + 1);
 
             // ret is combined with |=, so a negative code from earlier stays negative and later
@@ -638,7 +624,7 @@ namespace CalmeVan
             }
 
 
-            calibrationFile = Path.GetDirectoryName(pkgSaveFile) + "\\" + m_configuration.api.config.calibrationFile;
+            calibrationFile = Path.Combine(Path.GetDirectoryName(pkgSaveFile), m_configuration.api.config.calibrationFile);
             m_configuration.api.config.calibrationFile = orgPath;
             ret |= m_configuration.api.setConfig();
             if (ret < 0  && !m_offline)
@@ -829,18 +815,18 @@ namespace CalmeVan
                     Buffer.BlockCopy(converted, 0, arr, 0, arr.Length);
 
                     resolution = 96; //systemuddefined, but wrong
-                    // Exact double comparison; only these three pixel sizes give a DPI other than
+                    // Exact float comparison; only these three pixel sizes give a DPI other than
                     // 96. The DPI is roughly 25.4 mm divided by the pixel size in mm, e.g.
                     // 25.4/0.015 ≈ 1693.
-                    if (m_configuration.api.config.resolutionX == 0.01)
+                    if (m_configuration.api.config.resolutionX == 0.01f)
                     {
                         resolution = 2541; //random for 10µm?
                     }
-                    else if (m_configuration.api.config.resolutionX == 0.015)
+                    else if (m_configuration.api.config.resolutionX == 0.015f)
                     {
                         resolution = 1693; //random for 15µm?
                     }
-                    else if (m_configuration.api.config.resolutionX == 0.03)
+                    else if (m_configuration.api.config.resolutionX == 0.03f)
                     {
                         resolution = 847; //random for 30µm?
                     }
@@ -958,14 +944,13 @@ namespace CalmeVan
                 {
                     Stream outputFileStream = new System.IO.FileStream(confMapFile, System.IO.FileMode.Create, System.IO.FileAccess.Write);
 
-                    //Convert to byte array
-                    byte[] bytes = new byte[m_pkg3d.m_imgConfMap.m_confMapInFloat.Length * sizeof(float)];
-                    Buffer.BlockCopy(m_pkg3d.m_imgConfMap.m_confMapInFloat, 0, bytes, 0, bytes.Length);
-
-
-                    for (int i = 0; i < bytes.Length; i++)
+                    //Convert to byte array, row by row of the ROI
+                    Rectangle confRoi = saveRoiIsSet ? saveRoi : new Rectangle(0, 0, m_oriWidth, m_oriHeight);
+                    byte[] bytes = new byte[confRoi.Width * sizeof(float)];
+                    for (int y = confRoi.Y; y < confRoi.Y + confRoi.Height; y++)
                     {
-                        outputFileStream.WriteByte(bytes[i]);
+                        Buffer.BlockCopy(m_pkg3d.m_imgConfMap.m_confMapInFloat, (y * m_oriWidth + confRoi.X) * sizeof(float), bytes, 0, bytes.Length);
+                        outputFileStream.Write(bytes, 0, bytes.Length);
                     }
 
 
@@ -999,7 +984,7 @@ namespace CalmeVan
                 setScrollBarVisi();
 
                 //Shadow masking enabling enable?
-                if (m_configuration.api.config.matchingMethod == MatchingMethodForWrapper.BLOCK_MATCHING_SHADOW_MASKING)
+                if (m_configuration.api.config.matchingMethod == MatchingMethodForWrapper.BLOCK_MATCHING_NEXT)
                 {
                     loadImageMaskToolStripMenuItem.Enabled = true;
                     enableMaskToolStripMenuItem.Enabled = true;
@@ -1011,7 +996,7 @@ namespace CalmeVan
         bool isBlockMatchingActive()
         {
             // True for both plain block matching and block matching with shadow masking.
-            return  m_configuration.api.config.matchingMethod == MatchingMethodForWrapper.BLOCK_MATCHING || m_configuration.api.config.matchingMethod == MatchingMethodForWrapper.BLOCK_MATCHING_SHADOW_MASKING;
+            return  m_configuration.api.config.matchingMethod == MatchingMethodForWrapper.BLOCK_MATCHING || m_configuration.api.config.matchingMethod == MatchingMethodForWrapper.BLOCK_MATCHING_NEXT;
         }
 
 
@@ -1041,7 +1026,7 @@ namespace CalmeVan
                 setScrollBarVisi();
 
                 //Shadow masking enabling enable?
-                if(m_configuration.api.config.matchingMethod == MatchingMethodForWrapper.BLOCK_MATCHING_SHADOW_MASKING)
+                if(m_configuration.api.config.matchingMethod == MatchingMethodForWrapper.BLOCK_MATCHING_NEXT)
                 {
                     loadImageMaskToolStripMenuItem.Enabled = true;
                     enableMaskToolStripMenuItem.Enabled = true;
@@ -1057,7 +1042,7 @@ namespace CalmeVan
                 setScrollBarVisi();
 
                 //Shadow masking enabling enable?
-                if (m_configuration.api.config.matchingMethod == MatchingMethodForWrapper.BLOCK_MATCHING_SHADOW_MASKING)
+                if (m_configuration.api.config.matchingMethod == MatchingMethodForWrapper.BLOCK_MATCHING_NEXT)
                 {
                     loadImageMaskToolStripMenuItem.Enabled = true;
                     enableMaskToolStripMenuItem.Enabled = true;

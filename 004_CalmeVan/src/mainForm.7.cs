@@ -8,10 +8,8 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using OpenTK;
 using OpenTK.Graphics.OpenGL;
-using csharp_wrapper;
 using System.Security.Permissions;
 using System.Drawing.Drawing2D;
-using QuantumConcepts.Formats.StereoLithography;
 using System.Media;
 using System.IO.Compression;
 using System.Runtime.CompilerServices;
@@ -376,6 +374,7 @@ namespace CalmeVan
                 // 10485760/2560 = 4096, plus 1 gives 4097 lines per chunk.
                 int linesPerStream = 10485760 / (exportRoi.Width * 2) + 1; //10485760 == 10mb
                 int numStreams = (exportRoi.Height - 1) / linesPerStream;
+                bool convErrShown = false;
 
                 try
                 {
@@ -409,7 +408,7 @@ namespace CalmeVan
                                     // conversion, so it never reaches the converter.
                                     if (val != 0)
                                     {
-                                        sb.Append(gray2Mm(val));
+                                        sb.Append(gray2Mm(val, ref convErrShown));
                                     }
                                     else
                                     {
@@ -625,9 +624,10 @@ namespace CalmeVan
 
         /// <summary>
         /// Converts a 16-bit gray height value to mm through the camera API. It returns -1 for
-        /// values of zero or less, and when conversion fails; a failure also shows an error box.
+        /// values of zero or less, and when conversion fails; the first failure of an export
+        /// (_errShown still false) also shows an error box.
         /// </summary>
-        private unsafe float gray2Mm(float pxVal)
+        private unsafe float gray2Mm(float pxVal, ref bool _errShown)
         {
             float valOut = -1;
             int retVal = 0;
@@ -640,8 +640,9 @@ namespace CalmeVan
                 retVal = m_configuration.api.grayToMm(&valOut, (ushort)pxVal);
             }
 
-            if (retVal != 0)
+            if (retVal != 0 && !_errShown)
             {
+                _errShown = true;
                 m_configuration.api.errorToString(ref result, m_configuration.m_generalSettings.m_errTextMaxLength, ref length, retVal, m_configuration.m_generalSettings.m_errTextLang);
                 helper.errorOccuredBox("Can't convert disparities to mm! Err: " + retVal + ". " + result);
             }

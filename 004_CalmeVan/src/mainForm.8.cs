@@ -1,9 +1,5 @@
 using System;
 
-using dalvinia_csharp_api.Face.Logic;
-using dalvinia_csharp_api.Helper;
-using dalvinia_csharp_api.Structs;
-
 using System.Drawing;
 
 using OpenTK.Graphics.OpenGL;
@@ -15,7 +11,6 @@ using System.IO.Compression;
 using System.Reflection;
 using System.Resources;
 using System.Linq;
-using dalvinia_csharp_api;
 using System.Drawing.Imaging;
 
 namespace CalmeVan
@@ -29,26 +24,6 @@ namespace CalmeVan
     /// </summary>
     public partial class mainForm : Form, IScrollZoomListener, IPcmapListener, ITabpageTextGenerator, IRoiComparePair
     {
-        private config3DViewer m_configuration;
-        private double m_currentCenter3DModelX;
-        private double m_currentCenter3DModelY;
-        private double m_diameter3DModel;
-        private bool m_reset3DViewAfterRendering;
-
-        //new render
-        int usedMeshPointsInX, usedMeshPointsInY, rowsProStripe, quadsProStripe, countStripeSub;
-        Vector3f[][] vertexDataSub = null;
-        Vector2f[][] textureDataSub = null;
-        uint[][] indexVboDataSubForQuads = null;
-        uint[][] indexVboDataSubForPoints = null;
-        int[] vertexBufferIDSub;
-        int[] textureBufferIDSub;
-        int[] indexBufferIDSubForQuads;
-        int[] indexBufferIDSubForPoints;
-        int bufferSize;
-        int lastRoiX, lastRoiY;
-        ErrorCode err;
-
         private unsafe bool setVertexTextureIndexForRoiSub(Rectangle renderRoi)
         {
             // Check coordinates

@@ -12,42 +12,6 @@ namespace CalmeVan
 {
     public partial class mainForm : Form, IScrollZoomListener, IPcmapListener, ITabpageTextGenerator, IRoiComparePair
     {
-        private bool m_apiInitialized  = false;
-        private bool m_validImageLoaded = false;
-        private bool m_MaskLoaded       = false;
-
-        private config3DViewer m_configuration;
-        private DALVINIAConfig     m_lastApiConfig;
-
-        private Rectangle m_renderRoi = new Rectangle(0,0,0,0);
-
-        private bool m_reset3DViewAfterRendering = false;
-
-        private bool m_offline = false;
-
-        private OpenFileDialog openSourceFileDialog;
-        private PictureBox oriPictureBoxMini;
-        private PictureBox rectPictureBoxMini;
-        private PictureBox dispPictureBoxMini;
-        private ToolStripStatusLabel toolStripStatusGrayValueLabel;
-        private ToolStripStatusLabel toolStripStatusGrayValue;
-        private SaveFileDialog savePrecalculatedFileDialog;
-        private Label label_AvgDistRoiToCam;
-        private Label label_PseudoColorRoiInfo;
-        private Label label_ImgRoiInfo;
-        private TabControl tabControl1;
-        private TabObject tabObject_HeightMap;
-        private TabObject tabObject_RectImgA;
-        private TabObject tabObject_RectImgB;
-        private TabObject tabObject_ConfMap;
-        private TabObject tabObject_RawImgA;
-        private TabObject tabObject_RawImgB;
-        private TabPage tabPage_MaskImg;
-        private TabObject tabObject_MaskImg;
-        private ToolStripMenuItem ImageMaskToolStripMenuItem;
-        private ToolStripMenuItem enableMaskToolStripMenuItem;
-        private ToolStripMenuItem loadImageMaskToolStripMenuItem;
-
 
         private void toolStripMenuItem_LoadConfig_Click(object sender, EventArgs e)
         {
@@ -401,7 +365,7 @@ namespace CalmeVan
         private System.Reflection.Assembly currentDomain_AssemblyResolve(Object sender, ResolveEventArgs args)
         {
             // This handler is additional activated in order to search the dll in the .\dlls folder
-            string folderPath = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\..\\dlls";
+            string folderPath = Path.Combine(Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location), "..", "dlls");
             // AssemblyName drops the version, culture and key parts, so any version with the
             // matching file name is loaded.
             string assemblyPath = Path.Combine(folderPath, new System.Reflection.AssemblyName(args.Name).Name + ".dll");
@@ -417,20 +381,20 @@ namespace CalmeVan
         }
 
         /// <summary>
-        /// The check time is saved as Unix seconds before the download is tried, so a failed check
-        /// still counts as the last check. The failure messages appear only when called from the
-        /// menu; an automatic check fails silently.
+        /// The check time is saved as Unix seconds before the library is looked for, so a failed
+        /// check or a missing library still counts as the last check. The failure messages appear
+        /// only when called from the menu; an automatic check fails silently.
         /// </summary>
         private void checkUpdate(bool _calledFromMenu = true)
         {
+            // Seconds since 1970-01-01 UTC, cut to a whole number; for example, 90.7 seconds
+            // becomes "90".
+            long tsLong = (long)DateTime.UtcNow.Subtract(new DateTime(1970, 1, 1)).TotalSeconds;
+            string tsStr = tsLong.ToString();
+            helper.setRegKeyVal(@"Software\LANVOVIO\3D", "timeStampOfLastUpdateCheck", tsStr);
+
             if(m_swManagerDllExists)
             {
-                // Seconds since 1970-01-01 UTC, cut to a whole number; for example, 90.7 seconds
-                // becomes "90".
-                long tsLong = (long)DateTime.UtcNow.Subtract(new DateTime(1970, 1, 1)).TotalSeconds;
-                string tsStr = tsLong.ToString();
-                helper.setRegKeyVal(@"Software\LANVOVIO\3D", "timeStampOfLastUpdateCheck", tsStr);
-
                 CS_SoftwareManager.CSSoftwareManagerWrapperClass csSoftManagerClass = new CS_SoftwareManager.CSSoftwareManagerWrapperClass();
 
                 // define parameters
@@ -629,7 +593,7 @@ namespace CalmeVan
                 return;
             }
 
-            if (m_configuration.api.config.matchingMethod == MatchingMethodForWrapper.MM_WIN_MASK)
+            if (m_configuration.api.config.matchingMethod == MatchingMethodForWrapper.BLOCK_MATCHING_NEXT)
             {
                 loadImageMaskToolStripMenuItem.Enabled = true;
                 enableMaskToolStripMenuItem.Enabled = true;
@@ -854,7 +818,7 @@ namespace CalmeVan
             String pathDalvinia = fileName;
             String dir = Path.GetDirectoryName(fileName);
             String nameWithoutExt = Path.GetFileNameWithoutExtension(fileName);
-            String pathDalviniaWithoutExt = dir + "\\" + nameWithoutExt;
+            String pathDalviniaWithoutExt = Path.Combine(dir, nameWithoutExt);
             // A ".dalvinia" name gets "_p3d" added before the extension; for example, "a.dalvinia" is
             // saved as "a_p3d.dalvinia". A ".ccs3d" name stays as it is.
             if (Path.GetExtension(fileName) == ".dalvinia")

@@ -18,7 +18,7 @@ namespace CalmeVan
         #region constructor
         public unsafe mainForm()
         {
-            dllFileStr = "\\dlls\\DALVINIAApi64.dll";
+            dllFileStr = Path.Combine("dlls", "DALVINIAApi64.dll");
 
             m_mainWindowTitel = "Lanvovio 3D-Viewer";
 
@@ -93,17 +93,19 @@ namespace CalmeVan
 
             // load custom dlls from software manager
             string softwareManagerDllPath = "";
-            // An empty registry value means the software manager is not installed, and its DLL is
-            // then treated as absent.
-            helper.getRegKeyVal(ref softwareManagerDllPath, "HKLM", @"SOFTWARE\Lanvovio\SoftwareManager", "InstallPath", "");
+            // Without the registry value the software manager is looked for in the viewer's own
+            // root folder; an empty value means it is not installed, and its DLL is then treated as absent.
+            helper.getRegKeyVal(ref softwareManagerDllPath, "HKLM", @"SOFTWARE\Lanvovio\SoftwareManager", "InstallPath", helper.getInstallFolderPath());
             if (softwareManagerDllPath != "")
             {
-                softwareManagerDllPath = softwareManagerDllPath + "\\dlls";
+                softwareManagerDllPath = Path.Combine(softwareManagerDllPath, "dlls");
                 // SetDllDirectory adds the software manager's dlls folder to the native DLL search
-                // path, so it must run before any of those DLLs are loaded.
-                helper.SetDllDirectory(softwareManagerDllPath);
+                // path, so it must run before any of those DLLs are loaded. Mono has no kernel32;
+                // there the dllmap in CalmeVan.exe.config finds the DLL.
+                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                    helper.SetDllDirectory(softwareManagerDllPath);
 
-                string cscPath = softwareManagerDllPath + "\\CSSoftwareManagerDll.dll";
+                string cscPath = Path.Combine(softwareManagerDllPath, "CSSoftwareManagerDll.dll");
                 if (!File.Exists(cscPath))
                 {
                     m_swManagerDllExists = false;
@@ -120,11 +122,12 @@ namespace CalmeVan
 
             // check for the csharp system information dll.
             string sysInfoDllPath = "";
-            // An empty registry value here also marks the system information DLL as absent.
-            helper.getRegKeyVal(ref sysInfoDllPath, "HKLM", @"SOFTWARE\Lanvovio\3D", "Dllpath", "");
+            // Without the registry value it is looked for in the root's dlls folder; an empty value
+            // here also marks the system information DLL as absent.
+            helper.getRegKeyVal(ref sysInfoDllPath, "HKLM", @"SOFTWARE\Lanvovio\3D", "Dllpath", Path.Combine(helper.getInstallFolderPath(), "dlls"));
             if (sysInfoDllPath != "")
             {
-                string sysInfoDllFile = sysInfoDllPath + "\\SystemInfo.dll";
+                string sysInfoDllFile = Path.Combine(sysInfoDllPath, "SystemInfo.dll");
                 if (!File.Exists(sysInfoDllFile))
                 {
                     m_sysInfoDllExists = false;
@@ -152,7 +155,7 @@ namespace CalmeVan
             string ccsHome = helper.getInstallFolderPath();
 
             // update dllpath:
-            dllFileStr = ccsHome + dllFileStr;
+            dllFileStr = Path.Combine(ccsHome, dllFileStr);
 
             // add user home variables to configs:
             string ccsPublic = helper.getPublicFolderPath();
@@ -166,7 +169,7 @@ namespace CalmeVan
             else
             {
                 //otherwise use config.ini from the install path
-                m_configuration.m_curConfigFileStr = ccsHome + @"\viewer settings\config.ini";
+                m_configuration.m_curConfigFileStr = Path.Combine(ccsHome, "viewer settings", "config.ini");
             }
 
             string cfgPathAtProgrammStart;
@@ -229,6 +232,7 @@ namespace CalmeVan
                 // initialize is never called.
                 m_configuration.api.loadConfig(m_configuration.m_curConfigFileStr);
                 m_configuration.api.getConfig();
+                parseInputArgs(Environment.GetCommandLineArgs());
             }
             else
             {
@@ -239,6 +243,7 @@ namespace CalmeVan
                 {
                     m_configuration.api.loadConfig(m_configuration.m_curConfigFileStr);
                     m_configuration.api.getConfig();
+                    parseInputArgs(Environment.GetCommandLineArgs());
                 }
                 else //use imager config:
                 {

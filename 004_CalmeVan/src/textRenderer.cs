@@ -6,7 +6,7 @@ using System.Drawing.Imaging;
 
 namespace CalmeVan
 {
-    struct Point3dD { public double x, y, z; }
+    struct Point3dD { public double x, y, z; public Point3dD(double x, double y, double z) { this.x = x; this.y = y; this.z = z; } }
 
     /// <summary>
     /// Draws text labels as textured quads. Index i in every list describes the same label, so all

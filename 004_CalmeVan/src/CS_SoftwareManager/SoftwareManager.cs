@@ -45,6 +45,14 @@ namespace CS_SoftwareManager
     };
 
     /// <summary>
+    /// Enum with the software known to the software manager.
+    /// </summary>
+    enum CSSWMExternSupportedSoftware
+    {
+        SUP_SW_CALMEVAN = 0,
+    };
+
+    /// <summary>
     /// Field order and the fixed 1024-char strings must match the native struct layout exactly, or
     /// marshaling misreads every field.
     /// </summary>

@@ -1,0 +1,250 @@
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using CalmeVan;
+using cSharpWrapper;
+using Microsoft.Win32;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Views2D.Tests
+{
+    /// <summary>
+    /// The 2D views as the viewer wires them (mainForm.cs:366-424): tabs of a made height map,
+    /// driven through their own mouse handlers.
+    /// </summary>
+    public unsafe class Views2DTests
+    {
+        const int W = 127, H = 86;
+
+        /// <summary>
+        /// Config with the 3D API on the engine stand-in, loaded from the viewer's root folder as at
+        /// start-up; area comparison 5 x 5 squares, no outlier cut, no correction plane.
+        /// </summary>
+        static config3DViewer makeConfig()
+        {
+            string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, ".."));
+            config3DViewer cfg = new config3DViewer();
+            sbyte* dll = (sbyte*)Marshal.StringToHGlobalAnsi(Path.Combine(root, "dlls", "DALVINIAApi64.dll"));
+            sbyte* ini = (sbyte*)Marshal.StringToHGlobalAnsi(Path.Combine(root, "viewer settings", "config.ini"));
+            cfg.api = new cSharpWrapperApi(dll, ini);
+            Assert.NotNull(cfg.api.config);
+            cfg.m_localSettings.m_outlierInPercentMin = 0;
+            cfg.m_localSettings.m_outlierInPercentMax = 100;
+            cfg.m_localSettings.m_doUseCorPlane = false;
+            cfg.m_localSettings.m_roiRadius = 2;
+            cfg.m_localSettings.m_roiForm = 0;
+            return cfg;
+        }
+
+        /// <summary>
+        /// Heights in gray / 256 rising to the right, as updateHeightmapInPkg3d stores them.
+        /// </summary>
+        static Package3D makePackage(Func<int, int, float> height)
+        {
+            Package3D pkg = new Package3D();
+            pkg.m_imgHeightMap.m_heightmapInFloat = new float[W * H];
+            pkg.m_imgHeightMap.m_heightmapImg = new Bitmap(W, H, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+            for (int y = 0; y < H; y++)
+                for (int x = 0; x < W; x++)
+                {
+                    float v = height(x, y);
+                    pkg.m_imgHeightMap.m_heightmapInFloat[y * W + x] = v;
+                    pkg.m_imgHeightMap.m_heightmapImg.SetPixel(x, y, Color.FromArgb((int)v, (int)v, (int)v));
+                }
+            return pkg;
+        }
+
+        static TabObject makeTab(config3DViewer cfg, Package3D pkg, TabObject.imgType type, HandleZoomScroll zoom, PseudoColorMap pcm, RoiComparePair pair)
+        {
+            TabObject tab = new TabObject();
+            tab.m_configuration = cfg;
+            tab.m_pkg3d = pkg;
+            tab.m_imgType = type;
+            tab.showOriginImgInTab(pkg.m_imgHeightMap.m_heightmapImg);
+            zoom.addListener(tab);
+            tab.m_scrollzoom = zoom;
+            pcm.addListener(tab);
+            tab.m_pcMapObj = pcm;
+            pair.addListener(tab);
+            tab.m_roiComparePair = pair;
+            tab.m_tabpageInfotext.addListener(tab);
+            tab.reset2DViewOfScrollZoom(zoom);
+            return tab;
+        }
+
+        static Point screenOf(TabObject tab, int x, int y)
+        {
+            int sx = 0, sy = 0;
+            Assert.True(tab.pixelPositionToScreenPosition(x, y, ref sx, ref sy));
+            return new Point(sx, sy);
+        }
+
+        static void mouse(TabObject tab, string handler, MouseButtons button, Point p)
+        {
+            typeof(TabObject).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(tab, new object[] { null, new MouseEventArgs(button, 1, p.X, p.Y, 0) });
+        }
+
+        static float mm(config3DViewer cfg, float grayBy256)
+        {
+            float res = 0;
+            Assert.Equal(0, cfg.api.grayToMm(&res, (ushort)(grayBy256 * 256)));
+            return res;
+        }
+
+        [Fact]
+        public void LeftDragColoursTheRegionWithTheEndColoursOfItsScale()
+        {
+            new PcmVisualPara().writeValuesToReg(); // range relative to the region
+            config3DViewer cfg = makeConfig();
+            Package3D pkg = makePackage((x, y) => (x == 30 && y == 20) ? 0 : 20 + 1.5f * x);
+            PseudoColorMap pcm = new PseudoColorMap();
+            TabObject tab = makeTab(cfg, pkg, TabObject.imgType.IMG_TYPE_HEIGHTMAP, new HandleZoomScroll(), pcm, new RoiComparePair());
+
+            Point a = screenOf(tab, 10, 10), b = screenOf(tab, 49, 29);
+            tab.m_mousePcmRoi = new Rectangle(a.X, a.Y, b.X - a.X, b.Y - a.Y);
+            mouse(tab, "pictureBoxBitmapResult_MouseUp", MouseButtons.Left, b);
+
+            Assert.Equal(new Rectangle(10, 10, 40, 20), pcm.m_pcmRoi);
+            Assert.True(pcm.m_drawPcm && pcm.m_pcmRoiIsValid);
+            Color red = pcm.m_scalarBmp.GetPixel(0, 0), blue = pcm.m_scalarBmp.GetPixel(0, pcm.m_scalarBmp.Height - 1);
+            Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), red.ToArgb());
+            Assert.Equal(Color.FromArgb(0, 0, 255).ToArgb(), blue.ToArgb());
+            Assert.Equal(blue.ToArgb(), pcm.m_pcmBmp.GetPixel(0, 5).ToArgb());      // lowest height, x = 10
+            Assert.Equal(red.ToArgb(), pcm.m_pcmBmp.GetPixel(39, 5).ToArgb());      // highest height, x = 49
+            Assert.Equal(Color.Black.ToArgb(), pcm.m_pcmBmp.GetPixel(20, 10).ToArgb()); // no value at (30, 20)
+        }
+
+        [Fact]
+        public void PixelInfoShowsNoDifferenceForAPixelAtTheRegionMean()
+        {
+            new PcmVisualPara().writeValuesToReg();
+            config3DViewer cfg = makeConfig();
+            Package3D pkg = makePackage((x, y) => 100.5f);
+            PseudoColorMap pcm = new PseudoColorMap();
+            TabObject tab = makeTab(cfg, pkg, TabObject.imgType.IMG_TYPE_HEIGHTMAP, new HandleZoomScroll(), pcm, new RoiComparePair());
+            Point a = screenOf(tab, 10, 10), b = screenOf(tab, 49, 29);
+            tab.m_mousePcmRoi = new Rectangle(a.X, a.Y, b.X - a.X, b.Y - a.Y);
+            mouse(tab, "pictureBoxBitmapResult_MouseUp", MouseButtons.Left, b);
+
+            mouse(tab, "pictureBoxBitmapResult_MouseMove", MouseButtons.None, screenOf(tab, 70, 50));
+
+            string info = tab.m_tabpageInfotext.m_genInfo;
+            Assert.Contains("At Position  (X: 70, Y: 50)", info);
+            Assert.Contains("camera: " + decimal.Round((decimal)mm(cfg, 100.5f), 3) + " mm", info);
+            // the region's mean is converted like the pixel's own gray value (E.2)
+            Assert.Contains("(mean) is: " + 0.000m + " mm", info);
+        }
+
+        [Fact]
+        public void AreaComparisonGivesTheHeightDifferenceOfTheTwoAreasInMm()
+        {
+            config3DViewer cfg = makeConfig();
+            // 5 x 5 areas of heights 50 (one pixel without value) and 120 on a ramp
+            Package3D pkg = makePackage((x, y) =>
+                (x == 31 && y == 40) ? 0 :
+                (Math.Abs(x - 30) <= 2 && Math.Abs(y - 40) <= 2) ? 50 :
+                (Math.Abs(x - 90) <= 2 && Math.Abs(y - 20) <= 2) ? 120 : 20 + 1.5f * x);
+            RoiComparePair pair = new RoiComparePair();
+            TabObject tab = makeTab(cfg, pkg, TabObject.imgType.IMG_TYPE_HEIGHTMAP, new HandleZoomScroll(), new PseudoColorMap(), pair);
+
+            // the state Ctrl+left click leaves (ModifierKeys can't be pressed here), then a left click
+            Point first = screenOf(tab, 30, 40);
+            pair.m_roi1.m_centerX = 30; pair.m_roi1.m_centerY = 40;
+            pair.m_roi1.m_centerXMouse = first.X; pair.m_roi1.m_centerYMouse = first.Y;
+            pair.m_roi1.m_isSelected = true;
+            mouse(tab, "pictureBoxBitmapResult_MouseClick", MouseButtons.Left, screenOf(tab, 90, 20));
+
+            Assert.True(pair.m_roi2.m_isSelected);
+            Match m = Regex.Match(tab.m_tabpageInfotext.m_roiPairInfo, @"Diff Z = (-?[0-9.]+) mm");
+            Assert.True(m.Success, tab.m_tabpageInfotext.m_roiPairInfo);
+            Assert.Equal(mm(cfg, 50) - mm(cfg, 120), float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture), 3);
+            Assert.Contains("Diff X = " + (cfg.api.config.resolutionX * 60).ToString("0.000", CultureInfo.InvariantCulture) + " mm", tab.m_tabpageInfotext.m_roiPairInfo);
+        }
+
+        [Fact]
+        public void RightDragZoomSetsTheSameRegionInTheOtherViews()
+        {
+            config3DViewer cfg = makeConfig();
+            Package3D pkg = makePackage((x, y) => 20 + 1.5f * x);
+            HandleZoomScroll zoom = new HandleZoomScroll();
+            PseudoColorMap pcm = new PseudoColorMap();
+            RoiComparePair pair = new RoiComparePair();
+            TabObject height = makeTab(cfg, pkg, TabObject.imgType.IMG_TYPE_HEIGHTMAP, zoom, pcm, pair);
+            TabObject rectA = makeTab(cfg, pkg, TabObject.imgType.IMG_TYPE_RECTIMGA, zoom, pcm, pair);
+            TabObject conf = makeTab(cfg, pkg, TabObject.imgType.IMG_TYPE_CONFMAP, zoom, pcm, pair);
+
+            Point a = screenOf(height, 20, 10), b = screenOf(height, 60, 40);
+            height.m_mouseZoomRoi = new Rectangle(a.X, a.Y, b.X - a.X, b.Y - a.Y);
+            mouse(height, "pictureBoxBitmapResult_MouseUp", MouseButtons.Right, b);
+
+            Rectangle expected = new Rectangle(20, 10, 40, 30);
+            Assert.Equal(expected, height.m_imgZoomRoi);
+            foreach (TabObject other in new[] { rectA, conf })
+            {
+                Assert.True(other.m_ImgRoi_IsValid);
+                Assert.Equal(expected, other.m_imgZoomRoi);
+            }
+        }
+        [Fact]
+        public void DisplayNoValuePointsInRedTurnsHeightZeroRed()
+        {
+            // no update check at start: its box would wait for an answer
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\LANVOVIO\3D");
+            key.SetValue("checkAutoUpdate", "0");
+            key.SetValue("timeStampOfLastUpdateCheck", ((int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds).ToString());
+            Exception error = null;
+            Thread ui = new Thread(() =>
+            {
+                // the engine has no licence: the start-up dongle dialog is answered with offline mode
+                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                        if (f is dongleDlg)
+                            ((Button)typeof(dongleDlg).GetField("button2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).PerformClick();
+                };
+                answer.Start();
+                mainForm form = null;
+                try
+                {
+                    form = new mainForm();
+                    Func<string, object> get = name => typeof(mainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                    Func<string, object[], object> call = (name, args) => typeof(mainForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+                    // a 16-bit height map with one point without value, shown as a new result is
+                    ushort[] disp = new ushort[W * H];
+                    for (int i = 0; i < disp.Length; i++)
+                        disp[i] = (i == 7 * W + 5) ? (ushort)0 : (ushort)(100 * 256);
+                    fixed (ushort* p = disp)
+                        call("updateHeightmapInPkg3d", new object[] { Pointer.Box(p, typeof(byte*)), W, H, 1, W * 2, get("m_pkg3d") });
+                    Bitmap shown = ((TabObject)get("tabObject_HeightMap")).m_imgObj.m_img_Origin;
+                    Assert.Equal(Color.Black.ToArgb(), shown.GetPixel(5, 7).ToArgb());
+
+                    call("displayErrorsInDisparityMapRedToolStripMenuItem_Click", new object[] { null, EventArgs.Empty });
+
+                    shown = ((TabObject)get("tabObject_HeightMap")).m_imgObj.m_img_Origin;
+                    Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), shown.GetPixel(5, 7).ToArgb());
+                    Assert.Equal(Color.FromArgb(100, 100, 100).ToArgb(), shown.GetPixel(6, 7).ToArgb());
+                }
+                catch (Exception ex)
+                {
+                    error = ex;
+                }
+                answer.Stop();
+                if (form != null) form.Dispose();
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            ui.Join();
+            if (error != null) throw new Exception(error.ToString());
+        }
+    }
+}
