@@ -64,6 +64,11 @@ public class CImgHeightMap{
     if(m_heightmapInFloat != null){
       try
       {
+        // WPF imaging in a method of its own: where PresentationCore is missing (Mono), loading that
+        // method fails here and the save is reported as failed.
+        return saveAsTiff();
+        Package3dGlobals.Package3dErr saveAsTiff()
+        {
 	    byte[] byteArray = null;
 	    ushort[] heightmapUint16 = null;
 	   	int sizeW;   
@@ -120,6 +125,7 @@ public class CImgHeightMap{
 	      } 
 		}
         return Package3dGlobals.Package3dErr.Success;
+        }
       }
       catch (Exception){
         return Package3dGlobals.Package3dErr.HeightMapSaveFailed;
@@ -131,12 +137,16 @@ public class CImgHeightMap{
   }
   
   public Package3dGlobals.Package3dErr loadDataFrom(config3DViewer _configuration, String _packageName){
-	BitmapSource img = null;
 	int sizeW;   
 	int sizeH;
 	sizeW = helper.getRealWidth(_configuration);
 	sizeH = helper.getRealHeight(_configuration);
 	try{
+	  // WPF imaging in a method of its own: where PresentationCore is missing (Mono), loading that
+	  // method fails here and the load is reported as failed.
+	  return loadFromTiff();
+	  Package3dGlobals.Package3dErr loadFromTiff(){
+	BitmapSource img = null;
   	  if (Path.GetExtension(_packageName) == ".dalvinia"){
 		img = new TiffBitmapDecoder(
                               new FileStream(m_componentFilePath, FileMode.Open, FileAccess.Read, FileShare.Read),
@@ -191,6 +201,7 @@ public class CImgHeightMap{
       }else{
         return Package3dGlobals.Package3dErr.HeightMapSizeOrFormatNotMatch;
       }
+	  }
     }catch(Exception ex){
       helper.errorOccuredBox("Height map loading error: " + ex.Message);
       return Package3dGlobals.Package3dErr.HeightMapLoadFailed;

@@ -76,7 +76,7 @@ namespace CalmeVan
 
         /// <summary>
         /// Colours the heights of _roi (gray / 256, 0 = no value) from blue to red into _pcmBmp and
-        /// draws the matching scale into _scalarBmp. With _useDefinedRange the colours span
+        /// draws the matching scale as a new _scalarBmp. With _useDefinedRange the colours span
         /// _minGray.._maxGray, else the region's own range between the "valid range" percentages of
         /// the local settings; values outside that valid range are marked out black like missing
         /// ones, and the correction plane, if chosen, is taken off first. The region's mean goes to
@@ -105,9 +105,15 @@ namespace CalmeVan
                     }
                 }
             }
+            m_roiAvgDepthFloat = (count > 0) ? (float)(sum / count) : 0.0f;
             if (count == 0)
+            {
+                // A region without values stays black; the callers show the scale bitmap, so one
+                // must exist.
+                if (_scalarBmp == null)
+                    _scalarBmp = new Bitmap(scaleWidth, scaleHeight, PixelFormat.Format24bppRgb);
                 return false;
-            m_roiAvgDepthFloat = (float)(sum / count);
+            }
 
             float minVal = _minGray, maxVal = _maxGray;
             if (!_useDefinedRange)

@@ -595,6 +595,7 @@ namespace CalmeVan
             if (doReturn)
             {
                 _viewerCfg_last = new config3DViewer(_viewerCfg_current);
+                _viewerCfg_last.api.config = new DALVINIAConfig(_viewerCfg_current.api.config);
             }
             return doReturn;
         }

@@ -88,11 +88,11 @@ namespace CalmeVan
         #endregion
 
         /// <summary>
-        /// The mask menu is offered only while block matching is active. The title is refreshed on
-        /// every call, so it follows a method change.
+        /// The mask menu is offered only while block matching is active and not offline. The title is
+        /// refreshed on every call, so it follows a method change.
         /// </summary>
         private void applyMatchingMethodConditions() {
-            if (isBlockMatchingActive()) {
+            if (isBlockMatchingActive() && !m_offline) {
                 setMaskMenuVisible(true);
             } else {
                 setMaskMenuVisible(false);

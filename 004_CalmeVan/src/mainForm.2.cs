@@ -26,13 +26,11 @@ namespace CalmeVan
                 {
                     if (numArgs > i + 1 && args[i + 1].Equals("loadAndCalc"))
                     {
-                        // Substring(0, 2) throws if the path argument is shorter than 2
-                        // characters.
-                        if ((numArgs > i + 2) && !(args[i + 2].Substring(0, 2).Equals("--")))
+                        if ((numArgs > i + 2) && !args[i + 2].StartsWith("--"))
                         {
                             m_loadPath = args[i + 2];
                             m_doLoadAndCalc = true;
-                            if ((numArgs > i + 3) && !(args[i + 3].Substring(0, 2).Equals("--")))
+                            if ((numArgs > i + 3) && !args[i + 3].StartsWith("--"))
                             {
                                 m_loadPath2 = args[i + 3];
                             }
@@ -40,10 +38,10 @@ namespace CalmeVan
                     }
                     else if (numArgs > i + 1 && args[i + 1].Equals("load"))
                     {
-                        if ((numArgs > i + 2) && !(args[i + 2].Substring(0, 2).Equals("--")))
+                        if ((numArgs > i + 2) && !args[i + 2].StartsWith("--"))
                         {
                             m_loadPath = args[i + 2];
-                            if ((numArgs > i + 3) && !(args[i + 3].Substring(0, 2).Equals("--")))
+                            if ((numArgs > i + 3) && !args[i + 3].StartsWith("--"))
                             {
                                 m_loadPath2 = args[i + 3];
                             }

@@ -575,8 +575,8 @@ namespace CalmeVan
             // cleared so later frames keep the user's view.
             if (m_reset3DViewAfterRendering)
             {
-                reset3DView();
                 m_reset3DViewAfterRendering = false;
+                reset3DView();
             }
             return true;
         }
@@ -584,7 +584,11 @@ namespace CalmeVan
         #region buttons
         private void do3DCalcToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            m_configuration.api.initialize();
+            int ret = m_configuration.api.initialize();
+            if (ret < 0)
+            {
+                showDongleErrInfo(ref ret);
+            }
             getImgsFromApi();
         }
         #endregion

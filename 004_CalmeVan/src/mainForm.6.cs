@@ -832,6 +832,11 @@ namespace CalmeVan
                     }
 
 
+                    // WPF imaging in a method of its own: where PresentationCore is missing (Mono),
+                    // loading that method fails here and only the height map is reported as not saved.
+                    saveHeightTiff();
+                    void saveHeightTiff()
+                    {
                     System.Windows.Media.Imaging.BitmapSource image;
 
                     if (saveRoiIsSet)
@@ -855,6 +860,7 @@ namespace CalmeVan
                     encoder.Save(outputFileStream);
 
                     outputFileStream.Close();
+                    }
                 }
                 catch (Exception ex)
                 {

@@ -553,8 +553,8 @@ namespace CalmeVan
             // built mesh are already set.
             if (m_reset3DViewAfterRendering == true)
             {
-                reset3DView();
                 m_reset3DViewAfterRendering = false;
+                reset3DView();
             }
 
             err = GL.GetError();

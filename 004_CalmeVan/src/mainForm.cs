@@ -299,28 +299,6 @@ namespace CalmeVan
             }
 
 
-            //load raw image from disk (from command line).
-            // only 1 image is found in the command line
-            if (m_loadPath != "")
-            {
-                // 2nd image is found in the command line
-                if (m_loadPath2 != "")
-                {
-                    loadDualRawImageFromDisk(m_loadPath, m_loadPath2);
-                }
-                // only 1 image is found in the command line
-                else
-                {
-                    loadCompactRawImageFromDisk(m_loadPath);
-                }
-            }
-
-            // load (and maybe calc) images
-            if (m_doLoadAndCalc == true && m_offline == false)
-            {
-                getImgsFromApi();
-            }
-
             // disable API dependent stuff:
             if (m_offline == true)
             {
@@ -439,6 +417,28 @@ namespace CalmeVan
             tabObject_HeightMap.m_pcmScalaRightClicked += new EventHandler(showContextMenu);
             tabObject_RectImgA.m_pcmScalaRightClicked += new EventHandler(showContextMenu);
             tabObject_ConfMap.m_pcmScalaRightClicked += new EventHandler(showContextMenu);
+
+            //load raw image from disk (from command line).
+            // only 1 image is found in the command line
+            if (m_loadPath != "")
+            {
+                // 2nd image is found in the command line
+                if (m_loadPath2 != "")
+                {
+                    loadDualRawImageFromDisk(m_loadPath, m_loadPath2);
+                }
+                // only 1 image is found in the command line
+                else
+                {
+                    loadCompactRawImageFromDisk(m_loadPath);
+                }
+            }
+
+            // load (and maybe calc) images
+            if (m_doLoadAndCalc == true && m_offline == false)
+            {
+                getImgsFromApi();
+            }
 
             // load a P3d file by double click or passing a path as input. In this case, these files can be interpreted as a CS package.
             parseP3dFileAsInput(Environment.GetCommandLineArgs());
@@ -791,8 +791,9 @@ namespace CalmeVan
             dongleDlg dlg = new dongleDlg("ERR:" + ret.ToString() + ". " + errText, false);
 
             // The dialog is shown again until the code is no longer a dongle or licence error
-            // (-100 to -103). Retry re-initializes the API and a success code of 0 ends the loop.
-            // Offline leaves the loop with the API still uninitialized, and Quit ends the process.
+            // (-100 to -103). Retry re-initializes the API and a success code of 0 ends the loop;
+            // any other code goes offline. Offline leaves the loop with the API still uninitialized,
+            // and Quit ends the process.
             while (ret == -100 || ret == -103 || ret == -102 || ret == -101)
             {
                 dlg.ShowDialog();
@@ -805,6 +806,11 @@ namespace CalmeVan
                         if (ret == 0)
                         {
                             Text = m_mainWindowTitel;
+                            m_apiInitialized = true;
+                        }
+                        else if (ret != -100 && ret != -103 && ret != -102 && ret != -101)
+                        {
+                            goto case "Offline";
                         }
                         break;
                     case "Offline":

@@ -43,7 +43,7 @@ namespace DALVINIA
 
         class Source { public int w, h, ch, pitch; public byte* ptr; public byte[] data; }
         readonly Source[] src = { new Source(), new Source() };
-        int loadedCount;
+        int loadedCount, takenCount;   // images loaded for the next calculation / taken by the worker for the current one
         byte[] mask;
         Thread worker;
         bool stopRequested;
@@ -386,6 +386,8 @@ namespace DALVINIA
             {
                 src[cam].data = data;
                 src[cam].ptr = null;
+                if (loadedCount == 0)
+                    takenCount = 0;
                 loadedCount++;
                 Monitor.PulseAll(sync);
             }
@@ -394,7 +396,7 @@ namespace DALVINIA
 
         public bool blockUntilImageIsLoaded(int n)
         {
-            lock (sync) { return loadedCount >= n || n <= 0; }
+            lock (sync) { return loadedCount + takenCount >= n || n <= 0; }
         }
 
         /// <summary>8-bit, imgWidth wide, the height of image A, rows padded to 4 bytes; null clears it.</summary>
@@ -463,6 +465,7 @@ namespace DALVINIA
                         return;
                     a = new Source { w = src[0].w, h = src[0].h, pitch = src[0].pitch, data = src[0].data };
                     b = needed == 2 ? new Source { w = src[1].w, pitch = src[1].pitch, data = src[1].data } : a;
+                    takenCount = loadedCount;
                     loadedCount = 0;
                 }
                 Dictionary<Output, Array> res;

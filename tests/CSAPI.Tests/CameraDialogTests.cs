@@ -65,6 +65,7 @@ namespace CSAPI.Tests
             config3DViewer cfg;
             configOfCam dialog = open(null, true, out cfg);
 
+            Assert.Equal("CYDETOR initialization failed!", ((Label)typeof(configOfCam).GetField("label_exec_res", Private).GetValue(dialog)).Text);
             Assert.StartsWith("No camera found!", search(dialog, true));
         }
 

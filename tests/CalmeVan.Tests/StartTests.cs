@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -22,58 +23,27 @@ namespace CalmeVan.Tests
         }
 
         /// <summary>
-        /// Runs Main on an STA thread. A timer of that thread answers each dongle dialog with the next of
-        /// the given buttons; once the main window is shown, whenShown looks at it and the window is closed.
+        /// Runs the viewer's exe in an application domain of its own, so that it is the entry assembly whose
+        /// folder start-up reads (helper.getInstallFolderPath), on an STA thread; returns what look saw.
         /// </summary>
-        static void runMain(string[] answers, Action<mainForm> whenShown)
+        static string runMain(string[] answers, string look)
         {
             // the daily update check (mainForm.cs:353-360) would ask first: it counts as done now
             Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\LANVOVIO\3D").SetValue("timeStampOfLastUpdateCheck", ((int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds).ToString());
+            string seen = null;
             Exception failure = null;
-            int dialogs = 0;
-            bool done = false;
             Thread t = new Thread(() =>
             {
-                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
-                timer.Tick += (s, e) =>
-                {
-                    Form[] open = Application.OpenForms.Cast<Form>().ToArray();
-                    dongleDlg dlg = open.OfType<dongleDlg>().FirstOrDefault(f => f.Visible);
-                    mainForm main = open.OfType<mainForm>().FirstOrDefault(f => f.Visible);
-                    if (dlg != null)
-                    {
-                        Assert.StartsWith("ERR:-10", ((TextBox)field(dlg, "textBoxDongleErr")).Text);
-                        string answer = answers[dialogs++];
-                        dlg.Controls.OfType<Button>().First(b => b.Text == answer).PerformClick();
-                    }
-                    else if (main != null && !done)
-                    {
-                        done = true;
-                        try
-                        {
-                            whenShown(main);
-                        }
-                        catch (Exception ex)
-                        {
-                            failure = ex;
-                        }
-                        timer.Stop();
-                        foreach (Form f in open)
-                        {
-                            f.Close();
-                        }
-                    }
-                };
-                timer.Start();
                 try
                 {
-                    typeof(mainForm).Assembly.GetType("CalmeVan.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+                    AppDomain viewer = AppDomain.CreateDomain("viewer", null, AppDomain.CurrentDomain.SetupInformation);
+                    ViewerRun run = (ViewerRun)viewer.CreateInstanceAndUnwrap(typeof(ViewerRun).Assembly.FullName, typeof(ViewerRun).FullName);
+                    seen = run.Run(answers, look);
                 }
                 catch (Exception ex)
                 {
                     failure = ex;
                 }
-                timer.Dispose();
             });
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
@@ -82,35 +52,73 @@ namespace CalmeVan.Tests
             {
                 throw new Exception("viewer run failed", failure);
             }
-            Assert.True(done, "the main window was not shown");
-            Assert.Equal(answers.Length, dialogs);
+            return seen;
+        }
+
+        /// <summary>
+        /// Lives in the viewer's domain: a timer of the thread answers each dongle dialog with the next of the
+        /// given buttons; once the main window is shown, the static method named look reads it, and all
+        /// windows are closed.
+        /// </summary>
+        public class ViewerRun : MarshalByRefObject
+        {
+            public string Run(string[] answers, string look)
+            {
+                string seen = null;
+                int dialogs = 0;
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    Form[] open = Application.OpenForms.Cast<Form>().ToArray();
+                    dongleDlg dlg = open.OfType<dongleDlg>().FirstOrDefault(f => f.Visible);
+                    mainForm main = open.OfType<mainForm>().FirstOrDefault(f => f.Visible);
+                    if (dlg != null)
+                    {
+                        seen += ((TextBox)field(dlg, "textBoxDongleErr")).Text.Substring(0, 8) + "|";
+                        string answer = answers[dialogs++];
+                        dlg.Controls.OfType<Button>().First(b => b.Text == answer).PerformClick();
+                    }
+                    else if (main != null)
+                    {
+                        timer.Stop();
+                        seen += (string)typeof(StartTests).GetMethod(look, BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { main });
+                        foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                        {
+                            f.Close();
+                        }
+                    }
+                };
+                timer.Start();
+                AppDomain.CurrentDomain.ExecuteAssembly(typeof(mainForm).Assembly.Location);
+                timer.Dispose();
+                return seen;
+            }
+        }
+
+        static string titleAndOnlineMenus(mainForm main)
+        {
+            return main.Text + "|" + string.Join(",", new[] { "openSourceFileToolStripMenuItem", "loadToolStripMenuItem", "do3DCalcToolStripMenuItem", "verCalibToolStripMenuItem", "runPerformanceTestMenuItem" }
+                .Select(menu => ((ToolStripMenuItem)field(main, menu)).Enabled));
+        }
+
+        static string licenceInformation(mainForm main)
+        {
+            ((ToolStripMenuItem)field(main, "licenseInformationToolStripMenuItem")).PerformClick();
+            licenseForm lic = Application.OpenForms.OfType<licenseForm>().Single();
+            return string.Join(",", new[] { "label_licType", "label_licNo", "label_licValidUntil", "label_licSerNo" }.Select(label => ((Label)field(lic, label)).Text));
         }
 
         [Fact]
         public void StartWithRefusedLicenceRetriesThenGoesOfflineWithOnlineMenusDisabled()
         {
-            runMain(new[] { "Retry", "Continue with Offline-Mode" }, main =>
-            {
-                Assert.StartsWith("Lanvovio 3D-Viewer (Offline-Mode)", main.Text);
-                foreach (string menu in new[] { "openSourceFileToolStripMenuItem", "loadToolStripMenuItem", "do3DCalcToolStripMenuItem", "verCalibToolStripMenuItem", "runPerformanceTestMenuItem" })
-                {
-                    Assert.False(((ToolStripMenuItem)field(main, menu)).Enabled, menu);
-                }
-            });
+            Assert.Equal("ERR:-100|ERR:-100|Lanvovio 3D-Viewer (Offline-Mode) [Block Matching]|False,False,False,False,False",
+                runMain(new[] { "Retry", "Continue with Offline-Mode" }, "titleAndOnlineMenus"));
         }
 
         [Fact]
         public void LicenceInformationShowsNotAvailable()
         {
-            runMain(new[] { "Continue with Offline-Mode" }, main =>
-            {
-                ((ToolStripMenuItem)field(main, "licenseInformationToolStripMenuItem")).PerformClick();
-                licenseForm lic = Application.OpenForms.OfType<licenseForm>().Single();
-                foreach (string label in new[] { "label_licType", "label_licNo", "label_licValidUntil", "label_licSerNo" })
-                {
-                    Assert.Equal("N.A", ((Label)field(lic, label)).Text);
-                }
-            });
+            Assert.Equal("ERR:-100|N.A,N.A,N.A,N.A", runMain(new[] { "Continue with Offline-Mode" }, "licenceInformation"));
         }
     }
 }

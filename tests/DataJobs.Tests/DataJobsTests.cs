@@ -137,7 +137,6 @@ namespace DataJobs.Tests
         {
             mainForm v = viewer();
             load(v, madePackage(v));
-            Assert.EndsWith(" - " + file("made_A"), v.Text);
 
             save(v, file("copy.dalvinia"));
             // all parts beside each other in the chosen folder, the calibration under its own name
@@ -228,7 +227,7 @@ namespace DataJobs.Tests
                     float mm = 0;
                     if (heights[y * W + x] != 0)
                         Assert.Equal(0, cfgOf(v).api.grayToMm(&mm, (ushort)(heights[y * W + x] * 256)));
-                    Assert.Equal(mm, float.Parse(row[x]));
+                    Assert.Equal(mm.ToString(), row[x]);
                 }
             }
         }

@@ -296,19 +296,56 @@ namespace Dialogs.Tests
         public void UpdateCheckWithoutLibraryStillWritesTimeStampSoSettingsSurviveRestart()
         {
             RegistryKey key = Registry.CurrentUser.CreateSubKey(RegPath);
-            object radius = key.GetValue("roiRadius");
+            object radius = key.GetValue("roiRadius", "10");
+            try
+            {
+                withViewer(viewer =>
+                {
+                    key.SetValue("roiRadius", "25");
+                    key.SetValue("timeStampOfLastUpdateCheck", "0");
+                    viewer.GetType().GetField("m_swManagerDllExists", All).SetValue(viewer, false);
+                    run(() => viewer.GetType().GetMethod("checkUpdate", All).Invoke(viewer, new object[] { false }));
+
+                    Assert.StartsWith("An error occured!: CSSoftwareManagerDll.dll is not found.", boxes().Single());
+                    Assert.NotEqual("0", (string)key.GetValue("timeStampOfLastUpdateCheck"));
+                    Assert.Equal(25, new ViewerLocalSettings().m_roiRadius);
+                });
+            }
+            finally
+            {
+                key.SetValue("roiRadius", radius);
+            }
+        }
+
+        [Fact]
+        public void PerformanceTestShowsLinesPerSecondAndDuration()
+        {
             withViewer(viewer =>
             {
-                key.SetValue("roiRadius", "25");
-                key.SetValue("timeStampOfLastUpdateCheck", "0");
-                viewer.GetType().GetField("m_swManagerDllExists", All).SetValue(viewer, false);
-                run(() => viewer.GetType().GetMethod("checkUpdate", All).Invoke(viewer, new object[] { false }));
-
-                Assert.StartsWith("An error occured!: CSSoftwareManagerDll.dll is not found.", boxes().Single());
-                Assert.NotEqual("0", (string)key.GetValue("timeStampOfLastUpdateCheck"));
-                Assert.Equal(25, new ViewerLocalSettings().m_roiRadius);
+                // raw images as loaded; the menu item, disabled offline, is enabled after a passed licence check
+                Random rnd = new Random(1);
+                Package3D pkg = field<Package3D>(viewer, "m_pkg3d");
+                pkg.m_imgRaw.m_sourceImgA = new Bitmap(1024, 32, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                for (int y = 0; y < 32; y++)
+                    for (int x = 0; x < 1024; x++)
+                        pkg.m_imgRaw.m_sourceImgA.SetPixel(x, y, Color.FromArgb(rnd.Next(256), rnd.Next(256), rnd.Next(256)));
+                pkg.m_imgRaw.m_sourceImgB = (Bitmap)pkg.m_imgRaw.m_sourceImgA.Clone();
+                Form dlg = null;
+                s_scripts["performanceDlg"] = f => { field<NumericUpDown>(f, "numericUpDown_iterations").Value = 2; click(f, "btn_start"); dlg = f; };
+                s_invoker.BeginInvoke((MethodInvoker)(() => viewer.GetType().GetMethod("toolStripMenuItem2_Click", All).Invoke(viewer, new object[] { null, EventArgs.Empty })));
+                DateTime end = DateTime.Now.AddSeconds(60);
+                string[] shown = null;
+                while (shown == null || shown[0] != "Performance test finished")
+                {
+                    Assert.True(DateTime.Now < end, "the performance test did not end");
+                    Thread.Sleep(100);
+                    run(() => shown = dlg == null ? null : new[] { field<Label>(dlg, "label_info").Text, field<Label>(dlg, "label_linesPerSecVal").Text, field<Label>(dlg, "label_durationVal").Text });
+                }
+                run(() => dlg.Close());
+                Assert.True(double.Parse(shown[1]) > 0);
+                Assert.True(double.Parse(shown[2]) > 0);
+                Assert.Empty(boxes());
             });
-            key.SetValue("roiRadius", radius);
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Text.RegularExpressions;
@@ -202,49 +203,65 @@ namespace Views2D.Tests
             key.SetValue("checkAutoUpdate", "0");
             key.SetValue("timeStampOfLastUpdateCheck", ((int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds).ToString());
             Exception error = null;
+            bool done = false;
             Thread ui = new Thread(() =>
             {
-                // the engine has no licence: the start-up dongle dialog is answered with offline mode
-                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
-                answer.Tick += (s, e) =>
+                // The viewer is started by its own Main. The engine has no licence, so the start-up
+                // dongle dialog is answered with offline mode.
+                System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 100 };
+                user.Tick += (s, e) =>
                 {
-                    foreach (Form f in Application.OpenForms)
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    {
                         if (f is dongleDlg)
                             ((Button)typeof(dongleDlg).GetField("button2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).PerformClick();
+                        else if (f is mainForm && f.Visible && !done)
+                        {
+                            done = true;
+                            try
+                            {
+                                showsNoValueRed((mainForm)f);
+                            }
+                            catch (Exception ex)
+                            {
+                                error = ex;
+                            }
+                            f.Close();
+                        }
+                    }
                 };
-                answer.Start();
-                mainForm form = null;
-                try
-                {
-                    form = new mainForm();
-                    Func<string, object> get = name => typeof(mainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-                    Func<string, object[], object> call = (name, args) => typeof(mainForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
-                    // a 16-bit height map with one point without value, shown as a new result is
-                    ushort[] disp = new ushort[W * H];
-                    for (int i = 0; i < disp.Length; i++)
-                        disp[i] = (i == 7 * W + 5) ? (ushort)0 : (ushort)(100 * 256);
-                    fixed (ushort* p = disp)
-                        call("updateHeightmapInPkg3d", new object[] { Pointer.Box(p, typeof(byte*)), W, H, 1, W * 2, get("m_pkg3d") });
-                    Bitmap shown = ((TabObject)get("tabObject_HeightMap")).m_imgObj.m_img_Origin;
-                    Assert.Equal(Color.Black.ToArgb(), shown.GetPixel(5, 7).ToArgb());
-
-                    call("displayErrorsInDisparityMapRedToolStripMenuItem_Click", new object[] { null, EventArgs.Empty });
-
-                    shown = ((TabObject)get("tabObject_HeightMap")).m_imgObj.m_img_Origin;
-                    Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), shown.GetPixel(5, 7).ToArgb());
-                    Assert.Equal(Color.FromArgb(100, 100, 100).ToArgb(), shown.GetPixel(6, 7).ToArgb());
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                }
-                answer.Stop();
-                if (form != null) form.Dispose();
+                user.Start();
+                AppDomain.CurrentDomain.ExecuteAssembly(typeof(mainForm).Assembly.Location);
+                user.Stop();
             });
             ui.SetApartmentState(ApartmentState.STA);
             ui.Start();
-            ui.Join();
+            Assert.True(ui.Join(60000), "the viewer did not close");
+            Assert.True(done, "the viewer was not shown");
             if (error != null) throw new Exception(error.ToString());
+        }
+
+        delegate int HeightmapUpdate(byte* disp, int width, int height, int channels, int pitch, ref Package3D pkg);
+
+        static void showsNoValueRed(mainForm form)
+        {
+            Func<string, object> get = name => typeof(mainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Func<string, object[], object> call = (name, args) => typeof(mainForm).GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, args);
+            // a 16-bit height map with one point without value, shown as a new result is
+            ushort[] disp = new ushort[W * H];
+            for (int i = 0; i < disp.Length; i++)
+                disp[i] = (i == 7 * W + 5) ? (ushort)0 : (ushort)(100 * 256);
+            Package3D pkg = (Package3D)get("m_pkg3d");
+            HeightmapUpdate update = (HeightmapUpdate)Delegate.CreateDelegate(typeof(HeightmapUpdate), form, typeof(mainForm).GetMethod("updateHeightmapInPkg3d", BindingFlags.NonPublic | BindingFlags.Instance));
+            fixed (ushort* p = disp)
+                update((byte*)p, W, H, 1, W * 2, ref pkg);
+            TabObject heightTab = (TabObject)get("tabObject_HeightMap");
+            Assert.Equal(Color.Black.ToArgb(), heightTab.m_imgObj.m_img_Origin.GetPixel(5, 7).ToArgb());
+
+            call("displayErrorsInDisparityMapRedToolStripMenuItem_Click", new object[] { null, EventArgs.Empty });
+
+            Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), heightTab.m_imgObj.m_img_Origin.GetPixel(5, 7).ToArgb());
+            Assert.Equal(Color.FromArgb(100, 100, 100).ToArgb(), heightTab.m_imgObj.m_img_Origin.GetPixel(6, 7).ToArgb());
         }
     }
 }
