@@ -209,7 +209,11 @@ namespace CalmeVan
 
         public static string getPublicFolderPath()
         {
-            string publicFolderPath = System.IO.Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments), "Lanvovio", "3D", "viewer settings");
+            // Mono has no public documents folder; the user's documents folder stands in for it there.
+            string documents = Environment.GetFolderPath(Environment.SpecialFolder.CommonDocuments);
+            if (documents == "")
+                documents = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
+            string publicFolderPath = System.IO.Path.Combine(documents, "Lanvovio", "3D", "viewer settings");
             System.IO.Directory.CreateDirectory(publicFolderPath);
             return publicFolderPath;
         }
@@ -396,7 +400,9 @@ namespace CalmeVan
             }
             //create a blank bitmap the same size as original
             Bitmap newBitmap = new Bitmap(original.Width, original.Height, System.Drawing.Imaging.PixelFormat.Format8bppIndexed);
-            newBitmap.SetResolution(original.HorizontalResolution, original.VerticalResolution);
+            // Mono's GDI+ gives bitmaps 0 dpi, which SetResolution refuses; they keep their own then.
+            if (original.HorizontalResolution > 0 && original.VerticalResolution > 0)
+                newBitmap.SetResolution(original.HorizontalResolution, original.VerticalResolution);
             //make an 8bpp grayscale palette for it
 
             System.Drawing.Imaging.ColorPalette pal = newBitmap.Palette;

@@ -600,7 +600,7 @@ namespace CalmeVan
 
         private void calmeVanManualToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string folderInstallDir = helper.getInstallFolderPath() + "\\docs";
+            string folderInstallDir = Path.Combine(helper.getInstallFolderPath(), "docs");
             if (Directory.Exists(folderInstallDir))
             {
                 DirectoryInfo docsDirectory = new DirectoryInfo(folderInstallDir);
@@ -639,7 +639,7 @@ namespace CalmeVan
 
         private void cS3DAPIManualToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string folderInstallDir = helper.getInstallFolderPath() + "\\docs";
+            string folderInstallDir = Path.Combine(helper.getInstallFolderPath(), "docs");
             if (Directory.Exists(folderInstallDir))
             {
                 DirectoryInfo docsDirectory = new DirectoryInfo(folderInstallDir);

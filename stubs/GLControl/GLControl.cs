@@ -58,6 +58,20 @@ namespace OpenTK
             base.OnHandleCreated(e);
         }
 
+        /// <summary>
+        /// Mesa's software GLX takes a new window size only at a buffer swap: one swap here (the
+        /// last frame again) lets the next frame be drawn at the new size, so that it is kept
+        /// whole over a second swap, as when the viewer repaints inside its Paint handler.
+        /// </summary>
+        protected override void OnResize(EventArgs e)
+        {
+            if (context != null)
+            {
+                context.SwapBuffers();
+            }
+            base.OnResize(e);
+        }
+
         protected override void OnHandleDestroyed(EventArgs e)
         {
             if (context != null)

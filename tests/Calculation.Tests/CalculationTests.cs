@@ -32,7 +32,6 @@ namespace Calculation.Tests
             Directory.CreateDirectory(m_dir);
             // no daily update check (its box) while the viewer starts
             Registry.CurrentUser.CreateSubKey(@"Software\LANVOVIO\3D").SetValue("timeStampOfLastUpdateCheck", ((int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds).ToString());
-            lock (Ui.Seen) Ui.Seen.Clear();
         }
 
         public void Dispose()
@@ -53,6 +52,7 @@ namespace Calculation.Tests
         mainForm start()
         {
             m_viewer = Ui.Get(() => { mainForm v = new mainForm(); v.Show(); return v; });
+            lock (Ui.Seen) Ui.Seen.Clear();
             return m_viewer;
         }
 
@@ -129,7 +129,6 @@ namespace Calculation.Tests
                 // the raw loader asks the engine itself
                 Assert.False((bool)Ui.Call(v, "loadRawImageFromDisk", imagePair()[0], imagePair()[1], 2));
                 // Do 3D calculation asks for the licence again: refused, the dongle dialog comes
-                lock (Ui.Seen) Ui.Seen.Clear();
                 Ui.Call(v, "do3DCalcToolStripMenuItem_Click", null, EventArgs.Empty);
             });
             Assert.StartsWith("ERR:-100", Assert.Single(Ui.SeenNow()));
@@ -142,7 +141,8 @@ namespace Calculation.Tests
             mainForm v = loadAndCalculatePair();
             Assert.Empty(Ui.SeenNow());
             Package3D p = Ui.Field<Package3D>(v, "m_pkg3d");
-            Assert.True(share(v, Shift, -32, 32) > 0.9);
+            string dbg = Ui.Get(() => string.Join(" ", Enumerable.Range(100, 12).Select(x => p.m_imgRaw.m_sourceImgA.GetPixel(x, 3).R + "/" + p.m_imgRaw.m_sourceImgB.GetPixel(x, 3).R)));
+            Assert.True(share(v, Shift, -32, 32) > 0.9, dbg + " " + string.Join(",", p.m_imgHeightMap.m_heightmapInFloat.GroupBy(f => (int)Math.Round(f * 256)).OrderByDescending(g => g.Count()).Take(8).Select(g => g.Key + ":" + g.Count())) + " numCams " + cfg(v).api.config.numCams + " " + engine(v).GetType().GetMethod("get", new[] { typeof(string) }).Invoke(engine(v), new object[] { "numCams" }));
             Assert.NotNull(p.m_imgRect.m_rectImg);
             Assert.NotNull(p.m_imgConfMap.m_confMapInFloat);
             Assert.NotNull(p.m_imgP3d.m_p3dInFloat);
@@ -180,7 +180,7 @@ namespace Calculation.Tests
             };
             click(v, "optionsToolStripMenuItem");
             // the new range reached the engine; the recalculation is behind reinitialize(), refused here
-            Assert.Equal("0", Ui.Get(() => (string)engine(v).GetType().GetMethod("get").Invoke(engine(v), new object[] { "dStart" })));
+            Assert.Equal("0", Ui.Get(() => (string)engine(v).GetType().GetMethod("get", new[] { typeof(string) }).Invoke(engine(v), new object[] { "dStart" })));
             Assert.Contains(Ui.SeenNow(), s => s.StartsWith("Can't initialize CS-3D-Api! ERR:-100"));
             Ui.Run(() => Ui.Set(v, "m_apiInitialized", true));
             Assert.True(Ui.Get(() => (bool)Ui.Call(v, "getImgsFromApi")));

@@ -20,7 +20,7 @@ namespace Calculation.Tests
         public static readonly List<string> Seen = new List<string>();
         public static readonly Dictionary<string, Action<Form>> Scripts = new Dictionary<string, Action<Form>>();
         const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
-        static readonly HashSet<Form> s_done = new HashSet<Form>();
+        static readonly Dictionary<Form, string> s_done = new Dictionary<Form, string>();
         static Control s_invoker;
         static System.Threading.Timer s_driver;
 
@@ -79,8 +79,10 @@ namespace Calculation.Tests
             foreach (Form f in forms)
             {
                 if (!f.IsHandleCreated || !f.Visible) continue;
-                lock (s_done) { if (!s_done.Add(f)) continue; }
+                // a dialog shown again with another title (the file dialog for A, then B) counts as new
+                lock (s_done) { string t; if (s_done.TryGetValue(f, out t) && t == f.Text) continue; s_done[f] = f.Text; }
                 string type = f.GetType().Name;
+                System.IO.File.AppendAllText("/tmp/devI-seen.txt", "form " + type + " " + f.Text + "\n");
                 Action<Form> act;
                 if (type == "MessageBoxForm" || type == "dongleDlg")
                 {
@@ -106,7 +108,7 @@ namespace Calculation.Tests
                     continue;
                 }
                 Action<Form> a = act;
-                try { f.BeginInvoke((MethodInvoker)(() => a(f))); }
+                try { f.BeginInvoke((MethodInvoker)(() => { try { a(f); System.IO.File.AppendAllText("/tmp/devI-seen.txt", "acted " + type + "\n"); } catch (Exception e) { System.IO.File.AppendAllText("/tmp/devI-seen.txt", e + "\n"); } })); }
                 catch (Exception e) { Console.Error.WriteLine("Ui: " + e); }
             }
         }

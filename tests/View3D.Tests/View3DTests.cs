@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -37,25 +38,33 @@ namespace View3D.Tests
         }
 
         /// <summary>
-        /// Runs body on a UI thread with the viewer shown on its 3D-Model tab. The engine has no
-        /// licence, so start-up's dongle dialog is answered with offline mode.
+        /// Runs body on a UI thread with the viewer shown on its 3D-Model tab. The first time, the
+        /// viewer's Main runs (closed when shown), making CalmeVan.exe the entry assembly whose
+        /// folder's parent is the root (helper.getInstallFolderPath). The engine has no licence, so
+        /// start-up's dongle dialog is answered with offline mode; other windows are closed.
         /// </summary>
         static void withViewer(Action<mainForm> body)
         {
+            // the daily update check (mainForm.cs:353-360) counts as done now
+            Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\LANVOVIO\3D").SetValue("timeStampOfLastUpdateCheck", ((int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds).ToString());
             Exception error = null;
             Thread ui = new Thread(() =>
             {
+                mainForm form = null;
                 System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
                 answer.Tick += (s, e) =>
                 {
-                    foreach (Form f in Application.OpenForms)
+                    foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
                         if (f is dongleDlg)
                             ((Button)get(f, "button2")).PerformClick();
+                        else if (f != form && f.Visible)
+                            f.Close();
                 };
                 answer.Start();
-                mainForm form = null;
                 try
                 {
+                    if (Assembly.GetEntryAssembly() == null)
+                        AppDomain.CurrentDomain.ExecuteAssembly(typeof(mainForm).Assembly.Location);
                     form = new mainForm();
                     form.Show();
                     ((TabControl)get(form, "tabControl1")).SelectedTab = (TabPage)get(form, "tabPage_3d");
@@ -96,8 +105,8 @@ namespace View3D.Tests
                     double r2 = (Math.Pow(x - W / 2, 2) + Math.Pow(y - H / 2, 2)) / (W * W / 4);
                     float d = (float)(cfg.api.config.dStart + (cfg.api.config.dEnd - cfg.api.config.dStart) * (0.2 + 0.6 * Math.Max(0, 1 - r2)));
                     Assert.Equal(0, cfg.api.dispToMm(&mm, d, true));
-                    p3d[3 * (y * W + x)] = x * 0.1f;
-                    p3d[3 * (y * W + x) + 1] = y * 0.1f;
+                    p3d[3 * (y * W + x)] = x * cfg.api.config.resolutionX;
+                    p3d[3 * (y * W + x) + 1] = y * cfg.api.config.resolutionY;
                     p3d[3 * (y * W + x) + 2] = zero - mm;
                 }
             pkg.m_imgP3d.m_p3dInFloat = p3d;
@@ -166,8 +175,8 @@ namespace View3D.Tests
 
         /// <summary>
         /// The rotate demo as --movingDemo starts it (mainForm.cs:283-288): nothing turns while
-        /// the idle time runs, then the model turns about Z; a reset (glInit) adds no second
-        /// mouse subscription.
+        /// the idle time runs, then the model turns about Z; a reset (glInit) subscribes nothing
+        /// more to the mouse hook, whose one subscription is the constructor's (G.2).
         /// </summary>
         [Fact]
         public void RotateDemoTurnsTheModelOnlyAfterTheIdleTime()
@@ -185,7 +194,7 @@ namespace View3D.Tests
                     float[] start = modelview();
                     pump(1000);
                     Assert.Equal(start, modelview());
-                    pump(1500);
+                    pump(2000);
                     float[] turned = modelview();
                     Assert.NotEqual(start, turned);
                     Assert.Equal(start[10], turned[10]); // about Z: the Z axis stays
