@@ -532,7 +532,7 @@ namespace CalmeVan
                                 Rectangle rectA = new Rectangle(0, 0, m_pkg3d.m_imgRaw.m_sourceImgA.Width, m_pkg3d.m_imgRaw.m_sourceImgA.Height);
                                 // Locked as 24bppRgb whatever the source format is; the size is
                                 // height*stride.
-                                BitmapData bitmapData = m_pkg3d.m_imgRaw.m_sourceImgA.LockBits(rectA, ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+                                BitmapData bitmapData = m_pkg3d.m_imgRaw.m_sourceImgA.LockBits(rectA, ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
                                 UInt64 dataSize = Convert.ToUInt64(m_pkg3d.m_imgRaw.m_sourceImgA.Height * bitmapData.Stride);
                                 int ret = m_configuration.api.setSrcImgInfo(0, m_pkg3d.m_imgRaw.m_sourceImgA.Width, m_pkg3d.m_imgRaw.m_sourceImgA.Height, m_configuration.m_generalSettings.m_imgChannel, m_configuration.m_generalSettings.m_imgBPP, bitmapData.Stride, dataSize);
                                 ret = m_configuration.api.setSrcImgChannelOrder(0, channelOrder.CO_BGR);
@@ -554,7 +554,7 @@ namespace CalmeVan
                                     if (m_configuration.api.config.numCams == 2)
                                     {
                                         rectA = new Rectangle(0, 0, m_pkg3d.m_imgRaw.m_sourceImgB.Width, m_pkg3d.m_imgRaw.m_sourceImgB.Height);
-                                        bitmapDataB = m_pkg3d.m_imgRaw.m_sourceImgB.LockBits(rectA, ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+                                        bitmapDataB = m_pkg3d.m_imgRaw.m_sourceImgB.LockBits(rectA, ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
                                         dataSize = Convert.ToUInt64(m_pkg3d.m_imgRaw.m_sourceImgB.Height * bitmapDataB.Stride);
                                         ret = m_configuration.api.setSrcImgInfo(1, m_pkg3d.m_imgRaw.m_sourceImgB.Width, m_pkg3d.m_imgRaw.m_sourceImgB.Height, m_configuration.m_generalSettings.m_imgChannel, m_configuration.m_generalSettings.m_imgBPP, bitmapDataB.Stride, dataSize);
                                         ret = m_configuration.api.setSrcImgChannelOrder(1, channelOrder.CO_BGR);

@@ -182,7 +182,7 @@ namespace CalmeVan
                 if (m_validImageLoaded && m_apiInitialized)
                 {
                     #region send source images to dll and register with pointers
-                    rawImgAdata = m_pkg3d.m_imgRaw.m_sourceImgA.LockBits(new Rectangle(0, 0, m_pkg3d.m_imgRaw.m_sourceImgA.Width, m_pkg3d.m_imgRaw.m_sourceImgA.Height), ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                    rawImgAdata = m_pkg3d.m_imgRaw.m_sourceImgA.LockBits(new Rectangle(0, 0, m_pkg3d.m_imgRaw.m_sourceImgA.Width, m_pkg3d.m_imgRaw.m_sourceImgA.Height), ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                     dataLen = Convert.ToUInt64(m_pkg3d.m_imgRaw.m_sourceImgA.Height * rawImgAdata.Stride);
                     rv = m_configuration.api.setSrcImgInfo(0, m_pkg3d.m_imgRaw.m_sourceImgA.Width, m_pkg3d.m_imgRaw.m_sourceImgA.Height, m_configuration.m_generalSettings.m_imgChannel,
                                                       m_configuration.m_generalSettings.m_imgBPP, rawImgAdata.Stride, dataLen);
@@ -219,7 +219,7 @@ namespace CalmeVan
 
                     if (m_configuration.api.config.numCams == 2)
                     {
-                        rawImgBData = m_pkg3d.m_imgRaw.m_sourceImgB.LockBits(new Rectangle(0, 0, m_pkg3d.m_imgRaw.m_sourceImgB.Width, m_pkg3d.m_imgRaw.m_sourceImgB.Height), ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                        rawImgBData = m_pkg3d.m_imgRaw.m_sourceImgB.LockBits(new Rectangle(0, 0, m_pkg3d.m_imgRaw.m_sourceImgB.Width, m_pkg3d.m_imgRaw.m_sourceImgB.Height), ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                         dataLen = Convert.ToUInt64(m_pkg3d.m_imgRaw.m_sourceImgB.Height * rawImgBData.Stride);
                         rv = m_configuration.api.setSrcImgInfo(1, m_pkg3d.m_imgRaw.m_sourceImgB.Width, m_pkg3d.m_imgRaw.m_sourceImgB.Height, m_configuration.m_generalSettings.m_imgChannel,
                                                              m_configuration.m_generalSettings.m_imgBPP, rawImgBData.Stride, dataLen);
@@ -256,7 +256,7 @@ namespace CalmeVan
                     if (m_pkg3d.m_imgRaw.m_MaskImg_24bit != null)
                     {
                         Bitmap grayMask = helper.MakeGrayscale(m_pkg3d.m_imgRaw.m_MaskImg_24bit);
-                        rawGrayImgAMaskData = grayMask.LockBits(new Rectangle(0, 0, grayMask.Width, grayMask.Height), ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format8bppIndexed);
+                        rawGrayImgAMaskData = grayMask.LockBits(new Rectangle(0, 0, grayMask.Width, grayMask.Height), ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format8bppIndexed);
                         rawGrayImgAMaskPtr = rawGrayImgAMaskData.Scan0;
                         rawGrayImgAMaskDataLen = Convert.ToUInt64(grayMask.Height * rawGrayImgAMaskData.Stride);
                         rawDataPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(Convert.ToInt32(rawGrayImgAMaskDataLen));

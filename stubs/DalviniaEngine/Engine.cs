@@ -27,7 +27,7 @@ namespace DALVINIA
 
     public unsafe class Engine
     {
-        public const int OK = 0, ERR_GENERAL = -1, ERR_CANT_OPEN_FILE = -2, ERR_INVALID_PARAM = -3, ERR_NO_IMAGE = -4,
+        const int OK = 0, ERR_GENERAL = -1, ERR_CANT_OPEN_FILE = -2, ERR_INVALID_PARAM = -3, ERR_NO_IMAGE = -4,
             ERR_TIMEOUT = -5, ERR_OUT_OF_RANGE = -6, ERR_NO_DLL = -7, ERR_NO_GPU = -8, ERR_IMAGES_NOT_SUITABLE = -61,
             ERR_ALREADY_STARTED = -91, ERR_NO_DONGLE = -100, ERR_CALIB_ADJUST = -10002;
 
@@ -37,8 +37,8 @@ namespace DALVINIA
         static readonly List<Engine> registry = new List<Engine>();
         public readonly int handle;
         public readonly Dictionary<string, string> config = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-        public readonly Dictionary<string, string> calibration = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-        public string configPath = "", calibrationPath = "", dllPath = "";
+        readonly Dictionary<string, string> calibration = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        string configPath = "", calibrationPath = "", dllPath = "";
         readonly object sync = new object();
 
         class Source { public int w, h, ch, pitch; public byte* ptr; public byte[] data; }
@@ -70,7 +70,7 @@ namespace DALVINIA
         }
 
         /// <summary>Windows-style paths (backslashes) come in; they are turned into this system's.</summary>
-        public static string normalisePath(string path)
+        static string normalisePath(string path)
         {
             return path == null ? null : path.Replace('\\', Path.DirectorySeparatorChar);
         }
@@ -576,7 +576,7 @@ namespace DALVINIA
         }
 
         /// <summary>One whole calculation from the two copied source images (BGR, rows of pitch bytes).</summary>
-        public int calculate(byte[] a, int wA, int pitchA, byte[] b, int wB, int pitchB, int srcH, out Dictionary<Output, Array> res)
+        int calculate(byte[] a, int wA, int pitchA, byte[] b, int wB, int pitchB, int srcH, out Dictionary<Output, Array> res)
         {
             res = null;
             int w, h;

@@ -15,8 +15,6 @@ namespace HalconDotNet
   public class HTuple
   {
     internal object[] values;
-    /// <summary>Counts the calls that hold this tuple between Store and UnpinTuple.</summary>
-    internal int pinned;
 
     public HTuple(params object[] values)
     {

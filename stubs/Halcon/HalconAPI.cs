@@ -90,7 +90,6 @@ namespace HalconDotNet
 
     public static void Store(IntPtr proc, int slot, HTuple tuple)
     {
-      tuple.pinned++;
       Frame(proc).InputCtrl[slot] = tuple;
     }
 
@@ -99,9 +98,9 @@ namespace HalconDotNet
       Frame(proc).InputIconic[slot] = obj;
     }
 
+    /// <summary>Nothing to release: a call frame holds its input tuples itself.</summary>
     public static void UnpinTuple(HTuple tuple)
     {
-      tuple.pinned--;
     }
 
     public static void InitOCT(IntPtr proc, int slot)

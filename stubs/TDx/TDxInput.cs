@@ -10,16 +10,16 @@ namespace TDx.TDxInput
 
     public class Vector3D
     {
-        public double X { get; set; }
-        public double Y { get; set; }
-        public double Z { get; set; }
+        public double X { get; }
+        public double Y { get; }
+        public double Z { get; }
     }
 
     public class AngleAxis
     {
-        public double X { get; set; }
-        public double Y { get; set; }
-        public double Z { get; set; }
+        public double X { get; }
+        public double Y { get; }
+        public double Z { get; }
     }
 
     /// <summary>The puck: translation and rotation of the last sample.</summary>

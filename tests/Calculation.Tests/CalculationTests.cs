@@ -122,12 +122,13 @@ namespace Calculation.Tests
         public void GateInForceAtStartDisablesTheCalculationJobsAndRefusesACalculation()
         {
             mainForm v = start();
+            string[] pair = imagePair();
             Ui.Run(() =>
             {
                 foreach (string menu in new[] { "openSourceFileToolStripMenuItem", "loadToolStripMenuItem", "do3DCalcToolStripMenuItem", "verCalibToolStripMenuItem", "runPerformanceTestMenuItem", "ImageMaskToolStripMenuItem" })
                     Assert.False(Ui.Field<ToolStripMenuItem>(v, menu).Enabled, menu);
                 // the raw loader asks the engine itself
-                Assert.False((bool)Ui.Call(v, "loadRawImageFromDisk", imagePair()[0], imagePair()[1], 2));
+                Assert.False((bool)Ui.Call(v, "loadRawImageFromDisk", pair[0], pair[1], 2));
                 // Do 3D calculation asks for the licence again: refused, the dongle dialog comes
                 Ui.Call(v, "do3DCalcToolStripMenuItem_Click", null, EventArgs.Empty);
             });
@@ -136,18 +137,34 @@ namespace Calculation.Tests
         }
 
         [Fact]
+        public void RetryInTheDongleDialogAnsweredByAnotherErrorGoesOffline()
+        {
+            mainForm v = start();
+            Ui.Scripts["dongleDlg"] = f => Ui.button(f, "Retry").PerformClick();
+            Ui.Run(() =>
+            {
+                // as at start before the dialog; then the 3D API is gone, so reinitialize() answers -7
+                Ui.Set(v, "m_offline", false);
+                cSharpWrapperApi kept = cfg(v).api;
+                cfg(v).api = new cSharpWrapperApi();
+                Ui.Call(v, "showDongleErrInfo", -100);
+                cfg(v).api = kept;
+            });
+            Assert.True(Ui.Field<bool>(v, "m_offline"));
+            Assert.StartsWith("Lanvovio 3D-Viewer (Offline-Mode)", Ui.Get(() => v.Text));
+        }
+
+        [Fact]
         public void PairWithKnownShiftLoadedAndCalculatedFillsTheViewsWithThatDisparity()
         {
             mainForm v = loadAndCalculatePair();
             Assert.Empty(Ui.SeenNow());
             Package3D p = Ui.Field<Package3D>(v, "m_pkg3d");
-            string dbg = Ui.Get(() => string.Join(" ", Enumerable.Range(100, 12).Select(x => p.m_imgRaw.m_sourceImgA.GetPixel(x, 3).R + "/" + p.m_imgRaw.m_sourceImgB.GetPixel(x, 3).R)));
-            Assert.True(share(v, Shift, -32, 32) > 0.9, dbg + " " + string.Join(",", p.m_imgHeightMap.m_heightmapInFloat.GroupBy(f => (int)Math.Round(f * 256)).OrderByDescending(g => g.Count()).Take(8).Select(g => g.Key + ":" + g.Count())) + " numCams " + cfg(v).api.config.numCams + " " + engine(v).GetType().GetMethod("get", new[] { typeof(string) }).Invoke(engine(v), new object[] { "numCams" }));
+            Assert.True(share(v, Shift, -32, 32) > 0.9);
             Assert.NotNull(p.m_imgRect.m_rectImg);
             Assert.NotNull(p.m_imgConfMap.m_confMapInFloat);
             Assert.NotNull(p.m_imgP3d.m_p3dInFloat);
             Assert.NotNull(Ui.Field<TabObject>(v, "tabObject_HeightMap").m_imgObj.m_img_Origin);
-            Assert.StartsWith("Lanvovio 3D-Viewer", Ui.Get(() => v.Text));
         }
 
         [Fact]
@@ -186,14 +203,16 @@ namespace Calculation.Tests
             Assert.True(Ui.Get(() => (bool)Ui.Call(v, "getImgsFromApi")));
             Assert.True(share(v, Shift, 0, 16) > 0.9);
 
+            // P1 goes straight into the config while the dialog is open; Cancel puts the old config back
+            byte p1 = cfg(v).api.config.smoothnessPenalty1;
             Ui.Scripts["calculationOptions"] = f =>
             {
+                Ui.Field<ComboBox>(f, "comboBox_sgmP1").SelectedIndex = p1 - 1;
                 Ui.Field<NumericUpDown>(f, "dispStartUD").Value = 4;
                 Ui.Field<Button>(f, "doCancelButton").PerformClick();
             };
             click(v, "optionsToolStripMenuItem");
-            Assert.Equal(0, cfg(v).api.config.dStart);
-            Assert.Equal(16, cfg(v).api.config.dEnd);
+            Assert.Equal(new[] { 0, 16, p1 }, new[] { cfg(v).api.config.dStart, cfg(v).api.config.dEnd, cfg(v).api.config.smoothnessPenalty1 });
         }
 
         [Fact]

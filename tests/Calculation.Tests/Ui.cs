@@ -82,15 +82,14 @@ namespace Calculation.Tests
                 // a dialog shown again with another title (the file dialog for A, then B) counts as new
                 lock (s_done) { string t; if (s_done.TryGetValue(f, out t) && t == f.Text) continue; s_done[f] = f.Text; }
                 string type = f.GetType().Name;
-                System.IO.File.AppendAllText("/tmp/devI-seen.txt", "form " + type + " " + f.Text + "\n");
                 Action<Form> act;
                 if (type == "MessageBoxForm" || type == "dongleDlg")
                 {
                     FieldInfo text = f.GetType().GetField(type == "dongleDlg" ? "textBoxDongleErr" : "msgbox_text", All);
                     object t = text == null ? f.Text : text.GetValue(f);
                     lock (Seen) Seen.Add(t is Control ? ((Control)t).Text : (string)t);
-                    System.IO.File.AppendAllText("/tmp/devI-seen.txt", (t is Control ? ((Control)t).Text : (string)t) + "\n");
-                    act = x => (button(x, "Continue with Offline-Mode") ?? button(x, "Yes") ?? button(x, "OK")).PerformClick();
+                    if (!Scripts.TryGetValue(type, out act))
+                        act = x => (button(x, "Continue with Offline-Mode") ?? button(x, "Yes") ?? button(x, "OK")).PerformClick();
                 }
                 else if (type == "DialogForm")
                 {
@@ -108,7 +107,7 @@ namespace Calculation.Tests
                     continue;
                 }
                 Action<Form> a = act;
-                try { f.BeginInvoke((MethodInvoker)(() => { try { a(f); System.IO.File.AppendAllText("/tmp/devI-seen.txt", "acted " + type + "\n"); } catch (Exception e) { System.IO.File.AppendAllText("/tmp/devI-seen.txt", e + "\n"); } })); }
+                try { f.BeginInvoke((MethodInvoker)(() => a(f))); }
                 catch (Exception e) { Console.Error.WriteLine("Ui: " + e); }
             }
         }

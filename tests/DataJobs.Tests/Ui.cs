@@ -27,6 +27,8 @@ namespace DataJobs.Tests
         static void start()
         {
             if (s_invoker != null) return;
+            AppDomain.CurrentDomain.UnhandledException += (o, e) => System.IO.File.AppendAllText("/tmp/devH-unhandled.txt", e.ExceptionObject + "\n");
+            Application.ThreadException += (o, e) => System.IO.File.AppendAllText("/tmp/devH-unhandled.txt", "TE " + e.Exception + "\n");
             var ready = new ManualResetEvent(false);
             var t = new Thread(() =>
             {
