@@ -87,6 +87,14 @@ namespace DataJobs.Tests
         /// </summary>
         string madePackage(mainForm v)
         {
+            // File > Load config > from file: the shipped config naming its calibration by a rooted path
+            string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "viewer settings");
+            Directory.CreateDirectory(file("cam"));
+            File.Copy(Path.Combine(shipped, "calibration.ini"), file("cam/calib_1001.ini"));
+            File.WriteAllText(file("cam/rooted.ini"), File.ReadAllText(Path.Combine(shipped, "config.ini")).Replace("=calibration.ini", "=" + file("cam/calib_1001.ini")));
+            Ui.Files.Enqueue(file("cam/rooted.ini"));
+            Ui.Run(() => Ui.Click(v, "fromFileToolStripMenuItem"));
+
             string path = file("made_p3d.dalvinia");
             Ui.Run(() =>
             {
@@ -135,37 +143,43 @@ namespace DataJobs.Tests
         [Fact]
         public void PackageSavedAndLoadedAgainKeepsRawRectifiedConfidenceAndPoints()
         {
+            if (ViewerDomain.Forward(GetType())) return;
             mainForm v = viewer();
             load(v, madePackage(v));
+            Assert.True(File.Exists(file("calib_1001.ini")));
 
-            save(v, file("copy.dalvinia"));
+            Directory.CreateDirectory(file("copy"));
+            save(v, file("copy/copy.dalvinia"));
             // all parts beside each other in the chosen folder, the calibration under its own name
-            foreach (string part in new[] { "copy_cfg.ini", "calibration.ini", "copy_A.png", "copy_B.png", "copy_tex.png", "copy_p3d.dalvinia", "copy_confmap.dat" })
-                Assert.True(File.Exists(file(part)), part);
+            foreach (string part in new[] { "copy_cfg.ini", "calib_1001.ini", "copy_A.png", "copy_B.png", "copy_tex.png", "copy_p3d.dalvinia", "copy_confmap.dat" })
+                Assert.True(File.Exists(file("copy/" + part)), part);
 
             mainForm w = viewer();
-            load(w, file("copy_p3d.dalvinia"));
+            load(w, file("copy/copy_p3d.dalvinia"));
             assertHoldsMadeData(w);
         }
 
         [Fact]
         public void Ccs3dPackageHoldsTheSameEntriesAndLoadsBack()
         {
+            if (ViewerDomain.Forward(GetType())) return;
             mainForm v = viewer();
             load(v, madePackage(v));
             save(v, file("copy.ccs3d"));
             using (ZipArchive zip = ZipFile.OpenRead(file("copy.ccs3d")))
-                Assert.Equal(new[] { "calibration.ini", "copy_B.png", "copy_A.png", "copy_cfg.ini", "copy_confmap.dat", "copy_p3d.dalvinia", "copy_tex.png" }.OrderBy(n => n),
+                Assert.Equal(new[] { "calib_1001.ini", "copy_B.png", "copy_A.png", "copy_cfg.ini", "copy_confmap.dat", "copy_p3d.dalvinia", "copy_tex.png" }.OrderBy(n => n),
                              zip.Entries.Select(e => e.FullName).OrderBy(n => n));
 
             mainForm w = viewer();
             load(w, file("copy.ccs3d"));
             assertHoldsMadeData(w);
+            Assert.Equal(Path.Combine(Path.GetTempPath(), "Lanvovio", "3D", "TempConfig", "copy_cfg.ini"), cfgOf(w).m_curConfigFileStr);
         }
 
         [Fact]
         public void DalviniaFileNotNamedP3dIsRefusedWithAMessage()
         {
+            if (ViewerDomain.Forward(GetType())) return;
             mainForm v = viewer();
             File.Copy(madePackage(v), file("other.dalvinia"));
             load(v, file("other.dalvinia"));
@@ -175,6 +189,7 @@ namespace DataJobs.Tests
         [Fact]
         public void LegacyConfidenceTiffIsReadAsGrayImage()
         {
+            if (ViewerDomain.Forward(GetType())) return;
             mainForm v = viewer();
             string path = madePackage(v);
             File.Delete(file("made_confmap.dat"));
@@ -200,6 +215,17 @@ namespace DataJobs.Tests
             });
         }
 
+        /// <summary>The zoom ROI as a right-drag in a 2D view leaves it.</summary>
+        static void zoomRoi(mainForm v, Rectangle roi)
+        {
+            Ui.Run(() =>
+            {
+                HandleZoomScroll zoom = Ui.Field<HandleZoomScroll>(v, "m_hdl_zoomscroll");
+                zoom.m_imgRoi = roi;
+                zoom.m_roi_isValid = true;
+            });
+        }
+
         string[] exportCsv(mainForm v, string menuItem)
         {
             Ui.Files.Enqueue(file("export.csv"));
@@ -210,6 +236,7 @@ namespace DataJobs.Tests
         [Fact]
         public void HeightCsvHoldsTheHeightsInMm()
         {
+            if (ViewerDomain.Forward(GetType())) return;
             mainForm v = viewer();
             load(v, madePackage(v));
             madeHeightMap(v);
@@ -235,23 +262,26 @@ namespace DataJobs.Tests
         [Fact]
         public void HeightCsvTellsOnceWhenHeightsCannotBeConverted()
         {
+            if (ViewerDomain.Forward(GetType())) return;
             mainForm v = viewer();
             load(v, madePackage(v));
             // File > Load config > from file: a calibration without focal length, so no gray value converts
-            File.WriteAllText(file("nofocal.ini"), File.ReadAllText(file("calibration.ini")).Replace("focalLengthPx", "unusedKey"));
-            File.WriteAllText(file("nofocal_cfg.ini"), File.ReadAllText(file("made_cfg.ini")).Replace("calibrationFile=calibration.ini", "calibrationFile=nofocal.ini"));
+            File.WriteAllText(file("nofocal.ini"), File.ReadAllText(file("calib_1001.ini")).Replace("focalLengthPx", "unusedKey"));
+            File.WriteAllText(file("nofocal_cfg.ini"), File.ReadAllText(file("made_cfg.ini")).Replace("calibrationFile=calib_1001.ini", "calibrationFile=nofocal.ini"));
             Ui.Files.Enqueue(file("nofocal_cfg.ini"));
             Ui.Run(() => Ui.Click(v, "fromFileToolStripMenuItem"));
             madeHeightMap(v);
+            zoomRoi(v, new Rectangle(10, 2, 5, 4));
 
             string[] lines = exportCsv(v, "exportDisparityROIAsCSVToolStripMenuItem1");
             Assert.Single(Ui.Boxes, b => b.StartsWith("Can't convert disparities to mm!"));
-            Assert.Equal("-1", lines[1].Split(';')[1]);
+            Assert.Equal(new[] { "10;2;5;4", "-1;-1;-1;-1;-1" }, lines.Take(2));
         }
 
         [Fact]
         public void PointCsvHoldsTheValidPoints()
         {
+            if (ViewerDomain.Forward(GetType())) return;
             mainForm v = viewer();
             load(v, madePackage(v));
             string[] lines = exportCsv(v, "export3DPointsAsCSVToolStripMenuItem");
@@ -266,17 +296,13 @@ namespace DataJobs.Tests
         [Fact]
         public void SaveRoiWritesTheConfidenceOfTheRoiOnly()
         {
+            if (ViewerDomain.Forward(GetType())) return;
             mainForm v = viewer();
             load(v, madePackage(v));
             Rectangle roi = new Rectangle(100, 3, 40, 10);
-            Ui.Run(() =>
-            {
-                // the zoom ROI as a right-drag leaves it; the menu item shows with --enableDevOptions
-                HandleZoomScroll zoom = Ui.Field<HandleZoomScroll>(v, "m_hdl_zoomscroll");
-                zoom.m_imgRoi = roi;
-                zoom.m_roi_isValid = true;
-                Ui.Field<ToolStripMenuItem>(v, "saveCalculatedROIToDiskToolStripMenuItem").Visible = true;
-            });
+            zoomRoi(v, roi);
+            // the menu item shows with --enableDevOptions
+            Ui.Run(() => Ui.Field<ToolStripMenuItem>(v, "saveCalculatedROIToDiskToolStripMenuItem").Visible = true);
             Ui.Files.Enqueue(file("roi.dalvinia"));
             Ui.Run(() => Ui.Click(v, "saveCalculatedROIToDiskToolStripMenuItem"));
 
@@ -319,13 +345,17 @@ namespace DataJobs.Tests
         [Fact]
         public void ConfigSavedAsNewFileLoadsBackWithItsValues()
         {
+            if (ViewerDomain.Forward(GetType())) return;
             mainForm v = viewer();
             changeConfig(v);
+            File.WriteAllText(file("calibration.ini"), "an older calibration");
             // Options > Load/Save Settings > Save config > as ..., then Cancel
             Ui.Scripts["calculationOptions"] = o => { Ui.Click(o, "asToolStripMenuItem"); Ui.Click(o, "doCancelButton"); };
             Ui.Files.Enqueue(file("saved.ini"));
             Ui.Run(() => Ui.Click(v, "optionsToolStripMenuItem"));
-            Assert.True(File.Exists(file("calibration.ini")));
+            // the calibration beside it is found and overwritten after asking
+            Assert.Single(Ui.Boxes, b => b.StartsWith("Do you want to overwrite the calibration file? " + file("calibration.ini")));
+            Assert.Contains("calibrationVersion", File.ReadAllText(file("calibration.ini")));
 
             loadShippedConfig(v);
             Ui.Files.Enqueue(file("saved.ini"));
@@ -337,6 +367,7 @@ namespace DataJobs.Tests
         [Fact]
         public void ConfigSavedToCameraPortLoadsBackFromIt()
         {
+            if (ViewerDomain.Forward(GetType())) return;
             var results = new List<string>();
             // the camera dialog: search, the first connection found, Execute, Close
             Ui.Scripts["configOfCam"] = c =>
@@ -377,6 +408,8 @@ namespace DataJobs.Tests
                 object asl = Activator.CreateInstance(typeof(mainForm).Assembly.GetType("CalmeVan.asyncSocketListener"), "127.0.0.1", port, update);
                 typeof(mainForm).GetField("m_asl", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(v, asl);
             });
+            object listener = Ui.Field<object>(v, "m_asl");
+            Ui.WaitUntil(() => (bool)Ui.Call(listener, "isAccepting"));
             return port;
         }
 
@@ -402,6 +435,7 @@ namespace DataJobs.Tests
         [Fact]
         public void RemotePacketPutsTheSendersBufferIntoTheView()
         {
+            if (ViewerDomain.Forward(GetType())) return;
             mainForm v = viewer();
             int port = listen(v);
             // this process is the sender: a BGR image of 40 x 10 in its memory
@@ -425,6 +459,7 @@ namespace DataJobs.Tests
         [Fact]
         public void RemotePacketWithoutPidIsRefused()
         {
+            if (ViewerDomain.Forward(GetType())) return;
             mainForm v = viewer();
             int port = listen(v);
             float[] xyz = Enumerable.Range(0, 40 * 10 * 3).Select(i => 1f + i).ToArray();
@@ -441,7 +476,7 @@ namespace DataJobs.Tests
                     Ui.WaitUntil(() => tabImg(v, "tabObject_RectImgA") != null);
                 }
                 Assert.Null(pkgOf(v).m_imgP3d.m_p3dInFloat);
-                Assert.Empty(Ui.Boxes.Where(b => b.Contains("PID")));
+                Assert.DoesNotContain(Ui.Boxes, b => b.Contains("PID"));
             }
             finally { pinXyz.Free(); pinRgb.Free(); }
         }

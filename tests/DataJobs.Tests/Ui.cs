@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -9,6 +10,50 @@ using CalmeVan;
 
 namespace DataJobs.Tests
 {
+    static class Program
+    {
+        /// <summary>Nothing: run in the viewer's domain only to make this exe its entry assembly.</summary>
+        static void Main()
+        {
+        }
+    }
+
+    /// <summary>
+    /// The viewer's application domain: this exe is its entry assembly, so the viewer finds its root
+    /// folder beside the test output as beside its own exe (the test host's exe lies elsewhere).
+    /// </summary>
+    class ViewerDomain : MarshalByRefObject
+    {
+        static ViewerDomain s_runner;
+
+        /// <summary>
+        /// In the test host's domain: runs the calling test method again in the viewer's domain and
+        /// returns true; there: returns false, and the test goes on.
+        /// </summary>
+        public static bool Forward(Type test, [CallerMemberName] string method = null)
+        {
+            if (AppDomain.CurrentDomain.FriendlyName == "viewer") return false;
+            if (s_runner == null)
+            {
+                string dir = System.IO.Path.GetDirectoryName(test.Assembly.Location);
+                AppDomain d = AppDomain.CreateDomain("viewer", null, new AppDomainSetup { ApplicationBase = dir, ConfigurationFile = test.Assembly.Location + ".config" });
+                d.ExecuteAssembly(test.Assembly.Location);
+                s_runner = (ViewerDomain)d.CreateInstanceAndUnwrap(test.Assembly.FullName, typeof(ViewerDomain).FullName);
+            }
+            string failure = s_runner.run(test.FullName, method);
+            if (failure != null) throw new Exception(failure);
+            return true;
+        }
+
+        public string run(string test, string method)
+        {
+            object o = Activator.CreateInstance(Type.GetType(test));
+            try { o.GetType().GetMethod(method).Invoke(o, null); return null; }
+            catch (TargetInvocationException e) { return e.InnerException.ToString(); }
+            finally { ((IDisposable)o).Dispose(); }
+        }
+    }
+
     /// <summary>
     /// One UI thread for the viewer, and a user at the screen: answers message boxes (Yes, else OK,
     /// text kept in Boxes), types the queued names into file dialogs (Cancel when none is queued),
@@ -27,8 +72,6 @@ namespace DataJobs.Tests
         static void start()
         {
             if (s_invoker != null) return;
-            AppDomain.CurrentDomain.UnhandledException += (o, e) => System.IO.File.AppendAllText("/tmp/devH-unhandled.txt", e.ExceptionObject + "\n");
-            Application.ThreadException += (o, e) => System.IO.File.AppendAllText("/tmp/devH-unhandled.txt", "TE " + e.Exception + "\n");
             var ready = new ManualResetEvent(false);
             var t = new Thread(() =>
             {
