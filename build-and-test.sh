@@ -4,4 +4,5 @@ set -euo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build CalmeVan.slnx
-xvfb-run -a dotnet test CalmeVan.slnx --no-build
+# One test project at a time: the viewer tests share the Mono registry (HKCU) and the X display.
+xvfb-run -a dotnet test CalmeVan.slnx --no-build -m:1
