@@ -5,4 +5,7 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all
 dotnet build CalmeVan.slnx
 # One test project at a time: the viewer tests share the Mono registry (HKCU) and the X display.
-xvfb-run -a dotnet test CalmeVan.slnx --no-build -m:1
+log=$(mktemp)
+xvfb-run -a dotnet test CalmeVan.slnx --no-build -m:1 | tee "$log"
+# one closing line over all test projects
+sed -n 's/.*Failed: *\([0-9]*\), Passed: *\([0-9]*\).*/\1 \2/p' "$log" | awk '{f+=$1; p+=$2} END {print p " passed, " f " failed"}'
