@@ -200,9 +200,9 @@ namespace cSharpWrapper
             DALVINIA.Engine e = engine;
             if (e == null)
                 return (int)e3d_error.eIP_ERR_DLL_NOT_LOADED;
-            if (config != null)
-                setConfig();
-            return e.reinitialize();
+            int res = config != null ? setConfig() : 0;
+            int ret = e.reinitialize();
+            return ret != 0 ? ret : res;
         }
 
         public bool isInitialized()

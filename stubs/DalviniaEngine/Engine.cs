@@ -76,11 +76,12 @@ namespace DALVINIA
         }
 
         // ---------------------------------------------------------------- licence
-        // The state a passed licence check would leave; no dongle is ever found, so it stays false.
+        // The state a passed licence check would leave. No dongle is ever found, so nothing in the product sets it:
+        // only a test's own call does. A dongle found at start is still there at the next (re)initialize.
         bool initialized;
 
-        public int initialize() { return ERR_NO_DONGLE; }
-        public int reinitialize() { return ERR_NO_DONGLE; }
+        public int initialize() { return initialized ? OK : ERR_NO_DONGLE; }
+        public int reinitialize() { return initialized ? OK : ERR_NO_DONGLE; }
         public bool isInitialized() { return initialized; }
         public int getLicenseInformation() { return ERR_NO_DONGLE; }
 

@@ -196,11 +196,6 @@ namespace Calculation.Tests
                 Ui.Field<Button>(f, "doApplyNCalculateButton").PerformClick();
             };
             click(v, "optionsToolStripMenuItem");
-            // the new range reached the engine; the recalculation is behind reinitialize(), refused here
-            Assert.Equal("0", Ui.Get(() => (string)engine(v).GetType().GetMethod("get", new[] { typeof(string) }).Invoke(engine(v), new object[] { "dStart" })));
-            Assert.Contains(Ui.SeenNow(), s => s.StartsWith("Can't initialize CS-3D-Api! ERR:-100"));
-            Ui.Run(() => Ui.Set(v, "m_apiInitialized", true));
-            Assert.True(Ui.Get(() => (bool)Ui.Call(v, "getImgsFromApi")));
             Assert.True(share(v, Shift, 0, 16) > 0.9);
 
             // P1 goes straight into the config while the dialog is open; Cancel puts the old config back
@@ -213,6 +208,24 @@ namespace Calculation.Tests
             };
             click(v, "optionsToolStripMenuItem");
             Assert.Equal(new[] { 0, 16, p1 }, new[] { cfg(v).api.config.dStart, cfg(v).api.config.dEnd, cfg(v).api.config.smoothnessPenalty1 });
+            Assert.Empty(Ui.SeenNow());
+        }
+
+        [Fact]
+        public void HeightRangeWizardFromOptionsRecalculatesWithinTheChosenRange()
+        {
+            mainForm v = loadAndCalculatePair();
+            Ui.Scripts["calculationOptions"] = f => Ui.Field<Button>(f, "executeDisparityWizard").PerformClick();
+            Ui.Scripts["disparityWizard"] = f =>
+            {
+                Ui.Field<HScrollBar>(f, "lowerDisparityScrollbar").Value = 2;
+                Ui.Field<HScrollBar>(f, "upperDisparityScrollbar").Value = 10;
+                Ui.Field<Button>(f, "ApplyChangesAndClose").PerformClick();
+            };
+            click(v, "optionsToolStripMenuItem");
+            Assert.Empty(Ui.SeenNow());
+            Assert.Equal(new[] { 2, 10 }, new[] { cfg(v).api.config.dStart, cfg(v).api.config.dEnd });
+            Assert.True(share(v, Shift, 2, 10) > 0.9);
         }
 
         [Fact]
