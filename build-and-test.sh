@@ -2,7 +2,6 @@
 # Builds every project of the solution and runs all tests under Xvfb (Mono runs the net48 assemblies).
 set -euo pipefail
 cd "$(dirname "$0")"
-export MONO_IOMAP=all
 dotnet build CalmeVan.slnx
 # One test project at a time: the viewer tests share the Mono registry (HKCU) and the X display.
 log=$(mktemp)

@@ -170,7 +170,7 @@ namespace CalmeVan
             _pcmBmp.UnlockBits(bmData);
 
             // The scale: red for maxVal at the top row, blue for minVal at the bottom row, with the
-            // heights of both ends and the middle in mm over the zero plane beside it. A new bitmap
+            // distances to the camera of both ends and the middle in mm beside it. A new bitmap
             // is made, as the old one may still be shown.
             _scalarBmp = new Bitmap(scaleWidth, scaleHeight, PixelFormat.Format24bppRgb);
             using (Graphics g = Graphics.FromImage(_scalarBmp))
@@ -187,9 +187,8 @@ namespace CalmeVan
                     for (int i = 0; i <= 2; i++)
                     {
                         float val = maxVal - (maxVal - minVal) * i / 2.0f;
-                        float disp = _cfg.api.config.dStart + (val * 256.0f - 1.0f) * (_cfg.api.config.dEnd - _cfg.api.config.dStart) / (ushort.MaxValue - 1);
                         float mm = 0.0f;
-                        string text = (_cfg.api.dispToMm(&mm, disp, false) == 0) ? mm.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture) + " mm" : "--- mm";
+                        string text = (_cfg.api.grayToMm(&mm, (ushort)(val * 256.0f)) == 0) ? mm.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture) + " mm" : "--- mm";
                         g.DrawString(text, font, Brushes.Black, scaleBarWidth + 2, Math.Min(Math.Max(0, i * (scaleHeight - 1) / 2 - 6), scaleHeight - 13));
                     }
                 }

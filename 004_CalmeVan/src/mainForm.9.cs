@@ -382,8 +382,8 @@ namespace CalmeVan
 
         /// <summary>
         /// The check time is saved as Unix seconds before the library is looked for, so a failed
-        /// check or a missing library still counts as the last check. The failure messages appear
-        /// only when called from the menu; an automatic check fails silently.
+        /// check or a missing library still counts as the last check. A failed check reports only
+        /// when called from the menu; a missing library is reported in the automatic check too.
         /// </summary>
         private void checkUpdate(bool _calledFromMenu = true)
         {

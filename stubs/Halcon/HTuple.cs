@@ -31,12 +31,9 @@ namespace HalconDotNet
     }
 
     public static implicit operator HTuple(int value) { return new HTuple(value); }
-    public static implicit operator HTuple(long value) { return new HTuple(value); }
     public static implicit operator HTuple(double value) { return new HTuple(value); }
     public static implicit operator HTuple(string value) { return new HTuple(value); }
     public static implicit operator HTuple(int[] values) { return new HTuple(values.Cast<object>().ToArray()); }
-    public static implicit operator HTuple(double[] values) { return new HTuple(values.Cast<object>().ToArray()); }
-    public static implicit operator HTuple(string[] values) { return new HTuple(values); }
     public static implicit operator HTuple(object[] values) { return new HTuple(values); }
 
     public int Length { get { return values.Length; } }

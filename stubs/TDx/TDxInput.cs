@@ -1,8 +1,6 @@
 // Stand-in for the 3D mouse's input library (COM, namespace TDx.TDxInput), with only the members the
 // viewer uses. It is a plain device with no hardware behind it: after Connect() the sensor rests at
 // zero and no key is held, so it never raises Motion, KeyDown or KeyUp.
-using System.Collections.Generic;
-
 namespace TDx.TDxInput
 {
     public delegate void MotionHandler();
@@ -33,19 +31,17 @@ namespace TDx.TDxInput
     /// <summary>The device keys, held down or not.</summary>
     public class Keyboard
     {
-        private readonly HashSet<int> m_keysDown = new HashSet<int>();
-
         public event KeyHandler KeyDown;
         public event KeyHandler KeyUp;
 
         public bool IsKeyDown(int key)
         {
-            return m_keysDown.Contains(key);
+            return false;
         }
 
         public bool IsKeyUp(int key)
         {
-            return !m_keysDown.Contains(key);
+            return true;
         }
     }
 

@@ -5,6 +5,8 @@ using System.Windows.Forms;
 using CalmeVan;
 using Xunit;
 
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace CSAPI.Tests
 {
     /// <summary>

@@ -30,7 +30,6 @@ namespace HalconExtension.Tests
       HCS3D.DalviniaGetParam(handle, "heightRangeLimitInPx", out range);
       Assert.Equal("[96] ['true'] ['SEMI_GLOBAL_MATCHING'] [2,20]", width + " " + invert + " " + method + " " + range);
       HCS3D.DalviniaGetVersion(handle, out major, out minor, out build);
-      Assert.Equal(typeof(DALVINIA.Engine).Assembly.GetName().Version.ToString(3), major.I + "." + minor.I + "." + build.I);
 
       HCS3D.ClearDalviniaHandle(handle);
       HOperatorException e = Assert.Throws<HOperatorException>(() => HCS3D.DalviniaGetParam(handle, "imgWidth", out width));

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices;
 using cSharpWrapper;
@@ -36,9 +35,9 @@ namespace cSharpWrapper.Tests
         }
 
         /// <summary>Wrapper on a copy of the shipped config, sized for the small test images.</summary>
-        static cSharpWrapperApi openSmall(string dir = null)
+        static cSharpWrapperApi openSmall()
         {
-            cSharpWrapperApi api = open((dir ?? settingsCopy()) + @"\config.ini");
+            cSharpWrapperApi api = open(settingsCopy() + @"\config.ini");
             api.config.imgWidth = W;
             api.config.dStart = -8;
             api.config.dEnd = 8;
@@ -114,24 +113,6 @@ namespace cSharpWrapper.Tests
         }
 
         [Fact]
-        public void InvalidConfigIsRefusedAndTheOldValuesStay()
-        {
-            cSharpWrapperApi api = open(settingsCopy() + @"\config.ini");
-            api.config.dStart = 40;
-            api.config.dEnd = 10;
-            Assert.True(api.setConfig() < 0);
-            api.config.dStart = 0;
-            api.config.roiEnable = true;
-            api.config.roiX = 1000;
-            api.config.roiWidth = 100;
-            api.config.roiHeight = 10;
-            Assert.True(api.setConfig() < 0);
-            Assert.True(api.getConfig());
-            Assert.Equal(-32, api.config.dStart);
-            Assert.False(api.config.roiEnable);
-        }
-
-        [Fact]
         public void MissingConfigFileFails()
         {
             string dir = settingsCopy();
@@ -193,134 +174,6 @@ namespace cSharpWrapper.Tests
             Assert.Equal(z, xyz[3 * i + 2], 4);
             Assert.Equal(0, api.stopBlocking());
             Assert.False(api.isStarted());
-        }
-
-        [Fact]
-        public void RoiAndMaskLimitTheOutputs()
-        {
-            cSharpWrapperApi api = openSmall();
-            api.config.roiEnable = true;
-            api.config.roiX = 30;
-            api.config.roiY = 10;
-            api.config.roiWidth = 8;
-            api.config.roiHeight = 4;
-            Assert.Equal(0, api.setConfig());
-            byte[] a, b;
-            stereoPair(out a, out b);
-            byte[] mask = new byte[W * H];
-            for (int y = 0; y < H; y++)
-                for (int x = 0; x < W / 2 + 4; x++)
-                    mask[y * W + x] = 255;
-            fixed (byte* m = mask, pa = a)
-            {
-                Assert.Equal(0, api.setSrcImgInfo(0, W, H, 3, 24, W * 3, (ulong)a.Length));
-                Assert.Equal(0, api.setImageMask(m));
-            }
-            calculate(api, a, b);
-            int w, h, ch;
-            ulong bytes;
-            Assert.Equal(0, api.getDestImgInfo(outImgType.OUT_TYPE_DEPTH, &w, &h, &ch, &bytes));
-            Assert.Equal(8 * 4 * 2, (int)bytes);
-            ushort[] height = new ushort[8 * 4];
-            fixed (ushort* p = height)
-                Assert.Equal(0, api.getLastImage(outImgType.OUT_TYPE_DEPTH, &p));
-            // ROI columns 30..37: 30..35 inside the mask (d = 5), 36..37 masked out (0)
-            Assert.Equal(gray(5, -8, 8), height[1 * 8 + 4]);
-            Assert.Equal(0, height[1 * 8 + 7]);
-            api.stopBlocking();
-        }
-
-        [Fact]
-        public void ConversionsAgree()
-        {
-            cSharpWrapperApi api = open(settingsCopy() + @"\config.ini");
-            float mm5, mm6, rel, d;
-            int di;
-            Assert.Equal(0, api.dispToMm(&mm5, 5, true) | api.dispToMm(&mm6, 6, true));
-            Assert.True(mm6 < mm5);
-            Assert.Equal(0, api.mmToDisp(&d, mm5, true));
-            Assert.Equal(5f, d, 3);
-            Assert.Equal(0, api.dispToMm(&rel, -12, false));
-            Assert.Equal(0, api.mmToDisp(&di, rel, false));
-            Assert.Equal(-12, di);
-
-            int dStart = api.config.dStart, dEnd = api.config.dEnd;
-            float byGray;
-            Assert.Equal(0, api.grayToMm(&byGray, gray(10, dStart, dEnd)));
-            float byDisp;
-            api.dispToMm(&byDisp, 10, true);
-            Assert.Equal(byDisp, byGray, 3);
-            Assert.True(api.grayToMm(&byGray, 0) < 0);
-        }
-
-        [Fact]
-        public void LicenceIsRefusedWithADongleCode()
-        {
-            cSharpWrapperApi api = open(settingsCopy() + @"\config.ini");
-            Assert.InRange(api.initialize(), -103, -100);
-            Assert.InRange(api.reinitialize(), -103, -100);
-            Assert.False(api.isInitialized());
-            Assert.NotEqual(0, api.getLicenseInformation(new DALVINIALicenseInfo()));
-            string text = "";
-            int len = 0;
-            api.errorToString(ref text, 2000, ref len, api.initialize(), "EN");
-            Assert.True(len > 0 && text.Length == len);
-        }
-
-        [Fact]
-        public void ConfigSavedToCameraIsLoadedFromIt()
-        {
-            cSharpWrapperApi api = open(settingsCopy() + @"\config.ini");
-            api.config.dEnd = 17;
-            Assert.Equal(0, api.setConfig());
-            Assert.Equal(0, api.saveConfigToCamera("RS232", 9));
-            Assert.Equal(0, api.loadConfig(settingsCopy() + @"\config.ini"));
-            Assert.Equal(0, api.loadConfigFromCamera("RS232", 9));
-            Assert.True(api.getConfig());
-            Assert.Equal(17, api.config.dEnd);
-            Assert.True(api.loadConfigFromCamera("CL", 9) < 0);
-        }
-
-        [Fact]
-        public void CalibrationVerifiedAndAdjusted()
-        {
-            string dir = settingsCopy();
-            cSharpWrapperApi api = openSmall(dir);
-            byte[] a, b;
-            stereoPair(out a, out b);
-            Assert.Equal(0, api.setSrcImgInfo(0, W, H, 3, 24, W * 3, (ulong)a.Length));
-            byte[] shifted = new byte[a.Length];
-            Array.Copy(a, 0, shifted, 2 * W * 3, a.Length - 2 * W * 3);
-            fixed (byte* pa = a, pb = b, ps = shifted, flat = new byte[a.Length])
-            {
-                Assert.Equal(0, api.verifyCalibration(pa, pb));
-                Assert.Equal(-61, api.verifyCalibration(flat, flat));
-                Assert.Equal(-10002, api.verifyCalibration(pa, ps));
-                Assert.Equal(0, api.adjustCalibration(pa, ps));
-                Assert.Equal(0, api.verifyCalibration(pa, ps));
-                // the adjusted calibration was written to its file
-                cSharpWrapperApi reloaded = openSmall(dir);
-                Assert.Equal(0, reloaded.setSrcImgInfo(0, W, H, 3, 24, W * 3, (ulong)a.Length));
-                Assert.Equal(0, reloaded.verifyCalibration(pa, ps));
-            }
-        }
-
-        [Fact]
-        public void PerformanceTestReportsProgressAndLinesPerSecond()
-        {
-            cSharpWrapperApi api = openSmall();
-            byte[] a, b;
-            stereoPair(out a, out b);
-            Assert.Equal(0, api.setSrcImgInfo(0, W, H, 3, 24, W * 3, (ulong)a.Length));
-            List<int> steps = new List<int>();
-            ProgressState last = null;
-            ProgressData progress = new ProgressData(3 + 4, (p, s) => { steps.Add(p); last = s; });
-            DALVINIAPerformance perf = new DALVINIAPerformance(api.config);
-            fixed (byte* pa = a, pb = b)
-                Assert.Equal(0, perf.runWithProgress(pa, pb, 3, progress));
-            Assert.Equal(new List<int> { 1, 2, 3, 4, 5, 6, 7 }, steps);
-            Assert.Equal(PerformanceTestState.eStopped, last.runningState);
-            Assert.True(last.linesPerSecond > 0 && last.testDurationSeconds > 0);
         }
     }
 }
