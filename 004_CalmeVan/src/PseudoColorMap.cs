@@ -172,7 +172,7 @@ namespace CalmeVan
             // The scale: red for maxVal at the top row, blue for minVal at the bottom row, with the
             // distances to the camera of both ends and the middle in mm beside it. A new bitmap
             // is made, as the old one may still be shown.
-            _scalarBmp = new Bitmap(scaleWidth, scaleHeight, PixelFormat.Format24bppRgb);
+            _scalarBmp = new Bitmap(scaleWidth, scaleHeight, PixelFormat.Format32bppArgb);
             using (Graphics g = Graphics.FromImage(_scalarBmp))
             {
                 g.Clear(Color.White);

@@ -27,7 +27,7 @@ namespace CalmeVan
 
         /// <summary>
         /// Area of the size and shape saved in the local settings (radius 10, square, when none are
-        /// saved), as the callers set only the screen radius and the shape on a click.
+        /// saved); a click sets both again from the viewer's settings.
         /// </summary>
         public Roi2Compare()
         {

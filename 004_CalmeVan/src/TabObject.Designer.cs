@@ -101,7 +101,7 @@ namespace CalmeVan
             // TabObject
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.Controls.Add(this.richTextBox1);
             this.Controls.Add(this.pictureBoxPsceudoScalar);
             this.Controls.Add(this.vScrollBarTabpage);

@@ -288,6 +288,7 @@ namespace CalmeVan
             m_roiComparePair.m_roi1.m_shape = (Roi2Compare.roiShape)m_configuration.m_localSettings.m_roiForm;
             m_roiComparePair.m_roi2.m_radiusMouse = inputToScreenScaleFactor * ((m_configuration.m_localSettings.m_roiRadius + 0.5f));
             m_roiComparePair.m_roi2.m_shape = (Roi2Compare.roiShape)m_configuration.m_localSettings.m_roiForm;
+            m_roiComparePair.m_roi1.m_radius = m_roiComparePair.m_roi2.m_radius = m_configuration.m_localSettings.m_roiRadius;
 
             if (e.Button == MouseButtons.Left)
             {
@@ -298,7 +299,7 @@ namespace CalmeVan
                     m_tabpageInfotext.m_richTextBoxisVisible = false;
                     m_roiComparePair.m_roi1.m_centerXMouse = e.X;
                     m_roiComparePair.m_roi1.m_centerYMouse = e.Y;
-                    m_roiComparePair.m_roi1.m_isSelected = true;
+                    m_roiComparePair.m_roi1.m_isSelected = false;
                     m_roiComparePair.m_roi2.m_isSelected = false;
                     int xS1 = 0, yS1 = 0, xM1 = 0, yM1 = 0;
                     mousePositionToPixelPosition(m_roiComparePair.m_roi1.m_centerXMouse, m_roiComparePair.m_roi1.m_centerYMouse, ref m_roiComparePair.m_roi1.m_centerX, ref m_roiComparePair.m_roi1.m_centerY, ref xS1, ref yS1, false, ref xM1, ref yM1);
@@ -545,6 +546,7 @@ namespace CalmeVan
             }
             if (e.Button == MouseButtons.Right)
             {
+                m_mouseZoomRoi = Rectangle.Empty;
                 m_zoomRoiStartX = e.X;
                 m_zoomRoiStartY = e.Y;
             }

@@ -262,11 +262,11 @@ namespace CalmeVan
             v = modelviewInv.M12 * uin_deg + modelviewInv.M22 * vin_deg + modelviewInv.M32 * win_deg;
             w = modelviewInv.M13 * uin_deg + modelviewInv.M23 * vin_deg + modelviewInv.M33 * win_deg;
 
-            // Rotates about xCenter/yCenter. The translation is not undone after the rotate, so it
-            // stays in the matrix.
-            OpenTK.Graphics.OpenGL.GL.Translate(xCenter, yCenter, 0.0);
+            // Rotates about the model centre.
+            OpenTK.Graphics.OpenGL.GL.Translate(m_currentCenter3DModelX, m_currentCenter3DModelY, 0.0);
 
             OpenTK.Graphics.OpenGL.GL.Rotate(angle, u, v, w);
+            OpenTK.Graphics.OpenGL.GL.Translate(-m_currentCenter3DModelX, -m_currentCenter3DModelY, 0.0);
 
            
             glControl1.Refresh();

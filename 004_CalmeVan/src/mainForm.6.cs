@@ -436,13 +436,13 @@ namespace CalmeVan
                 {
 
                     // The angle parameter is ignored; each call rotates by a fixed 0.5 degrees
-                    // around Z through (xCenter, yCenter). It returns 0 when it drew and -1 when
+                    // around Z through the model centre. It returns 0 when it drew and -1 when
                     // GL is not loaded or the 3D tab is not selected.
                     double angleChange = 0.5;
 
-                    GL.Translate(xCenter, yCenter, 0);
+                    GL.Translate(m_currentCenter3DModelX, m_currentCenter3DModelY, 0);
                     GL.Rotate(angleChange, 0.0, 0.0, 1.0);
-                    GL.Translate(-xCenter, -yCenter, 0);
+                    GL.Translate(-m_currentCenter3DModelX, -m_currentCenter3DModelY, 0);
 
                     //Neuzeichnen
                     this.glControl1.Refresh();

@@ -175,7 +175,7 @@ namespace View3D.Tests
 
         /// <summary>
         /// The rotate demo as --movingDemo starts it (mainForm.cs:283-288): nothing turns while
-        /// the idle time runs, then the model turns about Z; a reset (glInit) subscribes nothing
+        /// the idle time runs, then the model turns in place about Z; a reset (glInit) subscribes nothing
         /// more to the mouse hook, whose one subscription is the constructor's (G.2).
         /// </summary>
         [Fact]
@@ -198,6 +198,10 @@ namespace View3D.Tests
                     float[] turned = modelview();
                     Assert.NotEqual(start, turned);
                     Assert.Equal(start[10], turned[10]); // about Z: the Z axis stays
+                    // in place: the model centre stays where it was
+                    double cx = (double)get(form, "m_currentCenter3DModelX"), cy = (double)get(form, "m_currentCenter3DModelY");
+                    for (int r = 0; r < 2; r++)
+                        Assert.Equal(start[r] * cx + start[4 + r] * cy + start[12 + r], turned[r] * cx + turned[4 + r] * cy + turned[12 + r], 4);
 
                     call(form, "reset3DView");
                     call(form, "reset3DView");

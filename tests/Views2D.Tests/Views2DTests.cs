@@ -157,18 +157,41 @@ namespace Views2D.Tests
             RoiComparePair pair = new RoiComparePair();
             TabObject tab = makeTab(cfg, pkg, TabObject.imgType.IMG_TYPE_HEIGHTMAP, new HandleZoomScroll(), new PseudoColorMap(), pair);
 
-            // the state Ctrl+left click leaves (ModifierKeys can't be pressed here), then a left click
-            Point first = screenOf(tab, 30, 40);
-            pair.m_roi1.m_centerX = 30; pair.m_roi1.m_centerY = 40;
-            pair.m_roi1.m_centerXMouse = first.X; pair.m_roi1.m_centerYMouse = first.Y;
-            pair.m_roi1.m_isSelected = true;
-            mouse(tab, "pictureBoxBitmapResult_MouseClick", MouseButtons.Left, screenOf(tab, 90, 20));
+            // Ctrl+left click beside the image selects no area
+            compare(tab, new Point(0, 0), null);
+            Assert.False(pair.m_roi1.m_isSelected);
 
+            // Ctrl+left click on area 1, then a left click on area 2
+            compare(tab, screenOf(tab, 30, 40), screenOf(tab, 90, 20));
             Assert.True(pair.m_roi2.m_isSelected);
+            Assert.Equal(mm(cfg, 50) - mm(cfg, 120), diffZ(tab), 3);
+            Assert.Contains("Diff X = " + (cfg.api.config.resolutionX * 60).ToString("0.000", CultureInfo.InvariantCulture) + " mm", tab.m_tabpageInfotext.m_roiPairInfo);
+
+            // a size set later (area comparison wizard: 11 x 11) is the size the means are taken over
+            cfg.m_localSettings.m_roiRadius = 5;
+            compare(tab, screenOf(tab, 30, 40), screenOf(tab, 90, 20));
+            Func<int, int, float> mean = (cx, cy) => Enumerable.Range(cy - 5, 11).SelectMany(y => Enumerable.Range(cx - 5, 11).Select(x => pkg.m_imgHeightMap.m_heightmapInFloat[y * W + x])).Where(v => v != 0).Average();
+            Assert.Equal(mm(cfg, mean(30, 40)) - mm(cfg, mean(90, 20)), diffZ(tab), 3);
+        }
+
+        /// <summary>Ctrl+left click at first, then a left click at second (none if null).</summary>
+        static void compare(TabObject tab, Point first, Point? second)
+        {
+            // Mono keeps the state of the Ctrl key in its X11 keyboard's key table (VK_CONTROL)
+            object keyboard = typeof(Form).Assembly.GetType("System.Windows.Forms.XplatUIX11").GetField("Keyboard", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            byte[] keys = (byte[])keyboard.GetType().GetField("key_state_table", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(keyboard);
+            keys[0x11] = 0x80;
+            mouse(tab, "pictureBoxBitmapResult_MouseClick", MouseButtons.Left, first);
+            keys[0x11] = 0;
+            if (second != null)
+                mouse(tab, "pictureBoxBitmapResult_MouseClick", MouseButtons.Left, second.Value);
+        }
+
+        static float diffZ(TabObject tab)
+        {
             Match m = Regex.Match(tab.m_tabpageInfotext.m_roiPairInfo, @"Diff Z = (-?[0-9.]+) mm");
             Assert.True(m.Success, tab.m_tabpageInfotext.m_roiPairInfo);
-            Assert.Equal(mm(cfg, 50) - mm(cfg, 120), float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture), 3);
-            Assert.Contains("Diff X = " + (cfg.api.config.resolutionX * 60).ToString("0.000", CultureInfo.InvariantCulture) + " mm", tab.m_tabpageInfotext.m_roiPairInfo);
+            return float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture);
         }
 
         [Fact]
