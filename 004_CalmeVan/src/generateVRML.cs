@@ -4,11 +4,8 @@ using System.Windows.Forms;
 
 namespace CalmeVan
 {
-    public partial class generateVRML : Form
+    public class generateVRML : pointCloudExportForm
     {
-        private config3DViewer m_viewerCfg;
-        private float[] m_p3d;
-        private Rectangle m_roi;
         private Bitmap m_rectImg;
 
         /// <summary>
@@ -16,30 +13,12 @@ namespace CalmeVan
         /// in a zip file), of the whole image or, if valid, of the ROI.
         /// </summary>
         public generateVRML(config3DViewer _viewerCfg, ref float[] _p3d, bool _roiValid, Rectangle _roi, ref Bitmap _rectImg)
+            : base(_viewerCfg, _p3d, _roiValid, _roi, "VRML", "wrl")
         {
-            InitializeComponent();
-
-            m_viewerCfg = _viewerCfg;
-            m_p3d = _p3d;
-            m_roi = _roi;
             m_rectImg = _rectImg;
-            checkBox_useRoi.Enabled = _roiValid;
-            checkBox_useRoi.Checked = _roiValid;
         }
 
-        private void btn_browse_Click(object sender, EventArgs e)
-        {
-            SaveFileDialog saveDialog = new SaveFileDialog();
-            saveDialog.Filter = "VRML Files(*.wrl)|*.wrl";
-            saveDialog.Title = "Select a VRML file to save the point cloud";
-            if (saveDialog.ShowDialog() == DialogResult.OK)
-            {
-                textBox_filename.Text = saveDialog.FileName;
-            }
-            saveDialog.Dispose();
-        }
-
-        private void btn_generate_Click(object sender, EventArgs e)
+        protected override void btn_generate_Click(object sender, EventArgs e)
         {
             if (textBox_filename.Text == "")
             {
@@ -74,11 +53,6 @@ namespace CalmeVan
             }
             Cursor = Cursors.Default;
             DialogResult = DialogResult.OK;
-            Close();
-        }
-
-        private void btn_cancel_Click(object sender, EventArgs e)
-        {
             Close();
         }
     }

@@ -1,6 +1,6 @@
 namespace CalmeVan
 {
-    partial class generateVRML
+    partial class pointCloudExportForm
     {
         /// <summary>
         /// Required designer variable.
@@ -142,9 +142,8 @@ namespace CalmeVan
             this.Controls.Add(this.textBox_filename);
             this.Controls.Add(this.label1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
-            this.Name = "generateVRML";
+            this.Name = "pointCloudExportForm";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Export 3D-point cloud as VRML file";
             ((System.ComponentModel.ISupportInitialize)(this.numericUpDown_sampleDist)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
@@ -154,13 +153,13 @@ namespace CalmeVan
         #endregion
 
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.TextBox textBox_filename;
+        protected System.Windows.Forms.TextBox textBox_filename;
         private System.Windows.Forms.Button btn_browse;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.NumericUpDown numericUpDown_sampleDist;
-        private System.Windows.Forms.CheckBox checkBox_useRoi;
-        private System.Windows.Forms.CheckBox checkBox_useZip;
-        private System.Windows.Forms.Button btn_generate;
+        protected System.Windows.Forms.NumericUpDown numericUpDown_sampleDist;
+        protected System.Windows.Forms.CheckBox checkBox_useRoi;
+        protected System.Windows.Forms.CheckBox checkBox_useZip;
+        protected System.Windows.Forms.Button btn_generate;
         private System.Windows.Forms.Button btn_cancel;
     }
 }
