@@ -164,6 +164,8 @@ public class CImgConfMap{
 	      }
 	    }
 	        
+	    if (m_confMapInByte.Length < sizeW * sizeH * 4)
+	      return Package3dGlobals.Package3dErr.ConfMapLoadFailed;
 	    unsafe{
 	      fixed(byte* confMapInBytePtr = m_confMapInByte)
           {
