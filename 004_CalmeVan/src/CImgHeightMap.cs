@@ -148,16 +148,18 @@ public class CImgHeightMap{
 	  Package3dGlobals.Package3dErr loadFromTiff(){
 	BitmapSource img = null;
   	  if (Path.GetExtension(_packageName) == ".dalvinia"){
-		img = new TiffBitmapDecoder(
-                              new FileStream(m_componentFilePath, FileMode.Open, FileAccess.Read, FileShare.Read),
+		using (FileStream heightFileStream = new FileStream(m_componentFilePath, FileMode.Open, FileAccess.Read, FileShare.Read)){
+		  img = new TiffBitmapDecoder(
+                              heightFileStream,
                               BitmapCreateOptions.PreservePixelFormat,
-                              BitmapCacheOption.Default).Frames[0];
+                              BitmapCacheOption.OnLoad).Frames[0];
+		}
       }else{
         using(ZipArchive archive = ZipFile.OpenRead(_packageName)){
  		foreach (ZipArchiveEntry entry in archive.Entries){
 		  if (entry.FullName.EndsWith("_height.tiff", StringComparison.OrdinalIgnoreCase)){
             Stream compressedFileStream = entry.Open();
-            img = new TiffBitmapDecoder(compressedFileStream, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.Default).Frames[0];
+            img = new TiffBitmapDecoder(compressedFileStream, BitmapCreateOptions.PreservePixelFormat, BitmapCacheOption.OnLoad).Frames[0];
             compressedFileStream.Close();
      	  }
      	}
