@@ -41,8 +41,9 @@ namespace CalmeVan
                 var lastIndex = _packageName.LastIndexOf("_p3d.dalvinia");
                 var subString = _packageName.Substring(0, lastIndex);
 
-                // The mask path is set only when the file exists and is never cleared here, so a
-                // path left by an earlier package stays in place.
+                // The mask path is set only when the file exists and is cleared otherwise, so a
+                // path left by an earlier package is not reused.
+                m_componentFilePathMask = "";
                 if (File.Exists(subString + "_Mask.png"))
                 {
                     m_componentFilePathMask = subString + "_Mask.png";
@@ -369,6 +370,7 @@ namespace CalmeVan
             {
                 try
                 {
+                    helper.disposeBitmap(ref m_MaskImg_24bit);
                     if (m_componentFilePathMask != "")
                     {
                         helper.loadBmpWithoutLocking(ref m_MaskImg_24bit, m_componentFilePathMask, ref m_isGray);
@@ -476,6 +478,7 @@ namespace CalmeVan
                     // The last entry that matches a suffix wins. If a required entry is missing,
                     // its image stays null or keeps its earlier value, and the Width access below
                     // then throws and is reported as RawImgDataLoadFailed.
+                    helper.disposeBitmap(ref m_MaskImg_24bit);
                     using (ZipArchive zipFile = ZipFile.OpenRead(_packageName))
                     {
                         foreach (ZipArchiveEntry entry in zipFile.Entries)
@@ -485,10 +488,13 @@ namespace CalmeVan
                                 if (entry.FullName.EndsWith("_AB.png", StringComparison.OrdinalIgnoreCase))
                                 {
                                     var entryStream = entry.Open();
+                                    var entryCopy = new MemoryStream();
+                                    entryStream.CopyTo(entryCopy);
+                                    entryCopy.Position = 0;
 
-                                    // The Bitmap is built from the entry stream, and the stream is
-                                    // then closed while the Bitmap still uses it.
-                                    m_sourceImgA = new System.Drawing.Bitmap(entryStream);
+                                    // The Bitmap is built from an in-memory copy of the entry,
+                                    // which stays open for the Bitmap's lifetime.
+                                    m_sourceImgA = new System.Drawing.Bitmap(entryCopy);
                                     m_isGray = m_sourceImgA.PixelFormat == System.Drawing.Imaging.PixelFormat.Format8bppIndexed;
                                     entryStream.Close();
                                 }
@@ -498,8 +504,11 @@ namespace CalmeVan
                                 if (entry.FullName.EndsWith("_A.png", StringComparison.OrdinalIgnoreCase))
                                 {
                                     var entryStreamA = entry.Open();
+                                    var entryCopyA = new MemoryStream();
+                                    entryStreamA.CopyTo(entryCopyA);
+                                    entryCopyA.Position = 0;
 
-                                    m_sourceImgA = new System.Drawing.Bitmap(entryStreamA);
+                                    m_sourceImgA = new System.Drawing.Bitmap(entryCopyA);
                                     m_isGray = m_sourceImgA.PixelFormat == System.Drawing.Imaging.PixelFormat.Format8bppIndexed;
                                     entryStreamA.Close();
                                 }
@@ -508,10 +517,13 @@ namespace CalmeVan
                                 {
 
                                     var entryStreamB = entry.Open();
+                                    var entryCopyB = new MemoryStream();
+                                    entryStreamB.CopyTo(entryCopyB);
+                                    entryCopyB.Position = 0;
 
                                     // Unlike the file path, the grayscale flag of B is not
                                     // compared in the archive path.
-                                    m_sourceImgB = new System.Drawing.Bitmap(entryStreamB);
+                                    m_sourceImgB = new System.Drawing.Bitmap(entryCopyB);
 
                                     entryStreamB.Close();
                                 }
@@ -520,8 +532,11 @@ namespace CalmeVan
                             if (entry.FullName.EndsWith("_Mask.png", StringComparison.OrdinalIgnoreCase))
                             {
                                 var entryStreamMask = entry.Open();
+                                var entryCopyMask = new MemoryStream();
+                                entryStreamMask.CopyTo(entryCopyMask);
+                                entryCopyMask.Position = 0;
 
-                                m_MaskImg_24bit = new System.Drawing.Bitmap(entryStreamMask);
+                                m_MaskImg_24bit = new System.Drawing.Bitmap(entryCopyMask);
 
                                 entryStreamMask.Close();
 

@@ -204,6 +204,21 @@ namespace DataJobs.Tests
             Assert.Equal(conf.Select(c => (int)(c * 255) / 255f), pkgOf(v).m_imgConfMap.m_confMapInFloat);
         }
 
+        [Fact]
+        public void PackageWithoutMaskLoadedAfterOneWithAMaskHasNoMask()
+        {
+            if (ViewerDomain.Forward(GetType())) return;
+            mainForm v = viewer();
+            string path = madePackage(v);
+            foreach (string part in Directory.GetFiles(m_dir, "made_*"))
+                File.Copy(part, part.Replace("made_", "other_"));
+            image(4).Save(file("made_Mask.png"), ImageFormat.Png);
+            load(v, path);
+            Assert.NotNull(pkgOf(v).m_imgRaw.m_MaskImg_24bit);
+            load(v, file("other_p3d.dalvinia"));
+            Assert.Null(pkgOf(v).m_imgRaw.m_MaskImg_24bit);
+        }
+
         /// <summary>A made height map in gray / 256 as the calculation leaves it; 0 (no value) at every 97th pixel.</summary>
         static void madeHeightMap(mainForm v)
         {

@@ -64,7 +64,8 @@ namespace DataJobs.Tests
         public static readonly Queue<string> Files = new Queue<string>();
         public static readonly List<string> Boxes = new List<string>();
         public static readonly Dictionary<string, Action<Form>> Scripts = new Dictionary<string, Action<Form>>();
-        static readonly HashSet<Form> s_seen = new HashSet<Form>();
+        // windows, not forms: a file dialog shows its one form in a new window at each ShowDialog
+        static readonly HashSet<IntPtr> s_seen = new HashSet<IntPtr>();
         static Control s_invoker;
         static System.Threading.Timer s_driver;
         const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
@@ -147,7 +148,7 @@ namespace DataJobs.Tests
             foreach (Form f in forms)
             {
                 if (!f.IsHandleCreated || !f.Visible) continue;
-                lock (s_seen) { if (!s_seen.Add(f)) continue; }
+                lock (s_seen) { if (!s_seen.Add(f.Handle)) continue; }
                 string type = f.GetType().Name;
                 Action<Form> act;
                 if (type == "MessageBoxForm")
