@@ -239,11 +239,14 @@ namespace CalmeVan
                                 {
                                     // If no entry matches, the method still returns Success, and
                                     // m_rectImg keeps whatever it held before.
-                                    m_stream = entry.Open();
+                                    m_stream = new MemoryStream();
+                                    using (Stream entryStream = entry.Open())
+                                    {
+                                        entryStream.CopyTo(m_stream);
+                                    }
+                                    m_stream.Position = 0;
 
                                     m_rectImg = new System.Drawing.Bitmap(m_stream);
-
-                                    m_stream.Close();
                                 }
                             }
 
