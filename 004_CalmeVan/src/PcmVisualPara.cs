@@ -122,12 +122,16 @@ namespace CalmeVan
 
             //it is save to clone here, no references, just value type obj               
             CultureInfo ci = (CultureInfo)System.Globalization.CultureInfo.CurrentCulture.Clone();
-            // Single.Parse throws if the stored text does not parse in the current culture.
-            m_definedStartDistMmBlue = Single.Parse(defStartDistMm, NumberStyles.Any, ci);
-            m_definedEndDistMmRed = Single.Parse(defEndDistMm, NumberStyles.Any, ci);
+            // The stored text is parsed in the current culture; if it does not parse, the current
+            // value is kept.
+            float parsed;
+            if (Single.TryParse(defStartDistMm, NumberStyles.Any, ci, out parsed))
+                m_definedStartDistMmBlue = parsed;
+            if (Single.TryParse(defEndDistMm, NumberStyles.Any, ci, out parsed))
+                m_definedEndDistMmRed = parsed;
 
-            // A missing key reads as false, while the constructor default is true.
-            helper.getRegKeyVal(ref firstUsePcm,    "HKCU", regPath, "firstUsePcm", "0");
+            // A missing key reads as true, matching the constructor default.
+            helper.getRegKeyVal(ref firstUsePcm,    "HKCU", regPath, "firstUsePcm", "1");
             if (firstUsePcm == "0")
             {
                 m_firstUsePcm = false;
