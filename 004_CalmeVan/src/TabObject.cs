@@ -87,9 +87,9 @@ namespace CalmeVan
         /// </summary>
         public void showOriginImgInTab(Bitmap _bmp)
         {
-            m_imgObj.m_img_Origin = (Bitmap)_bmp.Clone();
             if (_bmp != null)
             {
+                m_imgObj.m_img_Origin = (Bitmap)_bmp.Clone();
                 helper.resizeBitmapNoInterpolation(_bmp, ref m_imgObj.m_img_Origin_For_PictureBox_NoInterpolation, pictureBoxBitmapResult.Width, pictureBoxBitmapResult.Height, true);
                 pictureBoxBitmapResult.Image = m_imgObj.m_img_Origin_For_PictureBox_NoInterpolation;
             }
@@ -372,6 +372,8 @@ namespace CalmeVan
                 }
                 else if (m_pcMapObj.m_pcmBmp != null && m_pcMapObj.m_pcmRoi != Rectangle.Empty && m_pcMapObj.m_pcmRoi.Width != 0 && m_pcMapObj.m_pcmRoi.Height != 0)
                 {
+                    if (m_imgObj.m_img_With_ErrorMap_Origin != null)
+                        m_imgObj.m_img_With_ErrorMap_Origin.Dispose();
                     m_imgObj.m_img_With_ErrorMap_Origin = new Bitmap(m_imgObj.m_img_Origin);
 
                     using (var _gr1 = Graphics.FromImage(m_imgObj.m_img_With_ErrorMap_Origin))
@@ -391,8 +393,13 @@ namespace CalmeVan
                 Bitmap tempForCloning = null;
 
                 helper.resizeBitmapNoInterpolation(croppedImg, ref tempForCloning, pictureBoxBitmapResult.Width, pictureBoxBitmapResult.Height, true);
+                if (!ReferenceEquals(croppedImg, tempForCloning))
+                    croppedImg.Dispose();
 
+                Image previousImg = pictureBoxBitmapResult.Image;
                 pictureBoxBitmapResult.Image = tempForCloning;
+                if (previousImg != null && previousImg != tempForCloning && previousImg != m_imgObj.m_img_Origin && previousImg != m_imgObj.m_img_Origin_For_PictureBox_NoInterpolation && previousImg != m_imgObj.m_img_With_ErrorMap_NoInterpolation)
+                    previousImg.Dispose();
 
                 pictureBoxBitmapResult.Refresh();
 
