@@ -85,7 +85,14 @@ namespace CalmeVan
                         m_roiMeanDistanceStr = tmpDistMmDeciPoints.ToString() + " mm. ";
                         // The difference is ROI mean minus current point. For example, a mean of
                         // 812.5 mm and a point at 800.0 mm give 12.5 mm.
-                        m_diffToRoiInfo = "The height difference from current point to marked ROI (mean) is: " + (tmpDistMmDeciPoints - distMmDeciPoints).ToString() + " mm. ";
+                        if (distMmDeciPoints < 0.0m)
+                        {
+                            m_diffToRoiInfo = " ";
+                        }
+                        else
+                        {
+                            m_diffToRoiInfo = "The height difference from current point to marked ROI (mean) is: " + (tmpDistMmDeciPoints - distMmDeciPoints).ToString() + " mm. ";
+                        }
                     }
                     else
                     {

@@ -129,7 +129,7 @@ namespace Views2D.Tests
         {
             new PcmVisualPara().writeValuesToReg();
             config3DViewer cfg = makeConfig();
-            Package3D pkg = makePackage((x, y) => 100.5f);
+            Package3D pkg = makePackage((x, y) => (x == 70 && y == 51) ? 0 : 100.5f);
             PseudoColorMap pcm = new PseudoColorMap();
             TabObject tab = makeTab(cfg, pkg, TabObject.imgType.IMG_TYPE_HEIGHTMAP, new HandleZoomScroll(), pcm, new RoiComparePair());
             Point a = screenOf(tab, 10, 10), b = screenOf(tab, 49, 29);
@@ -143,6 +143,11 @@ namespace Views2D.Tests
             Assert.Contains("camera: " + decimal.Round((decimal)mm(cfg, 100.5f), 3) + " mm", info);
             // the region's mean is converted like the pixel's own gray value (E.2)
             Assert.Contains("(mean) is: " + 0.000m + " mm", info);
+
+            // a pixel without value has no difference to the region either
+            mouse(tab, "pictureBoxBitmapResult_MouseMove", MouseButtons.None, screenOf(tab, 70, 51));
+            Assert.Contains("(No Value)", tab.m_tabpageInfotext.m_genInfo);
+            Assert.DoesNotContain("(mean) is", tab.m_tabpageInfotext.m_genInfo);
         }
 
         [Fact]
