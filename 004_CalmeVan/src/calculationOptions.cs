@@ -1160,8 +1160,10 @@ namespace CalmeVan
             this.oldCfgPath = this.m_config.m_curConfigFileStr;
             this.m_oldCfg = new DALVINIAConfig(this.m_config.api.config);
             this.openConfigFileDialog1.Filter = "Lanvovio 3D Config (*.ini)|*.ini";
-            this.openConfigFileDialog1.ShowDialog();
-            path = this.openConfigFileDialog1.FileName;
+            if (this.openConfigFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                path = this.openConfigFileDialog1.FileName;
+            }
 
             // Resets the stored pseudo-color display parameters to defaults, because values from
             // the previous config need not fit the new height range.
@@ -1319,9 +1321,10 @@ namespace CalmeVan
                 bool errorOccured = false;
                 //redirect to selected calibration directory
                 this.saveConfigFileDialog1.Filter = "Lanvovio 3D Config (*.ini)|*.ini";
-                this.saveConfigFileDialog1.ShowDialog();
-
-                path = this.saveConfigFileDialog1.FileName;
+                if (this.saveConfigFileDialog1.ShowDialog() == DialogResult.OK)
+                {
+                    path = this.saveConfigFileDialog1.FileName;
+                }
                 if (!path.Equals(""))
                 {
                     // Builds the calibration target path: the directory of the new config plus the
