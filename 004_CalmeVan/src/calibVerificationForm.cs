@@ -287,11 +287,11 @@ namespace CalmeVan
             UInt64 bytess = (Convert.ToUInt64(m_rawImgA.Height) * Convert.ToUInt64(m_rawImgA.Width) * Convert.ToUInt64(3));
             m_ptr_imgA = (byte*)(System.Runtime.InteropServices.Marshal.AllocHGlobal(Convert.ToInt32(bytess)).ToPointer());
             byte[] rgbValues = new byte[bytess];
-            // The copy reads bytess bytes straight from Scan0. That equals the locked data only
-            // when Stride is exactly width × 3. GDI+ pads each row to a multiple of 4 bytes, so
-            // for widths where width × 3 isn't a multiple of 4 the rows come out shifted and the
-            // tail is cut off.
-            System.Runtime.InteropServices.Marshal.Copy(ptr, rgbValues, 0, Convert.ToInt32(bytess));
+            // The copy goes row by row using Stride, since GDI+ pads each row to a multiple of 4
+            // bytes and the buffer is tightly packed as width × 3 per row.
+            int rowBytes = m_rawImgA.Width * 3;
+            for (int y = 0; y < m_rawImgA.Height; y++)
+               System.Runtime.InteropServices.Marshal.Copy(new IntPtr(ptr.ToInt64() + (long)y * bitmapData.Stride), rgbValues, y * rowBytes, rowBytes);
             // The pixels go through a managed byte[] rather than straight from Scan0 to the
             // unmanaged buffer, so the image briefly takes twice its size in memory.
             System.Runtime.InteropServices.Marshal.Copy(rgbValues, 0, (IntPtr)m_ptr_imgA, Convert.ToInt32(bytess));  // For old.NET framework 2 (since 32bit platform doesn't support 6GB imgae)
@@ -307,7 +307,9 @@ namespace CalmeVan
                UInt64 bytess_imgB = (Convert.ToUInt64(m_rawImgB.Height) * Convert.ToUInt64(m_rawImgB.Width) * Convert.ToUInt64(3));
                m_ptr_imgB = (byte*)(System.Runtime.InteropServices.Marshal.AllocHGlobal(Convert.ToInt32(bytess_imgB)).ToPointer());
                byte[] rgbValues_imgB = new byte[bytess_imgB];
-               System.Runtime.InteropServices.Marshal.Copy(ptr_imgB, rgbValues_imgB, 0, Convert.ToInt32(bytess_imgB));
+               int rowBytes_imgB = m_rawImgB.Width * 3;
+               for (int y = 0; y < m_rawImgB.Height; y++)
+                  System.Runtime.InteropServices.Marshal.Copy(new IntPtr(ptr_imgB.ToInt64() + (long)y * bitmapData_imgB.Stride), rgbValues_imgB, y * rowBytes_imgB, rowBytes_imgB);
                System.Runtime.InteropServices.Marshal.Copy(rgbValues_imgB, 0, (IntPtr)m_ptr_imgB, Convert.ToInt32(bytess_imgB));   // For old.NET framework 2 (since 32bit platform doesn't support 6GB imgae)
                m_rawImgB.UnlockBits(bitmapData_imgB);
             }
