@@ -61,7 +61,11 @@ namespace CalmeVan
             // markers, when a stored value lies outside the current range, or when absolute mode
             // is off.
             if((visualPara.m_definedStartDistMmBlue == float.MinValue && visualPara.m_definedEndDistMmRed == float.MaxValue) 
-                || (visualPara.m_definedEndDistMmRed > zmax || visualPara.m_definedStartDistMmBlue < zmin) || (!visualPara.m_useAbsoluteDStartDEnd))
+                || (visualPara.m_definedEndDistMmRed > zmax || visualPara.m_definedStartDistMmBlue < zmin) || (!visualPara.m_useAbsoluteDStartDEnd)
+                || (decimal)visualPara.m_definedStartDistMmBlue > numericUpDownZMinToZeroMm.Maximum
+                || (decimal)visualPara.m_definedEndDistMmRed < numericUpDownZMaxToZeroMm.Minimum
+                || (int)(visualPara.m_definedStartDistMmBlue * 1000f) > trackBarRangeStart.Maximum
+                || (int)(visualPara.m_definedEndDistMmRed * 1000f) < trackBarRangeEnd.Minimum)
             {
                 // not defined by customer,
                 // or defined start and end value does not match the current height range 
@@ -73,8 +77,7 @@ namespace CalmeVan
             }
             else
             {
-                // The stored start is not checked against the 0.1 mm cap; a start above zmax - 0.1
-                // fails the spinner's range check.
+                // The stored start and end have been checked above against the 0.1 mm caps.
                 trackBarRangeStart.Value = (int)(visualPara.m_definedStartDistMmBlue * 1000f);
                 trackBarRangeEnd.Value = (int)(visualPara.m_definedEndDistMmRed * 1000f);
                 numericUpDownZMinToZeroMm.Value = (decimal)visualPara.m_definedStartDistMmBlue;
