@@ -113,12 +113,12 @@ namespace CalmeVan
 				// Start an asynchronous socket to listen for connections.
 				while (true)
 					{
+					acceptDone.Reset();
 					if(worker.CancellationPending == true) // abort signal from
 						{
 						e.Cancel = true;
 						break;
 						}
-					acceptDone.Reset();
 					Console.WriteLine("Waiting for a connection...");
 					listener.BeginAccept(new AsyncCallback(AcceptCallback), listener);
 					
@@ -135,6 +135,7 @@ namespace CalmeVan
 		public Int32 stop()
 			{
 			m_bw.CancelAsync();
+			acceptDone.Set();
 			return 0;
 			}
 		// returns true if we are currently accepting connections
@@ -283,7 +284,14 @@ namespace CalmeVan
 							// start configuring the viewer and the corresponding tcp/ip connection
 							if ( (noError == false) && (m_cbUpdateFunction != null) )
 								{
-								((BackgroundWorker)m_sender).ReportProgress(0, cPacket);
+								try
+									{
+									((BackgroundWorker)m_sender).ReportProgress(0, cPacket);
+									}
+								catch (InvalidOperationException)
+									{
+									// worker has already completed; packet cannot be reported
+									}
 								}
 							}
 						}
