@@ -146,15 +146,15 @@ namespace CalmeVan
             }
 
             Graphics imgGraph = Graphics.FromImage(cutInputImage1);
-            // Exact fit copies 1:1. Otherwise the full cloneRect is drawn into the smaller target,
-            // so the content is scaled rather than clipped.
+            // Exact fit copies 1:1. Otherwise only the part of cloneRect inside the image is drawn
+            // into the smaller target, so the content is clipped rather than scaled.
             if (resx == cloneRect.Width && resy == cloneRect.Height)
             {
                 imgGraph.DrawImage(inputImage, 0, 0, cloneRect, GraphicsUnit.Pixel);
             }
             else
             {
-                imgGraph.DrawImage(inputImage, new Rectangle(0, 0, resx, resy), cloneRect, GraphicsUnit.Pixel);
+                imgGraph.DrawImage(inputImage, new Rectangle(0, 0, resx, resy), new Rectangle(cloneRect.X, cloneRect.Y, resx, resy), GraphicsUnit.Pixel);
             }
 
 
@@ -189,7 +189,7 @@ namespace CalmeVan
                 }
                 else
                 {
-                    imgGraph.DrawImage(inputImage2, new Rectangle(0, 0, resx, resy), cloneRect, GraphicsUnit.Pixel);
+                    imgGraph.DrawImage(inputImage2, new Rectangle(0, 0, resx, resy), new Rectangle(cloneRect.X, cloneRect.Y, resx, resy), GraphicsUnit.Pixel);
                 }
 
                 if (cfgInOut.api.config.detection_image != -1 && cfgInOut.api.config.detection_image != 0)
@@ -255,9 +255,10 @@ namespace CalmeVan
                 bool result2 = Bitmap.IsAlphaPixelFormat(orgImage.PixelFormat);
 
                 // Plain formats are opened again straight from the file. The first opened
-                // instance, orgImage, is not disposed here.
+                // instance, orgImage, is disposed before that.
                 if (result && !result2 && orgImage.PixelFormat != System.Drawing.Imaging.PixelFormat.Undefined && orgImage.PixelFormat != System.Drawing.Imaging.PixelFormat.Indexed)
                 {
+                    orgImage.Dispose();
                     tmpImg = new Bitmap(fn);
                 }
                 else
@@ -303,6 +304,7 @@ namespace CalmeVan
                         // already made.
                         gfx.PixelOffsetMode = PixelOffsetMode.None;
                     }
+                    orgImage.Dispose();
 
                     //If the size of the image is less than 1 px, abort loading
                     if (newImage.Width < 1 || newImage.Height < 1)
@@ -402,19 +404,19 @@ namespace CalmeVan
             srcMaskImg = new Bitmap(helper.getRealWidth(cfgInOut), helper.getRealHeight(cfgInOut), System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             
             Graphics srcMaskImgGraph = Graphics.FromImage(srcMaskImg);
-            // If the mask already has crop size, it is copied from the crop offset. Otherwise the
+            // If the mask already has crop size, it is copied from its origin. Otherwise the
             // middle half of its width is taken. Example: width 2048 gives source X 512 and width
             // 1024.
             if (helper.getRealWidth(cfgInOut) == inputMaskImg.Width && helper.getRealHeight(cfgInOut) == inputMaskImg.Height)
             {
-                srcMaskImgGraph.DrawImage(inputMaskImg, 0, 0, new Rectangle(helper.getRealWinXoffset(cfgInOut), helper.getRealWinYoffset(cfgInOut), helper.getRealWidth(cfgInOut), helper.getRealHeight(cfgInOut)), GraphicsUnit.Pixel);
+                srcMaskImgGraph.DrawImage(inputMaskImg, 0, 0, new Rectangle(0, 0, helper.getRealWidth(cfgInOut), helper.getRealHeight(cfgInOut)), GraphicsUnit.Pixel);
             }
             else
             {
                 srcMaskImgGraph.DrawImage(inputMaskImg, 0, 0, new Rectangle(inputMaskImg.Width / 4, 0, inputMaskImg.Width / 2, inputMaskImg.Height), GraphicsUnit.Pixel);
             }
             
-            fileNameStem = fnInput.Replace((cfgInOut.api.config.counterfmt - 6).ToString(), "");
+            fileNameStem = fnInput.Remove(cfgInOut.api.config.counterfmt - 6, 6);
             fileNameStem = cfgInOut.api.config.maskFileMatch + fileNameStem;
 
 
@@ -484,7 +486,7 @@ namespace CalmeVan
                                         Graphics gfx = Graphics.FromImage(b24bitmp);
 
                                         gfx.DrawImage(loadedMask, 0, 0, new Rectangle(helper.getRealWinXoffset(cfgInOut), helper.getRealWinYoffset(cfgInOut), helper.getRealWidth(cfgInOut), helper.getRealHeight(cfgInOut)), GraphicsUnit.Pixel);
-                                        Rectangle drawingBounds = new Rectangle(helper.getRealWinXoffset(cfgInOut), helper.getRealWinYoffset(cfgInOut), helper.getRealWidth(cfgInOut), helper.getRealHeight(cfgInOut));
+                                        Rectangle drawingBounds = new Rectangle(0, 0, helper.getRealWidth(cfgInOut), helper.getRealHeight(cfgInOut));
 
                                         BitmapData bitmapData = b24bitmp.LockBits(drawingBounds, ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
                                         unsafe
@@ -545,7 +547,7 @@ namespace CalmeVan
                                 b24bitmp = new Bitmap(helper.getRealWidth(cfgInOut), helper.getRealHeight(cfgInOut), PixelFormat.Format24bppRgb);
                                 Graphics gfx = Graphics.FromImage(b24bitmp);
                                 gfx.DrawImage(loadedMask, 0, 0, new Rectangle(helper.getRealWinXoffset(cfgInOut), helper.getRealWinYoffset(cfgInOut), helper.getRealWidth(cfgInOut), helper.getRealHeight(cfgInOut)), GraphicsUnit.Pixel);
-                                Rectangle drawingBounds = new Rectangle(helper.getRealWinXoffset(cfgInOut), helper.getRealWinYoffset(cfgInOut), helper.getRealWidth(cfgInOut), helper.getRealHeight(cfgInOut));
+                                Rectangle drawingBounds = new Rectangle(0, 0, helper.getRealWidth(cfgInOut), helper.getRealHeight(cfgInOut));
                                 BitmapData bitmapData = b24bitmp.LockBits(drawingBounds, ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
 
                                 unsafe
@@ -634,7 +636,15 @@ namespace CalmeVan
             isInputRgb = 0;
             // The width and height come from the config window, not from the bitmap, so the two
             // must agree.
-            cfgInOut.m_standard3dApi.get_FileformatFromImgPtr((uint)cfgInOut.api.config.wEnd - (uint)cfgInOut.api.config.wStart, (uint)cfgInOut.api.config.hEnd - (uint)cfgInOut.api.config.hStart, System.Runtime.InteropServices.Marshal.UnsafeAddrOfPinnedArrayElement(Processing.imgToArray(cutInputImage, false, (Int32)cfgInOut.m_readSettings.m_byteAlignment), 0), cfgInOut.m_generalSettings.m_imgChannel, out fileformat, out isInputRgb);
+            GCHandle imgHandle = GCHandle.Alloc(Processing.imgToArray(cutInputImage, false, (Int32)cfgInOut.m_readSettings.m_byteAlignment), GCHandleType.Pinned);
+            try
+            {
+                cfgInOut.m_standard3dApi.get_FileformatFromImgPtr((uint)cfgInOut.api.config.wEnd - (uint)cfgInOut.api.config.wStart, (uint)cfgInOut.api.config.hEnd - (uint)cfgInOut.api.config.hStart, imgHandle.AddrOfPinnedObject(), cfgInOut.m_generalSettings.m_imgChannel, out fileformat, out isInputRgb);
+            }
+            finally
+            {
+                imgHandle.Free();
+            }
             if (cfgInOut.api.config.detection_image != fileformat)
             {
                 if (cfgInOut.api.config.detection_image != -1 && cfgInOut.api.config.detection_image != 0)
@@ -858,9 +868,9 @@ namespace CalmeVan
             int w = (int)(f * (i.Width - 1)) + 1;
             int h = (int)(f * (i.Height - 1)) + 1;
 
-            // An image taller than the target is first cut to the target's aspect ratio around its
-            // centre. w and h were computed beforehand, so they still reflect the uncut image.
-            if (i.Height > s.Height)
+            // An image taller than the target, and taller in aspect ratio, is first cut to the
+            // target's aspect ratio around its centre. w and h are then computed again for the cut image.
+            if (i.Height > s.Height && (int)((float)i.Width * s.Height / s.Width) < i.Height)
             {
                 int newHeight = (int)((float)i.Width * s.Height / s.Width);
                 int positionY = (i.Height - newHeight) / 2 + 1;
@@ -871,6 +881,9 @@ namespace CalmeVan
                 g.Dispose();
 
                 i = newImage;
+                f = Math.Min((float)s.Width / (float)i.Width, (float)s.Height / (float)i.Height);
+                w = (int)(f * (i.Width - 1)) + 1;
+                h = (int)(f * (i.Height - 1)) + 1;
             }
 
             o = new Bitmap(w, h, PixelFormat.Format24bppRgb);
