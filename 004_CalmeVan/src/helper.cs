@@ -878,7 +878,7 @@ namespace CalmeVan
                     }
                 }
             }
-            var pwPly = new System.IO.StreamWriter(new FileStream(helper.getPublicFolderPath() + "\\testply.ply", FileMode.Create), System.Text.Encoding.ASCII);
+            var pwPly = new System.IO.StreamWriter(new FileStream(_filename, FileMode.Create), System.Text.Encoding.ASCII);
 
             pwPly.Write("ply\n");
             pwPly.Write("format ascii 1.0\n");
@@ -1255,7 +1255,7 @@ namespace CalmeVan
                                     //***********************************************************************
                                     //              Source image B: private type define
                                     //***********************************************************************
-                                    status |= _viewerCfg.api.setSrcImgInfo(1, _bmp_imgB.Width, _bmp_imgB.Height, _viewerCfg.m_generalSettings.m_imgChannel, _viewerCfg.m_generalSettings.m_imgBPP, _bmp_imgB.Width * _viewerCfg.m_generalSettings.m_imgChannel, imgSize);
+                                    status |= _viewerCfg.api.setSrcImgInfo(1, _bmp_imgB.Width, _bmp_imgB.Height, _viewerCfg.m_generalSettings.m_imgChannel, _viewerCfg.m_generalSettings.m_imgBPP, _bmp_imgB.Width * _viewerCfg.m_generalSettings.m_imgChannel, Convert.ToUInt64(_bmp_imgB.Width) * Convert.ToUInt64(_bmp_imgB.Height) * Convert.ToUInt64(_viewerCfg.m_generalSettings.m_imgChannel));
                                     if (status < 0)
                                     {
                                         _viewerCfg.api.errorToString(ref msg, _viewerCfg.m_generalSettings.m_errTextMaxLength, ref lenOut, status, _viewerCfg.m_generalSettings.m_errTextLang);
