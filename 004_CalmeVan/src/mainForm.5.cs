@@ -354,8 +354,8 @@ namespace CalmeVan
                     int lEndLine = -1;
                     int lXIdx = -1;
                     int lYIdx = -1;
-                    // The bound is <= xEnd, so the column at xEnd itself is also read here.
-                    for (int x = xStart; x <= xEnd; x += stepWidth)
+                    // The bound is < xEnd, so the column at xEnd itself is not read.
+                    for (int x = xStart; x < xEnd; x += stepWidth)
                     {
                         int startPoint = startLine + NumOfValuesInStep * x;
                         int endPoint = endLine + NumOfValuesInStep * x;
@@ -369,12 +369,12 @@ namespace CalmeVan
                             {
                                 // Only yDifference is used below. xDifference does not affect what
                                 // is drawn.
-                                float xDifference = Math.Max(Math.Abs(m_pkg3d.m_imgP3d.m_p3dInFloat[lXIdx + NumOfValuesInStep * lYIdx + 0] - m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lYIdx + 0]), Math.Abs(m_pkg3d.m_imgP3d.m_p3dInFloat[startPoint + 0] - m_pkg3d.m_imgP3d.m_p3dInFloat[lXIdx + NumOfValuesInStep * lYIdx + 0]));
-                                float yDifference = Math.Max(Math.Abs(m_pkg3d.m_imgP3d.m_p3dInFloat[lXIdx + NumOfValuesInStep * lYIdx + 1] - m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lYIdx + 1]), Math.Abs(m_pkg3d.m_imgP3d.m_p3dInFloat[startPoint + 1] - m_pkg3d.m_imgP3d.m_p3dInFloat[lXIdx + NumOfValuesInStep * lYIdx + 1]));
-                                int p1 = lXIdx + NumOfValuesInStep * lYIdx;
-                                int p2 = lStartLine + NumOfValuesInStep * lYIdx;
+                                float xDifference = Math.Max(Math.Abs(m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 0] - m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 0]), Math.Abs(m_pkg3d.m_imgP3d.m_p3dInFloat[startPoint + 0] - m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 0]));
+                                float yDifference = Math.Max(Math.Abs(m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 1] - m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 1]), Math.Abs(m_pkg3d.m_imgP3d.m_p3dInFloat[startPoint + 1] - m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 1]));
+                                int p1 = lEndLine + NumOfValuesInStep * lXIdx;
+                                int p2 = lStartLine + NumOfValuesInStep * lXIdx;
                                 int p3 = startPoint;
-                                int p4 = lXIdx + NumOfValuesInStep * lYIdx;
+                                int p4 = endPoint;
                                 float zValue = m_pkg3d.m_imgP3d.m_p3dInFloat[p1 + 2];
                                 float zValue1 = m_pkg3d.m_imgP3d.m_p3dInFloat[p2 + 2];
                                 float zValue2 = m_pkg3d.m_imgP3d.m_p3dInFloat[p3 + 2];
@@ -391,42 +391,42 @@ namespace CalmeVan
                                 {
                                     // Bounds are taken only from corners that are actually drawn,
                                     // so the view fits the visible surface.
-                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lXIdx + NumOfValuesInStep * lYIdx] > m_3dModelInfo.maxX)
+                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx] > m_3dModelInfo.maxX)
                                     {
-                                        m_3dModelInfo.maxX = m_pkg3d.m_imgP3d.m_p3dInFloat[lXIdx + NumOfValuesInStep * lYIdx];
+                                        m_3dModelInfo.maxX = m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx];
                                     }
-                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lXIdx + NumOfValuesInStep * lYIdx] < m_3dModelInfo.minX)
+                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx] < m_3dModelInfo.minX)
                                     {
-                                        m_3dModelInfo.minX = m_pkg3d.m_imgP3d.m_p3dInFloat[lXIdx + NumOfValuesInStep * lYIdx];
+                                        m_3dModelInfo.minX = m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx];
                                     }
-                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lXIdx + NumOfValuesInStep * lYIdx + 1] > m_3dModelInfo.maxY)
+                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 1] > m_3dModelInfo.maxY)
                                     {
-                                        m_3dModelInfo.maxY = m_pkg3d.m_imgP3d.m_p3dInFloat[lXIdx + NumOfValuesInStep * lYIdx + 1];
+                                        m_3dModelInfo.maxY = m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 1];
                                     }
-                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lXIdx + NumOfValuesInStep * lYIdx + 1] < m_3dModelInfo.minY)
+                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 1] < m_3dModelInfo.minY)
                                     {
-                                        m_3dModelInfo.minY = m_pkg3d.m_imgP3d.m_p3dInFloat[lXIdx + NumOfValuesInStep * lYIdx + 1];
+                                        m_3dModelInfo.minY = m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 1];
                                     }
-                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lXIdx + NumOfValuesInStep * lYIdx + 2] > m_3dModelInfo.maxZ)
+                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 2] > m_3dModelInfo.maxZ)
                                     {
-                                        m_3dModelInfo.maxZ = m_pkg3d.m_imgP3d.m_p3dInFloat[lXIdx + NumOfValuesInStep * lYIdx + 2];
+                                        m_3dModelInfo.maxZ = m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 2];
                                     }
-                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lXIdx + NumOfValuesInStep * lYIdx + 2] < m_3dModelInfo.minZ)
+                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 2] < m_3dModelInfo.minZ)
                                     {
-                                        m_3dModelInfo.minZ = m_pkg3d.m_imgP3d.m_p3dInFloat[lXIdx + NumOfValuesInStep * lYIdx + 2];
+                                        m_3dModelInfo.minZ = m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 2];
                                     }
                                     // Each accepted quad is drawn as its own four-vertex strip. Z
                                     // is multiplied by m_scale3D, while X and Y are left unscaled.
                                     GL.Begin(BeginMode.QuadStrip);
 
-                                    GL.TexCoord2(opera * (lYIdx - xStart), operaC * (lXIdx - yStart));
-                                    GL.Vertex3(m_pkg3d.m_imgP3d.m_p3dInFloat[lXIdx + NumOfValuesInStep * lYIdx],
-                                               m_pkg3d.m_imgP3d.m_p3dInFloat[lXIdx + NumOfValuesInStep * lYIdx + 1],
-                                               m_pkg3d.m_imgP3d.m_p3dInFloat[lXIdx + NumOfValuesInStep * lYIdx + 2] * m_scale3D);
-                                    GL.TexCoord2(opera * (lYIdx - xStart), operaC * (lXIdx - yStart + stepHeight));
-                                    GL.Vertex3(m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lYIdx],
-                                               m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lYIdx + 1],
-                                               m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lYIdx + 2] * m_scale3D);
+                                    GL.TexCoord2(opera * (lXIdx - xStart), operaC * (lYIdx - yStart));
+                                    GL.Vertex3(m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx],
+                                               m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 1],
+                                               m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 2] * m_scale3D);
+                                    GL.TexCoord2(opera * (lXIdx - xStart), operaC * (lYIdx - yStart + stepHeight));
+                                    GL.Vertex3(m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx],
+                                               m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 1],
+                                               m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 2] * m_scale3D);
                                     GL.TexCoord2(opera * (x - xStart), operaC * (y - yStart));
                                     GL.Vertex3(m_pkg3d.m_imgP3d.m_p3dInFloat[startLine + NumOfValuesInStep * x],
                                   m_pkg3d.m_imgP3d.m_p3dInFloat[startLine + NumOfValuesInStep * x + 1],

@@ -174,6 +174,25 @@ namespace View3D.Tests
         }
 
         /// <summary>
+        /// The renderer the viewer falls back to when a graphics buffer fails (mainForm.8.cs):
+        /// the closed surface of the whole image, its last column and bottom rows included.
+        /// </summary>
+        [Fact]
+        public void FallbackRendererDrawsTheClosedSurfaceOfTheWholeImage()
+        {
+            withViewer(form =>
+            {
+                showMadeModel(form);
+                config3DViewer cfg = (config3DViewer)get(form, "m_configuration");
+                cfg.m_localSettings.m_resolution3D = 1;
+                set(form, "m_useNewRender", false);
+                Assert.True(modelPixels(form) > 1000);
+                // each quad counts its corner in the upper row of the previous column
+                Assert.Equal((H - 2) * cfg.api.config.resolutionY, (double)get(get(form, "m_3dModelInfo"), "maxY"), 3);
+            });
+        }
+
+        /// <summary>
         /// The rotate demo as --movingDemo starts it (mainForm.cs:283-288): nothing turns while
         /// the idle time runs, then the model turns in place about Z; a reset (glInit) subscribes nothing
         /// more to the mouse hook, whose one subscription is the constructor's (G.2).
