@@ -94,6 +94,7 @@ namespace CalmeVan
             {
                 if (currRectNo == 1)
                 {
+                    rectPictureBoxMini.Image = null;
                     helper.disposeBitmap(ref tabObject_RectImgA.m_imgObj.m_img_Origin);
                     tabObject_RectImgA.clearDisplayImg();
                 }
@@ -226,6 +227,7 @@ namespace CalmeVan
             else
             {
                 pkg3d.m_imgHeightMap.m_heightmapInFloat = null;
+                dispPictureBoxMini.Image = null;
                 helper.disposeBitmap(ref pkg3d.m_imgHeightMap.m_heightmapImg);
                 tabObject_HeightMap.clearDisplayImg();
             }
