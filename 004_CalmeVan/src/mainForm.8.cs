@@ -95,8 +95,9 @@ namespace CalmeVan
             usedMeshPointsInY = (renderRoi.Height - 1) / stepSizeHeight + 1;
 
             // Each stripe holds at most maxPointsInStripe points, so it fits in one buffer; a
-            // region wider than that limit gives zero rows here and no usable mesh.
+            // region wider than that limit gives zero rows here, so no mesh is built.
             rowsProStripe = maxPointsInStripe / usedMeshPointsInX;
+            if (rowsProStripe < 1) { countStripeSub = 0; return false; }
             if (rowsProStripe > usedMeshPointsInY) { rowsProStripe = usedMeshPointsInY; }
 
             // Neighbouring stripes share their border row, so each stripe adds rowsProStripe - 1
