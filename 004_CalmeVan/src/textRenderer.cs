@@ -111,6 +111,7 @@ namespace CalmeVan
                 GL.DeleteTexture(m_textureIds[i]);
             }
             m_textureIds.Clear();
+            m_textureSizes.Clear();
 
             for (int i = 0; i < len; ++i)
             {
