@@ -1,5 +1,5 @@
 // Stand-in for the ReadWriteMemory library's ProcessMemory class (reading the memory of another process),
-// with only the members the viewer calls (mainForm.3.cs, remote update). On Linux it reads /proc/<pid>/mem,
+// with only the members the viewer calls (mainForm.Calculation.cs, remote update). On Linux it reads /proc/<pid>/mem,
 // which needs the right to trace the other process (same user with ptrace allowed, or root).
 using System;
 using System.IO;

@@ -174,7 +174,7 @@ namespace View3D.Tests
         }
 
         /// <summary>
-        /// The renderer the viewer falls back to when a graphics buffer fails (mainForm.8.cs):
+        /// The renderer the viewer falls back to when a graphics buffer fails (mainForm.VboRender.cs):
         /// the closed surface of the whole image, its last column and bottom rows included.
         /// </summary>
         [Fact]

@@ -59,7 +59,7 @@ namespace cSharpWrapper.Tests
                         b[(y * W + x) * 3 + c] = a[(y * W + x + 5) * 3 + c];
         }
 
-        /// <summary>The viewer's calculation sequence (mainForm.3.cs): info, start, pointers, loaded, wait.</summary>
+        /// <summary>The viewer's calculation sequence (mainForm.Calculation.cs): info, start, pointers, loaded, wait.</summary>
         static void calculate(cSharpWrapperApi api, byte[] a, byte[] b)
         {
             fixed (byte* pa = a, pb = b)
