@@ -1,8 +1,8 @@
 /*
  * Stand-in for the native camera library CS_API behind the camera layer's SWIG intermediary
- * CS_APIPINVOKE (002_CSAPI). Exports only the entry points the program reaches. Instead of probing
+ * CS_APIPINVOKE (CSAPI). Exports only the entry points the program reaches. Instead of probing
  * frame grabbers and serial ports it reads the ports and the connected cameras from the data file
- * given to InitCsCameraIf (format described in 004_CalmeVan/root/data/cydetor_config).
+ * given to InitCsCameraIf (format described in CalmeVan/root/data/cydetor_config).
  */
 #include <stdlib.h>
 #include <stdio.h>
