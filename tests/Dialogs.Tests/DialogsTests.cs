@@ -18,7 +18,7 @@ using Xunit;
 namespace Dialogs.Tests
 {
     /// <summary>
-    /// The viewer's dialogs (F): STL and VRML export, system report, update check with download, About,
+    /// The viewer's dialogs: STL and VRML export, system report, update check with download, About,
     /// performance test; run through the viewer's own menus and forms on one UI thread, with a user
     /// who answers message boxes, types file names and runs a script on a given form.
     /// </summary>

@@ -195,7 +195,7 @@ namespace View3D.Tests
         /// <summary>
         /// The rotate demo as --movingDemo starts it (mainForm.cs:283-288): nothing turns while
         /// the idle time runs, then the model turns in place about Z; a reset (glInit) subscribes nothing
-        /// more to the mouse hook, whose one subscription is the constructor's (G.2).
+        /// more to the mouse hook, whose one subscription is the constructor's.
         /// </summary>
         [Fact]
         public void RotateDemoTurnsTheModelOnlyAfterTheIdleTime()

@@ -141,7 +141,7 @@ namespace Views2D.Tests
             string info = tab.m_tabpageInfotext.m_genInfo;
             Assert.Contains("At Position  (X: 70, Y: 50)", info);
             Assert.Contains("camera: " + decimal.Round((decimal)mm(cfg, 100.5f), 3) + " mm", info);
-            // the region's mean is converted like the pixel's own gray value (E.2)
+            // the region's mean is converted like the pixel's own gray value
             Assert.Contains("(mean) is: " + 0.000m + " mm", info);
 
             // a pixel without value has no difference to the region either
