@@ -74,13 +74,11 @@ namespace CalmeVan
                     // The package keeps its own clone, separate from the bitmap passed to the tab.
                     pkg3d.m_imgRect.m_rectImg = (Bitmap)rgbOut.Clone();
                     tabObject_RectImgA.showOriginImgInTab(rgbOut);
-                    System.Drawing.Imaging.PixelFormat dd = pkg3d.m_imgRect.m_rectImg.PixelFormat;
                 }
                 else
                 {
                     pkg3d.m_imgRectB.m_rectImg = (Bitmap)rgbOut.Clone();
                     tabObject_RectImgB.showOriginImgInTab(rgbOut);
-                    System.Drawing.Imaging.PixelFormat dd = pkg3d.m_imgRectB.m_rectImg.PixelFormat;
                 }
 
                 // Only image A feeds the mini preview.
@@ -222,7 +220,6 @@ namespace CalmeVan
                 // A separate clone is kept as the base for the error-map overlay, so it does not
                 // share the bitmap shown in the mini box.
                 tabObject_HeightMap.m_imgObj.m_img_With_ErrorMap_Origin = (Bitmap)pkg3d.m_imgHeightMap.m_heightmapImg.Clone();
-                System.Drawing.Imaging.PixelFormat dd = tabObject_HeightMap.m_imgObj.m_img_With_ErrorMap_Origin.PixelFormat;
             }
             else
             {
