@@ -284,9 +284,9 @@ namespace CalmeVan
             // Bytes needed for a tightly packed 24-bit copy: height × width × 3, e.g. 1000 rows ×
             // 4096 pixels × 3 = 12,288,000 bytes. Convert.ToInt32 throws OverflowException once
             // this passes int.MaxValue, so one buffer holds at most about 2 GB.
-            UInt64 bytess = (Convert.ToUInt64(m_rawImgA.Height) * Convert.ToUInt64(m_rawImgA.Width) * Convert.ToUInt64(3));
-            m_ptr_imgA = (byte*)(System.Runtime.InteropServices.Marshal.AllocHGlobal(Convert.ToInt32(bytess)).ToPointer());
-            byte[] rgbValues = new byte[bytess];
+            UInt64 byteCount = (Convert.ToUInt64(m_rawImgA.Height) * Convert.ToUInt64(m_rawImgA.Width) * Convert.ToUInt64(3));
+            m_ptr_imgA = (byte*)(System.Runtime.InteropServices.Marshal.AllocHGlobal(Convert.ToInt32(byteCount)).ToPointer());
+            byte[] rgbValues = new byte[byteCount];
             // The copy goes row by row using Stride, since GDI+ pads each row to a multiple of 4
             // bytes and the buffer is tightly packed as width × 3 per row.
             int rowBytes = m_rawImgA.Width * 3;
@@ -294,7 +294,7 @@ namespace CalmeVan
                System.Runtime.InteropServices.Marshal.Copy(new IntPtr(ptr.ToInt64() + (long)y * bitmapData.Stride), rgbValues, y * rowBytes, rowBytes);
             // The pixels go through a managed byte[] rather than straight from Scan0 to the
             // unmanaged buffer, so the image briefly takes twice its size in memory.
-            System.Runtime.InteropServices.Marshal.Copy(rgbValues, 0, (IntPtr)m_ptr_imgA, Convert.ToInt32(bytess));  // For old.NET framework 2 (since 32bit platform doesn't support 6GB imgae)
+            System.Runtime.InteropServices.Marshal.Copy(rgbValues, 0, (IntPtr)m_ptr_imgA, Convert.ToInt32(byteCount));  // For old.NET framework 2 (since 32bit platform doesn't support 6GB imgae)
             m_rawImgA.UnlockBits(bitmapData);
 
             // Only a dual camera gets a second buffer. For a compact camera m_ptr_imgB stays null,
@@ -304,13 +304,13 @@ namespace CalmeVan
                System.Drawing.Imaging.BitmapData bitmapData_imgB = m_rawImgB.LockBits(new System.Drawing.Rectangle(0, 0, m_rawImgB.Width, m_rawImgB.Height),
                System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
                IntPtr ptr_imgB = bitmapData_imgB.Scan0;
-               UInt64 bytess_imgB = (Convert.ToUInt64(m_rawImgB.Height) * Convert.ToUInt64(m_rawImgB.Width) * Convert.ToUInt64(3));
-               m_ptr_imgB = (byte*)(System.Runtime.InteropServices.Marshal.AllocHGlobal(Convert.ToInt32(bytess_imgB)).ToPointer());
-               byte[] rgbValues_imgB = new byte[bytess_imgB];
+               UInt64 byteCount_imgB = (Convert.ToUInt64(m_rawImgB.Height) * Convert.ToUInt64(m_rawImgB.Width) * Convert.ToUInt64(3));
+               m_ptr_imgB = (byte*)(System.Runtime.InteropServices.Marshal.AllocHGlobal(Convert.ToInt32(byteCount_imgB)).ToPointer());
+               byte[] rgbValues_imgB = new byte[byteCount_imgB];
                int rowBytes_imgB = m_rawImgB.Width * 3;
                for (int y = 0; y < m_rawImgB.Height; y++)
                   System.Runtime.InteropServices.Marshal.Copy(new IntPtr(ptr_imgB.ToInt64() + (long)y * bitmapData_imgB.Stride), rgbValues_imgB, y * rowBytes_imgB, rowBytes_imgB);
-               System.Runtime.InteropServices.Marshal.Copy(rgbValues_imgB, 0, (IntPtr)m_ptr_imgB, Convert.ToInt32(bytess_imgB));   // For old.NET framework 2 (since 32bit platform doesn't support 6GB imgae)
+               System.Runtime.InteropServices.Marshal.Copy(rgbValues_imgB, 0, (IntPtr)m_ptr_imgB, Convert.ToInt32(byteCount_imgB));   // For old.NET framework 2 (since 32bit platform doesn't support 6GB imgae)
                m_rawImgB.UnlockBits(bitmapData_imgB);
             }
          }

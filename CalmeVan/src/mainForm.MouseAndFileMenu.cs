@@ -136,7 +136,7 @@ namespace CalmeVan
             }
             if(e.Button == MouseButtons.Right) //Right mouse button.
             {
-                zommOnMouseEvent(sender, e, false);
+                zoomOnMouseEvent(sender, e, false);
 
             }
 
@@ -214,7 +214,7 @@ namespace CalmeVan
 
         private void glControl1_MouseWheel(object sender, MouseEventArgs e)
         {
-            zommOnMouseEvent(sender, e, true);
+            zoomOnMouseEvent(sender, e, true);
         }
 
 
@@ -225,7 +225,7 @@ namespace CalmeVan
 
 
         //Zoomen (und verschieben) um das Bild anzuschauen.
-        private void zommOnMouseEvent(object sender, MouseEventArgs e,bool wheelUsed)
+        private void zoomOnMouseEvent(object sender, MouseEventArgs e,bool wheelUsed)
         {
             int Mouse_X = e.X;
             int Mouse_Y = e.Y;
@@ -508,7 +508,7 @@ namespace CalmeVan
         {
             if(e.Button == MouseButtons.Right)
             {
-                zommOnMouseEvent(sender, e, false); //Right mouse button.
+                zoomOnMouseEvent(sender, e, false); //Right mouse button.
             }
         }
 

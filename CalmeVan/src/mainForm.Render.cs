@@ -330,8 +330,8 @@ namespace CalmeVan
             int stepHeight = m_configuration.m_localSettings.m_resolution3D;
             // Texture coordinates run from 0 to 1 across the ROI, so each pixel step adds 1/Width.
             // For example, a width of 640 gives 0.0015625 per pixel.
-            double opera = (double)1 / renderRoi.Width;
-            double operaC = (double)1 / renderRoi.Height;
+            double texStepX = (double)1 / renderRoi.Width;
+            double texStepY = (double)1 / renderRoi.Height;
             // The point buffer holds X, Y and Z floats for each pixel, row after row, and each row
             // is realWidth pixels long.
             const int NumOfValuesInStep = 3;
@@ -369,10 +369,10 @@ namespace CalmeVan
                             {
                                 // Only yDifference is used below. xDifference does not affect what
                                 // is drawn.
-                                float xDifference = Math.Max(Math.Abs(m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 0] - m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 0]), Math.Abs(m_pkg3d.m_imgP3d.m_p3dInFloat[startPoint + 0] - m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 0]));
-                                float yDifference = Math.Max(Math.Abs(m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 1] - m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 1]), Math.Abs(m_pkg3d.m_imgP3d.m_p3dInFloat[startPoint + 1] - m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 1]));
-                                int p1 = lEndLine + NumOfValuesInStep * lXIdx;
-                                int p2 = lStartLine + NumOfValuesInStep * lXIdx;
+                                float xDifference = Math.Max(Math.Abs(m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 0] - m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 0]), Math.Abs(m_pkg3d.m_imgP3d.m_p3dInFloat[startPoint + 0] - m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 0]));
+                                float yDifference = Math.Max(Math.Abs(m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 1] - m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 1]), Math.Abs(m_pkg3d.m_imgP3d.m_p3dInFloat[startPoint + 1] - m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 1]));
+                                int p1 = lStartLine + NumOfValuesInStep * lXIdx;
+                                int p2 = lEndLine + NumOfValuesInStep * lXIdx;
                                 int p3 = startPoint;
                                 int p4 = endPoint;
                                 float zValue = m_pkg3d.m_imgP3d.m_p3dInFloat[p1 + 2];
@@ -391,48 +391,48 @@ namespace CalmeVan
                                 {
                                     // Bounds are taken only from corners that are actually drawn,
                                     // so the view fits the visible surface.
-                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx] > m_3dModelInfo.maxX)
+                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx] > m_3dModelInfo.maxX)
                                     {
-                                        m_3dModelInfo.maxX = m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx];
+                                        m_3dModelInfo.maxX = m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx];
                                     }
-                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx] < m_3dModelInfo.minX)
+                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx] < m_3dModelInfo.minX)
                                     {
-                                        m_3dModelInfo.minX = m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx];
+                                        m_3dModelInfo.minX = m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx];
                                     }
-                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 1] > m_3dModelInfo.maxY)
+                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 1] > m_3dModelInfo.maxY)
                                     {
-                                        m_3dModelInfo.maxY = m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 1];
+                                        m_3dModelInfo.maxY = m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 1];
                                     }
-                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 1] < m_3dModelInfo.minY)
+                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 1] < m_3dModelInfo.minY)
                                     {
-                                        m_3dModelInfo.minY = m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 1];
+                                        m_3dModelInfo.minY = m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 1];
                                     }
-                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 2] > m_3dModelInfo.maxZ)
+                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 2] > m_3dModelInfo.maxZ)
                                     {
-                                        m_3dModelInfo.maxZ = m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 2];
+                                        m_3dModelInfo.maxZ = m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 2];
                                     }
-                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 2] < m_3dModelInfo.minZ)
+                                    if (m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 2] < m_3dModelInfo.minZ)
                                     {
-                                        m_3dModelInfo.minZ = m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 2];
+                                        m_3dModelInfo.minZ = m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 2];
                                     }
                                     // Each accepted quad is drawn as its own four-vertex strip. Z
                                     // is multiplied by m_scale3D, while X and Y are left unscaled.
                                     GL.Begin(BeginMode.QuadStrip);
 
-                                    GL.TexCoord2(opera * (lXIdx - xStart), operaC * (lYIdx - yStart));
-                                    GL.Vertex3(m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx],
-                                               m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 1],
-                                               m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 2] * m_scale3D);
-                                    GL.TexCoord2(opera * (lXIdx - xStart), operaC * (lYIdx - yStart + stepHeight));
+                                    GL.TexCoord2(texStepX * (lXIdx - xStart), texStepY * (lYIdx - yStart));
                                     GL.Vertex3(m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx],
                                                m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 1],
                                                m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 2] * m_scale3D);
-                                    GL.TexCoord2(opera * (x - xStart), operaC * (y - yStart));
+                                    GL.TexCoord2(texStepX * (lXIdx - xStart), texStepY * (lYIdx - yStart + stepHeight));
+                                    GL.Vertex3(m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx],
+                                               m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 1],
+                                               m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 2] * m_scale3D);
+                                    GL.TexCoord2(texStepX * (x - xStart), texStepY * (y - yStart));
                                     GL.Vertex3(m_pkg3d.m_imgP3d.m_p3dInFloat[startLine + NumOfValuesInStep * x],
                                   m_pkg3d.m_imgP3d.m_p3dInFloat[startLine + NumOfValuesInStep * x + 1],
                                   m_pkg3d.m_imgP3d.m_p3dInFloat[startLine + NumOfValuesInStep * x + 2] * m_scale3D);
 
-                                    GL.TexCoord2(opera * (x - xStart), operaC * (y - yStart + stepHeight));
+                                    GL.TexCoord2(texStepX * (x - xStart), texStepY * (y - yStart + stepHeight));
                                     GL.Vertex3(m_pkg3d.m_imgP3d.m_p3dInFloat[endLine + NumOfValuesInStep * x],
                                   m_pkg3d.m_imgP3d.m_p3dInFloat[endLine + NumOfValuesInStep * x + 1],
                                   m_pkg3d.m_imgP3d.m_p3dInFloat[endLine + NumOfValuesInStep * x + 2] * m_scale3D);
@@ -443,8 +443,8 @@ namespace CalmeVan
                             }
 
                             // Store this column as the left edge of the next quad.
-                            lStartLine = endLine;
-                            lEndLine = startLine;
+                            lStartLine = startLine;
+                            lEndLine = endLine;
                             lXIdx = x;
                             lYIdx = y;
 
@@ -500,7 +500,7 @@ namespace CalmeVan
                             {
                                 m_3dModelInfo.minZ = m_pkg3d.m_imgP3d.m_p3dInFloat[startLine + NumOfValuesInStep * x + 2];
                             }
-                            GL.TexCoord2(opera * (x - xStart), operaC * (y - yStart));
+                            GL.TexCoord2(texStepX * (x - xStart), texStepY * (y - yStart));
                             float xValue = m_pkg3d.m_imgP3d.m_p3dInFloat[startLine + NumOfValuesInStep * x];
                             float yValue = m_pkg3d.m_imgP3d.m_p3dInFloat[startLine + NumOfValuesInStep * x + 1];
                             float zValue = m_pkg3d.m_imgP3d.m_p3dInFloat[startLine + NumOfValuesInStep * x + 2];
