@@ -585,11 +585,10 @@ namespace CalmeVan
 
             Cursor = Cursors.Default;
             // The worker result is cast to Package3dErr to get the error text; 0 means success.
-            int errCode = (int)errcode;
-            if (errCode != 0)
+            if (errcode != 0)
             {
                 resetPreviousConfig();
-                helper.infoBox(Package3dGlobals.getErrInfoFromPackage3d((Package3dGlobals.Package3dErr)errCode));
+                helper.infoBox(Package3dGlobals.getErrInfoFromPackage3d((Package3dGlobals.Package3dErr)errcode));
                 return;
             }
 
