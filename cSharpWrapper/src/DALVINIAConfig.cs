@@ -133,13 +133,13 @@ namespace cSharpWrapper
             aggregationMode = AggregationModeForWrapper.EIGHTPATHS_VERT_HORIZ_DIAG;
             heightRangeMode = HeightRangeModeForWrapper.DYNAMIC_RANGE;
             // P1 = 7 and P2 = 100 stay under the limits MAX_P1 = 31 and MAX_P2 = 127.
-            smoothnessPenalty1 = 7;
-            smoothnessPenalty2 = 100;
+            smoothnessPenalty1 = sgmDefinition.DEFAULT_P1;
+            smoothnessPenalty2 = sgmDefinition.DEFAULT_P2;
             // 256 is equal to MAX_AGGREGATION_COST_THRESHOLD, so the default sits at the upper
             // limit.
-            aggregationCostThreshold = 256;
-            sgmImgHeight = 2056;
-            sgmImgPaddingSize = 30;
+            aggregationCostThreshold = sgmDefinition.MAX_AGGREGATION_COST_THRESHOLD;
+            sgmImgHeight = sgmDefinition.DEFAULT_SGM_IMG_HEIGHT;
+            sgmImgPaddingSize = sgmDefinition.DEFAULT_SGM_IMG_PADDING_SIZE;
         }
 
         /// <summary>
