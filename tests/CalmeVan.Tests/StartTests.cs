@@ -28,7 +28,7 @@ namespace CalmeVan.Tests
         /// </summary>
         static string runMain(string[] answers, string look)
         {
-            // the daily update check (mainForm.cs:353-360) would ask first: it counts as done now
+            // the daily update check (mainForm.cs:340-343) would ask first: it counts as done now
             Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\LANVOVIO\3D").SetValue("timeStampOfLastUpdateCheck", ((int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds).ToString());
             string seen = null;
             Exception failure = null;

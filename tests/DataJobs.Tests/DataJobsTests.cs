@@ -407,7 +407,7 @@ namespace DataJobs.Tests
         }
 
         /// <summary>
-        /// The listener as the viewer starts it with --listen port (mainForm.cs:291-294), on the
+        /// The listener as the viewer starts it with --listen port (mainForm.cs:296-299), on the
         /// viewer's thread; the command line of the test host can't carry the option.
         /// </summary>
         static int listen(mainForm v)

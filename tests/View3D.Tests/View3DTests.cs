@@ -45,7 +45,7 @@ namespace View3D.Tests
         /// </summary>
         static void withViewer(Action<mainForm> body)
         {
-            // the daily update check (mainForm.cs:353-360) counts as done now
+            // the daily update check (mainForm.cs:340-343) counts as done now
             Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\LANVOVIO\3D").SetValue("timeStampOfLastUpdateCheck", ((int)(DateTime.UtcNow - new DateTime(1970, 1, 1)).TotalSeconds).ToString());
             Exception error = null;
             Thread ui = new Thread(() =>
@@ -193,7 +193,7 @@ namespace View3D.Tests
         }
 
         /// <summary>
-        /// The rotate demo as --movingDemo starts it (mainForm.cs:283-288): nothing turns while
+        /// The rotate demo as --movingDemo starts it (mainForm.cs:288-293): nothing turns while
         /// the idle time runs, then the model turns in place about Z; a reset (glInit) subscribes nothing
         /// more to the mouse hook, whose one subscription is the constructor's.
         /// </summary>

@@ -18,7 +18,7 @@ using Xunit;
 namespace Views2D.Tests
 {
     /// <summary>
-    /// The 2D views as the viewer wires them (mainForm.cs:366-424): tabs of a made height map,
+    /// The 2D views as the viewer wires them (mainForm.cs:365-419): tabs of a made height map,
     /// driven through their own mouse handlers.
     /// </summary>
     public unsafe class Views2DTests

@@ -9,7 +9,7 @@ using Xunit;
 namespace cSharpWrapper.Tests
 {
     /// <summary>
-    /// The 3D API wrapper (003) on its engine, with the config and calibration shipped beside the
+    /// The 3D API wrapper on its engine, with the config and calibration shipped beside the
     /// viewer. Paths are given Windows-style (backslashes), as the viewer gives them.
     /// </summary>
     public unsafe class WrapperTests
