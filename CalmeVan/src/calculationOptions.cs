@@ -544,8 +544,8 @@ namespace CalmeVan
                 {
                     // Disparity cannot exceed the image width. Example: imgWidth 4096 gives the
                     // range -4095..min(test, 4095).
-                    this.m_dispMin = -(int)(this.m_config.api.config.imgWidth - 1);
-                    this.m_dispMax = Math.Min(this.m_dispMax, (int)(this.m_config.api.config.imgWidth - 1));
+                    this.m_dispMin = -(this.m_config.api.config.imgWidth - 1);
+                    this.m_dispMax = Math.Min(this.m_dispMax, this.m_config.api.config.imgWidth - 1);
                 }
                 else
                 {
@@ -1129,7 +1129,7 @@ namespace CalmeVan
             {
                 string errStr = "";
                 int writtenBytes = 0;
-                this.m_config.api.errorToString(ref errStr, (int)this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
+                this.m_config.api.errorToString(ref errStr, this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
                 helper.errorOccuredBox("Can't read calibration/configuration! ERR:" + ret + ". " + errStr);
             }
             ret = this.m_config.api.reinitialize();
@@ -1137,7 +1137,7 @@ namespace CalmeVan
             {
                 string errStr = "";
                 int writtenBytes = 0;
-                this.m_config.api.errorToString(ref errStr, (int)this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
+                this.m_config.api.errorToString(ref errStr, this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
                 helper.errorOccuredBox("Can't reinitialize API! ERR:" + ret + ". " + errStr);
             }
 
@@ -1187,7 +1187,7 @@ namespace CalmeVan
                         this.m_config.m_curConfigFileStr = this.oldCfgPath;
                         this.m_config.api.config = this.m_oldCfg;
                         this.m_config.api.reinitialize();
-                        this.m_config.api.errorToString(ref errStr, (int)this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
+                        this.m_config.api.errorToString(ref errStr, this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
                         helper.errorOccuredBox("Error while loading config file! ERR: " + ret + ". " + errStr + " The previous configuration is reloaded.");
                     }
                     else
@@ -1233,14 +1233,14 @@ namespace CalmeVan
                                 ret = this.m_config.api.setConfig();
                                 if ((ret != 0) && (this.m_offlineCalcOption == false))
                                 {
-                                    this.m_config.api.errorToString(ref errStr, (int)this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
+                                    this.m_config.api.errorToString(ref errStr, this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
                                     helper.errorOccuredBox("Can't read calibration/configuration! ERR:" + ret + ". " + errStr);
                                 }
 
                                 ret = this.m_config.api.reinitialize();
                                 if ((ret != 0) && (this.m_offlineCalcOption == false))
                                 {
-                                    this.m_config.api.errorToString(ref errStr, (int)this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
+                                    this.m_config.api.errorToString(ref errStr, this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
                                     helper.errorOccuredBox("Can't reinitialize API! ERR:" + ret + ". " + errStr);
                                 }
                             }
@@ -1279,7 +1279,7 @@ namespace CalmeVan
                 ret = this.m_config.api.setConfig();
                 if ((ret != 0) && (this.m_offlineCalcOption == false))
                 {
-                    this.m_config.api.errorToString(ref errStr, (int)this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
+                    this.m_config.api.errorToString(ref errStr, this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
                     helper.errorOccuredBox("Error while setting config file before saving it! ERR: " + ret + ". " + errStr);
                 }
                 ret = this.m_config.api.saveConfig();
@@ -1293,7 +1293,7 @@ namespace CalmeVan
                     }
                     else
                     {
-                        this.m_config.api.errorToString(ref errStr, (int)this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
+                        this.m_config.api.errorToString(ref errStr, this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
                         helper.errorOccuredBox("Error while saving config file! ERR: " + ret + ". " + errStr);
                     }
                 }
@@ -1351,7 +1351,7 @@ namespace CalmeVan
                             ret = this.m_config.api.setConfig();
                             if ((ret < (int)e3d_error.eIP_OK) && (this.m_offlineCalcOption == false))
                             {
-                                this.m_config.api.errorToString(ref errStr, (int)this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
+                                this.m_config.api.errorToString(ref errStr, this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
                                 helper.errorOccuredBox("Error while setting config file before saving it as another config! ERR: " + ret + ". " + errStr);
                             }
 
@@ -1363,7 +1363,7 @@ namespace CalmeVan
                                 if ((ret = (ret | this.m_config.api.saveConfig(pPath))) != (int)e3d_error.eIP_OK && (this.m_offlineCalcOption == false))
                                 {
                                     errorOccured = true;
-                                    this.m_config.api.errorToString(ref errStr, (int)this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
+                                    this.m_config.api.errorToString(ref errStr, this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
                                     helper.errorOccuredBox("Error while saving config file as another one! ERR: " + ret + ". " + errStr);
                                 }
                             }
@@ -1372,7 +1372,7 @@ namespace CalmeVan
                             if ((ret = this.m_config.api.saveCalibration(calfile)) < (int)e3d_error.eIP_OK && (this.m_offlineCalcOption == false))
                             {
                                 errorOccured = true;
-                                this.m_config.api.errorToString(ref errStr, (int)this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
+                                this.m_config.api.errorToString(ref errStr, this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
                                 helper.errorOccuredBox("Error while saving calibration file as another one! ERR: " + ret + ". " + errStr);
                             }
                         }
@@ -1387,7 +1387,7 @@ namespace CalmeVan
                         ret = this.m_config.api.setConfig();
                         if ((ret < (int)e3d_error.eIP_OK) && (this.m_offlineCalcOption == false))
                         {
-                            this.m_config.api.errorToString(ref errStr, (int)this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
+                            this.m_config.api.errorToString(ref errStr, this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
                             helper.errorOccuredBox("Error while setting config file before saving it as another config! ERR: " + ret + ". " + errStr);
                         }
 
@@ -1397,7 +1397,7 @@ namespace CalmeVan
                             if ((ret = (ret | this.m_config.api.saveConfig(pPath))) != (int)e3d_error.eIP_OK && (this.m_offlineCalcOption == false))
                             {
                                 errorOccured = true;
-                                this.m_config.api.errorToString(ref errStr, (int)this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
+                                this.m_config.api.errorToString(ref errStr, this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
                                 helper.errorOccuredBox("Error while saving config file as another one! ERR: " + ret + ". " + errStr);
                             }
                         }
@@ -1406,7 +1406,7 @@ namespace CalmeVan
                         if ((ret = this.m_config.api.saveCalibration(calfile)) < (int)e3d_error.eIP_OK && (this.m_offlineCalcOption == false))
                         {
                             errorOccured = true;
-                            this.m_config.api.errorToString(ref errStr, (int)this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
+                            this.m_config.api.errorToString(ref errStr, this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
                             helper.errorOccuredBox("Error while saving calibration file as another one! ERR: " + ret + ". " + errStr);
                         }
                     }
@@ -1458,7 +1458,7 @@ namespace CalmeVan
                     ret = this.m_config.api.saveCalibration(this.m_config.m_generalSettings.m_defaultCalibFile);
                     if ((ret < (int)e3d_error.eIP_OK) && (this.m_offlineCalcOption == false))
                     {
-                        this.m_config.api.errorToString(ref errStr, (int)this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
+                        this.m_config.api.errorToString(ref errStr, this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
                         helper.errorOccuredBox("Error while saving default calibration file! ERR: " + ret + ". " + errStr);
                     }
                     // The config temporarily points at the default calibration file, so the saved
@@ -1474,7 +1474,7 @@ namespace CalmeVan
                         if ((ret = (ret | this.m_config.api.saveConfig(pPath))) != (int)e3d_error.eIP_OK && (this.m_offlineCalcOption == false))
                         {
                             errorOccured = true;
-                            this.m_config.api.errorToString(ref errStr, (int)this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
+                            this.m_config.api.errorToString(ref errStr, this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
                             helper.errorOccuredBox("Error while saving default config file! ERR: " + ret + ". " + errStr);
                         }
                     }
@@ -1724,7 +1724,7 @@ namespace CalmeVan
                     {
                         string tmp = "";
                         int tmp2 = 0;
-                        this.m_config.api.errorToString(ref tmp, (int)this.m_config.m_generalSettings.m_errTextMaxLength, ref tmp2, ret, this.m_config.m_generalSettings.m_errTextLang);
+                        this.m_config.api.errorToString(ref tmp, this.m_config.m_generalSettings.m_errTextMaxLength, ref tmp2, ret, this.m_config.m_generalSettings.m_errTextLang);
                         helper.errorOccuredBox("Can't read calibration/configuration! ERR:" + ret + ". " + tmp);
                     }
 
@@ -1733,7 +1733,7 @@ namespace CalmeVan
                     {
                         string tmp = "";
                         int tmp2 = 0;
-                        this.m_config.api.errorToString(ref tmp, (int)this.m_config.m_generalSettings.m_errTextMaxLength, ref tmp2, ret, this.m_config.m_generalSettings.m_errTextLang);
+                        this.m_config.api.errorToString(ref tmp, this.m_config.m_generalSettings.m_errTextMaxLength, ref tmp2, ret, this.m_config.m_generalSettings.m_errTextLang);
                         helper.errorOccuredBox("Can't reinitialize API! ERR:" + ret + ". " + tmp);
                     }
                     initGuiFromLocalSettings(this.m_config);
@@ -1822,8 +1822,8 @@ namespace CalmeVan
 
                 if (ret == 0)            // success
                 {
-                    this.m_dispMin = -(int)(this.m_config.api.config.imgWidth - 1);
-                    this.m_dispMax = Math.Min(this.m_dispMax, (int)(this.m_config.api.config.imgWidth - 1));
+                    this.m_dispMin = -(this.m_config.api.config.imgWidth - 1);
+                    this.m_dispMax = Math.Min(this.m_dispMax, this.m_config.api.config.imgWidth - 1);
                 }
                 else
                 {

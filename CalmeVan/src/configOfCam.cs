@@ -251,7 +251,7 @@ namespace CalmeVan
 
             // The worker's result is narrowed from int to short. A count above 32767 would wrap,
             // but the detect delegate already stores its result in the short m_numCams.
-            m_numCams = (short) (int) task.getExecutionRes();
+            m_numCams = (short)task.getExecutionRes();
             this.Enabled = true;
             if(m_numCams > 0 && m_viewerCfg.camConnInfoArr != null)
             {

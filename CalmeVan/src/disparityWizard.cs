@@ -203,8 +203,8 @@ namespace CalmeVan
 			upperDispOutBox.Text = upperDisparityScrollbar.Value.ToString();
 
 			updatePreview(
-				(int)lowerDisparityScrollbar.Value,
-				(int)upperDisparityScrollbar.Value);
+				lowerDisparityScrollbar.Value,
+				upperDisparityScrollbar.Value);
 		}
 		//--------------------------------------------------------------------------------------
 		private unsafe void updatePreview(int _newDStart, int _newDEnd)
@@ -223,8 +223,8 @@ namespace CalmeVan
 
 			// Both limits and the reference height are converted to mm, so the preview compares
 			// heights in the same unit.
-			m_config.api.dispToMm(&newHeightCalcLow, (int)_newDStart, false);
-			m_config.api.dispToMm(&newHeightCalcUpper, (int)_newDEnd, false);
+			m_config.api.dispToMm(&newHeightCalcLow, _newDStart, false);
+			m_config.api.dispToMm(&newHeightCalcUpper, _newDEnd, false);
 			m_config.api.dispToMm( &actualHeightCalc, 0 , true);
 	
 

@@ -306,7 +306,7 @@ namespace CalmeVan
                     }
                     if (m_pkg3d.m_imgRaw.m_MaskImg_24bit != null && enableMaskToolStripMenuItem.Checked)
                     {
-                        ret = m_configuration.api.setImageMask((byte*)rawGrayImgAMaskBufferPtr);
+                        ret = m_configuration.api.setImageMask(rawGrayImgAMaskBufferPtr);
                     }
                     if (ret != 0  && ret != -91)
                     {
@@ -364,29 +364,29 @@ namespace CalmeVan
                     
                     if (m_configuration.api.config.numChannelsUsedForCalculation == 3)
                     {
-                        rv = m_configuration.api.getDestImgInfo(outImgType.OUT_TYPE_XYZ, (int*)&iWidth, (int*)&iHeight, (int*)&ch, &dataLen); //for image
+                        rv = m_configuration.api.getDestImgInfo(outImgType.OUT_TYPE_XYZ, &iWidth, &iHeight, &ch, &dataLen); //for image
                     }
                     else
-                        rv = m_configuration.api.getDestImgInfo(outImgType.OUT_TYPE_RESCALED_DISPARITY, (int*)&iWidth, (int*)&iHeight, (int*)&ch, &dataLen); //for image
+                        rv = m_configuration.api.getDestImgInfo(outImgType.OUT_TYPE_RESCALED_DISPARITY, &iWidth, &iHeight, &ch, &dataLen); //for image
 
                     if (rv < 0)
                     {
                         m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref ret, rv, m_configuration.m_generalSettings.m_errTextLang);
                         helper.errorOccuredBox("Can't getDestImgInfo for rectified image! ERR:" + rv + ". " + buffer);
                     }
-                    rv = m_configuration.api.getDestImgInfo(outImgType.OUT_TYPE_DEPTH, (int*)&iWidth, (int*)&iHeight, (int*)&height, &heightDataLen); //for Height map
+                    rv = m_configuration.api.getDestImgInfo(outImgType.OUT_TYPE_DEPTH, &iWidth, &iHeight, &height, &heightDataLen); //for Height map
                     if (rv < 0)
                     {
                         m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref ret, rv, m_configuration.m_generalSettings.m_errTextLang);
                         helper.errorOccuredBox("Can't getDestImgInfo for height map image! ERR:" + rv + ". " + buffer);
                     }
-                    rv = m_configuration.api.getDestImgInfo(outImgType.OUT_TYPE_CONF_MAP, (int*)&iWidth, (int*)&iHeight, (int*)&confCh, &confDataLen); //for confidence map
+                    rv = m_configuration.api.getDestImgInfo(outImgType.OUT_TYPE_CONF_MAP, &iWidth, &iHeight, &confCh, &confDataLen); //for confidence map
                     if (rv < 0)
                     {
                         m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref ret, rv, m_configuration.m_generalSettings.m_errTextLang);
                         helper.errorOccuredBox("Can't getDestImgInfo for confidence map image! ERR:" + rv + ". " + buffer);
                     }
-                    rv = m_configuration.api.getDestImgInfo(outImgType.OUT_TYPE_3D_POINTS_XYZ, (int*)&iWidth, (int*)&iHeight, (int*)&p3dCh, &p3dDataLen);
+                    rv = m_configuration.api.getDestImgInfo(outImgType.OUT_TYPE_3D_POINTS_XYZ, &iWidth, &iHeight, &p3dCh, &p3dDataLen);
                     if (rv < 0)
                     {
                         m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref ret, rv, m_configuration.m_generalSettings.m_errTextLang);

@@ -301,7 +301,7 @@ namespace CalmeVan
                 ProgressbarFormWithBgworker progress = new ProgressbarFormWithBgworker(
                 "Collect system information",
                 "Collect system information could last several seconds to several minutes. \nPlease wait till the process is finished.",
-                () => saveSystemInfoToFile((string)logFilename));
+                () => saveSystemInfoToFile(logFilename));
                 int errcode = progress.getExecutionRes();
                 Enabled = true;
                 if (errcode == 0)

@@ -237,7 +237,7 @@ namespace CalmeVan
 
             // GL returns the matrix in column-major order; these indices transpose it into the
             // Matrix4 row layout.
-            OpenTK.Matrix4 modelview = (OpenTK.Matrix4)new OpenTK.Matrix4(
+            OpenTK.Matrix4 modelview = new OpenTK.Matrix4(
                                     (float)GL_MODELVIEW_MATRIX[0],
                                     (float)GL_MODELVIEW_MATRIX[4],
                                     (float)GL_MODELVIEW_MATRIX[8],

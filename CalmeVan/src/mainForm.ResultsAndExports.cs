@@ -123,7 +123,7 @@ namespace CalmeVan
                 int destPixelSize = 3;
                 // Sized as stride*height because each bitmap row is padded. With width 1001, a row
                 // is 3003 bytes rounded up to a stride of 3004.
-                byte[] confBytes = new byte[stride * (int)oriHeight];
+                byte[] confBytes = new byte[stride * oriHeight];
 
                 for (yVal = 0; yVal < oriHeight; yVal++)
                 {
@@ -136,9 +136,9 @@ namespace CalmeVan
                         // Confidence is scaled by 255 for display, so 0.5 becomes 127 after
                         // truncation. This mapping expects values in 0..1.
                         byte confVal = (byte)(m_pkg3d.m_imgConfMap.m_confMapInFloat[idResult] * 255);
-                        confBytes[yVal * stride + xVal * destPixelSize] = (byte)confVal;
-                        confBytes[yVal * stride + xVal * destPixelSize + 1] = (byte)confVal;
-                        confBytes[yVal * stride + xVal * destPixelSize + 2] = (byte)confVal;
+                        confBytes[yVal * stride + xVal * destPixelSize] = confVal;
+                        confBytes[yVal * stride + xVal * destPixelSize + 1] = confVal;
+                        confBytes[yVal * stride + xVal * destPixelSize + 2] = confVal;
                     }
                 }
 
