@@ -134,7 +134,6 @@ public class CImgP3d{
         try{
           //Data input init
 	      FileStream fs = new FileStream(m_componentFilePath, FileMode.Open, FileAccess.Read);
-	      long dataLength = fs.Length;
 	      long index = 0;
 	      m_p3dInFloat = new float[sizeW*sizeH*3];
 	      Boolean endOfData = false;

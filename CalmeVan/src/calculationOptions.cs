@@ -1153,7 +1153,6 @@ namespace CalmeVan
             string path = "";
             string errStr = "";
             int writtenBytes = 0;
-            int serialnumber = 0;
             int ret = 0;
 
             //redirect to selected directory

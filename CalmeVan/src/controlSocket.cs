@@ -95,7 +95,6 @@ namespace CalmeVan
 			BackgroundWorker worker = sender as BackgroundWorker;
 			m_sender = sender;
 
-			byte[] bytes = new Byte[2048];
 
 			// Establish the local endpoint for the socket.
 			IPEndPoint localEndPoint = new IPEndPoint(IPAddress.Parse(m_ip), m_port);

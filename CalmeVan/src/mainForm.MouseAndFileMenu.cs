@@ -556,7 +556,6 @@ namespace CalmeVan
         {
             string errMsg = "";
             string colorNameFile = "";
-            string rectifiedFile = "";
             string rawFileA = "";
             string rawFileB = "";
             string rawFileBoth = "";

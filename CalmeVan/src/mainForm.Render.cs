@@ -337,8 +337,6 @@ namespace CalmeVan
             const int NumOfValuesInStep = 3;
             int yStart = renderRoi.Y, xStart = renderRoi.X;
             int yEnd = renderRoi.Height + renderRoi.Y, xEnd = renderRoi.Width + renderRoi.X;
-            int zeroCounter = 0;
-            int nonZeroCounter = 0;
             // The last row is left out because each pass also reads the row stepHeight further
             // down.
             for (int y = yStart; y < yEnd - stepHeight; y += stepHeight)
@@ -367,9 +365,6 @@ namespace CalmeVan
                             // valid column of a run only stores its indices.
                             if ((lStartLine != -1) && (lEndLine != -1))
                             {
-                                // Only yDifference is used below. xDifference does not affect what
-                                // is drawn.
-                                float xDifference = Math.Max(Math.Abs(m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 0] - m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 0]), Math.Abs(m_pkg3d.m_imgP3d.m_p3dInFloat[startPoint + 0] - m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 0]));
                                 float yDifference = Math.Max(Math.Abs(m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 1] - m_pkg3d.m_imgP3d.m_p3dInFloat[lEndLine + NumOfValuesInStep * lXIdx + 1]), Math.Abs(m_pkg3d.m_imgP3d.m_p3dInFloat[startPoint + 1] - m_pkg3d.m_imgP3d.m_p3dInFloat[lStartLine + NumOfValuesInStep * lXIdx + 1]));
                                 int p1 = lStartLine + NumOfValuesInStep * lXIdx;
                                 int p2 = lEndLine + NumOfValuesInStep * lXIdx;
@@ -472,7 +467,6 @@ namespace CalmeVan
                         // Only X is tested for 0 to decide whether a point is present.
                         if (m_pkg3d.m_imgP3d.m_p3dInFloat[startLine + NumOfValuesInStep * x] != 0)
                         {
-                            nonZeroCounter += 1;
                             // The else-if means a value can only lower the minimum when it did not
                             // raise the maximum. A lone first point therefore sets only the max
                             // bounds.
@@ -518,10 +512,6 @@ namespace CalmeVan
                             // Every non-zero point is drawn whether or not it is inside the depth
                             // window.
                             GL.Vertex3(xValue, yValue, zValue * m_scale3D);
-                        }
-                        else
-                        {
-                            zeroCounter += 1;
                         }
                     }
                     GL.End();
@@ -668,7 +658,6 @@ namespace CalmeVan
 
             GL.MatrixMode(MatrixMode.Modelview);
             GL.LoadIdentity();
-            Vector3 vektor = new Vector3(1, 0, 0);
         }
 
         /// <summary>

@@ -281,7 +281,6 @@ namespace CalmeVan
             if (fileName != null && fileName != string.Empty)
             {
                 this.Cursor = Cursors.WaitCursor;
-                int numPoints = exportRoi.Width * exportRoi.Height;
                 // Rows are buffered into chunks of about 10 MB of float data (width * 3 floats * 4
                 // bytes per row). For a width of 1280: 10485760/15360 = 682, plus 1 gives 683
                 // lines per chunk.
@@ -368,7 +367,6 @@ namespace CalmeVan
             if (fileName != null && fileName != string.Empty)
             {
                 this.Cursor = Cursors.WaitCursor;
-                int numPoints = exportRoi.Width * exportRoi.Height;
                 // The chunk size here is based on 2 bytes per pixel. For a width of 1280:
                 // 10485760/2560 = 4096, plus 1 gives 4097 lines per chunk.
                 int linesPerStream = 10485760 / (exportRoi.Width * 2) + 1; //10485760 == 10mb
@@ -443,15 +441,12 @@ namespace CalmeVan
         private void tabControl1_KeyUp(object sender, KeyEventArgs e)
         {
             TabControl tc = (TabControl)sender;
-            int tabPageIndex = tc.SelectedIndex;
             string selectedTabText = tc.SelectedTab.Text;
-            List<TabObject> newTabObjs = new List<TabObject>();
             foreach (TabObject to in m_tabObjects)
             {
                 // Forwarding keys to the tab objects first lets them handle the key as well.
                 if (tc.SelectedTab.Contains(to) == true)
                 {
-                    newTabObjs.Add(to);
                     to.TabObject_KeyUp(sender, e);
                 }
             }

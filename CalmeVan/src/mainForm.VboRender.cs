@@ -86,7 +86,6 @@ namespace CalmeVan
             int fromY = renderRoi.Y;
             int fromX = renderRoi.X;
             int y = renderRoi.Y;
-            int heightY = renderRoi.Height;
             int toX = renderRoi.X + renderRoi.Width - 1;
             float inverseWidth = 1.0f / (renderRoi.Width - 1);
             float inverseHeight = 1.0f / (renderRoi.Height - 1);
