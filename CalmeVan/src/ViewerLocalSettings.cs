@@ -90,7 +90,7 @@ namespace CalmeVan
             // GetTempPath already ends with a separator, so the subfolder is appended directly and
             // keeps a trailing backslash.
             m_tempFolder = System.IO.Path.GetTempPath() + @"Lanvovio\3D\";
-            m_roiForm = 0;
+            m_roiForm = (int)pcmRoiType.SQUARE;
             m_roiRadius = 10;
         }
 

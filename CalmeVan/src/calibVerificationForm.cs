@@ -328,7 +328,7 @@ namespace CalmeVan
             helper.infoBox("Calibration verification is done successfully. The current calibration is valid!");
             this.Close();
          }
-         else if (iRet == -61) // the given images are not suitable for verification
+         else if (iRet == (int)cSharpWrapper.e3d_error.eIP_ERR_IMAGES_NOT_SUITABLE) // the given images are not suitable for verification
          {
             m_viewerCfg.api.errorToString(ref err, m_viewerCfg.m_generalSettings.m_errTextMaxLength, ref errLen, iRet, m_viewerCfg.m_generalSettings.m_errTextLang);
             string message = err + "\nThe chosen image(s) are not suitable for verification. Do you want to use other images? \nClick 'Yes' to load new images. Click 'No' to close the verification process";
@@ -337,7 +337,7 @@ namespace CalmeVan
             if (System.Windows.Forms.MessageBox.Show(message, caption, buttons) != DialogResult.Yes)
                this.Close();
          }
-         else if (iRet == -10002) // the calibration may need to be adjusted
+         else if (iRet == (int)cSharpWrapper.e3d_error.eIP_ERR_CALIBRATION_ADJUST) // the calibration may need to be adjusted
          {
             m_viewerCfg.api.errorToString(ref err, m_viewerCfg.m_generalSettings.m_errTextMaxLength, ref errLen, iRet, m_viewerCfg.m_generalSettings.m_errTextLang);
             string message = err + "\nDo you want to adjust and overwrite the current calibration? \nClick 'Yes' to adjust and overwrite the calibration. \nClick 'No' to close the verification process without changing anything.";

@@ -230,13 +230,13 @@ namespace CalmeVan
 								switch (yp_out)
 									{
 									case 0:
-										cPacket.type = 2;
+										cPacket.type = (int)cSharpWrapper.outImgType.OUT_TYPE_DEPTH;
 										break;
 									case 1:
-										cPacket.type = 3;
+										cPacket.type = (int)cSharpWrapper.outImgType.OUT_TYPE_3D_POINTS_XYZ;
 										break;
 									case 2:
-										cPacket.type = 1;
+										cPacket.type = (int)cSharpWrapper.outImgType.OUT_TYPE_RECTIFIED;
 										break;
 									default :
 										helper.errorOccuredBox("unknown output type");

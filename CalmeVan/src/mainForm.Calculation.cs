@@ -273,7 +273,7 @@ namespace CalmeVan
                     
                     ret = m_configuration.api.start();
 
-                    if (ret != 0 && ret != -91)
+                    if (ret != 0 && ret != (int)e3d_error.eIP_ERR_ALREADY_STARTED)
                     {
                         System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawDatabufferPtr));
                         rawDataArray = null;
@@ -308,7 +308,7 @@ namespace CalmeVan
                     {
                         ret = m_configuration.api.setImageMask(rawGrayImgAMaskBufferPtr);
                     }
-                    if (ret != 0  && ret != -91)
+                    if (ret != 0  && ret != (int)e3d_error.eIP_ERR_ALREADY_STARTED)
                     {
                         System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawGrayImgAMaskBufferPtr));
                         m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref rv, ret, m_configuration.m_generalSettings.m_errTextLang);

@@ -30,7 +30,7 @@ namespace CalmeVan
             int tmpRoiForm = _cfg.m_localSettings.m_roiForm;
             int tmpRadius = _cfg.m_localSettings.m_roiRadius;
             // A stored form of 1 means circle. Any other value shows as square.
-            if (tmpRoiForm == 1)
+            if (tmpRoiForm == (int)pcmRoiType.CIRCLE)
             {
                 this.radioButton_square.Checked = false;
                 this.radioButton_circle.Checked = true;
@@ -87,7 +87,7 @@ namespace CalmeVan
             // The combo index is saved directly as the radius. Apply writes the settings to the
             // registry, while Cancel closes without touching m_cfg.
             this.m_cfg.m_localSettings.m_roiRadius = this.comboBox_roiSize.SelectedIndex;
-            this.m_cfg.m_localSettings.m_roiForm = this.radioButton_square.Checked ? 0 : 1;
+            this.m_cfg.m_localSettings.m_roiForm = this.radioButton_square.Checked ? (int)pcmRoiType.SQUARE : (int)pcmRoiType.CIRCLE;
             this.m_cfg.m_localSettings.writeLocalSettingsToRegistry();
             this.Close();
         }
