@@ -28,8 +28,8 @@ public class CImgConfMap{
   {
     if(Path.GetExtension(_packageName) == ".dalvinia")
     {
-      int slashIdx = _packageName.LastIndexOf("_p3d.dalvinia");
-      String packageNameTrunc = _packageName.Substring(0, slashIdx);
+      int suffixIdx = _packageName.LastIndexOf("_p3d.dalvinia");
+      String packageNameTrunc = _packageName.Substring(0, suffixIdx);
       m_componentFilePath = packageNameTrunc + "_confmap.dat";
       if (!File.Exists(m_componentFilePath))
       {
@@ -58,8 +58,8 @@ public class CImgConfMap{
   public Boolean targetFileExists(String _packageName)
   {
     if(Path.GetExtension(_packageName) == ".dalvinia"){
-      int slashIdx = _packageName.LastIndexOf("_p3d.dalvinia");
-      String packageNameTrunc = _packageName.Substring(0, slashIdx);
+      int suffixIdx = _packageName.LastIndexOf("_p3d.dalvinia");
+      String packageNameTrunc = _packageName.Substring(0, suffixIdx);
       m_componentFilePath = packageNameTrunc + "_confmap.dat";
       return File.Exists(m_componentFilePath);
     }

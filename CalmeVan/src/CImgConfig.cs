@@ -18,8 +18,8 @@ public class CImgConfig{
  */
   public Boolean targetFileExists(config3DViewer _configuration, String _packageName){
     if (Path.GetExtension(_packageName) == ".dalvinia"){
-      int slashIdx = _packageName.LastIndexOf("_p3d.dalvinia");
-      String packageNameTrunc = _packageName.Substring(0, slashIdx);
+      int suffixIdx = _packageName.LastIndexOf("_p3d.dalvinia");
+      String packageNameTrunc = _packageName.Substring(0, suffixIdx);
       m_componentFilePath = packageNameTrunc + "_cfg.ini";
       int lastSlashPos = _configuration.api.config.calibrationFile.LastIndexOfAny(new char[] { '\\', '/' });
       String calibFileNameOriginal = _configuration.api.config.calibrationFile.Substring(lastSlashPos + 1);
@@ -35,9 +35,9 @@ public class CImgConfig{
   {
     if (Path.GetExtension(_packageName) == ".dalvinia")
     {
-      int slashIdx = _packageName.LastIndexOf("_p3d.dalvinia");
-      if (slashIdx < 0) return false;
-      String packageNameTrunc = _packageName.Substring(0, slashIdx);
+      int suffixIdx = _packageName.LastIndexOf("_p3d.dalvinia");
+      if (suffixIdx < 0) return false;
+      String packageNameTrunc = _packageName.Substring(0, suffixIdx);
       m_componentFilePath = packageNameTrunc + "_cfg.ini";
       return File.Exists(m_componentFilePath);
     }
@@ -82,15 +82,15 @@ public class CImgConfig{
       try{
         String _cfgFileName = "";
         //Create a temp folder
-	    String _p3d3dTempFilderPath = Path.Combine(Path.GetTempPath(), "Lanvovio", "3D", "TempConfig") + Path.DirectorySeparatorChar;
-	    if (!Directory.Exists(_p3d3dTempFilderPath)){
-	      Directory.CreateDirectory(_p3d3dTempFilderPath);
+	    String tempConfigFolderPath = Path.Combine(Path.GetTempPath(), "Lanvovio", "3D", "TempConfig") + Path.DirectorySeparatorChar;
+	    if (!Directory.Exists(tempConfigFolderPath)){
+	      Directory.CreateDirectory(tempConfigFolderPath);
 	    }
-	    String tempFolderFullPath = Path.GetFullPath(_p3d3dTempFilderPath);
+	    String tempFolderFullPath = Path.GetFullPath(tempConfigFolderPath);
 		using (ZipArchive archive = ZipFile.OpenRead(_packageName)){
 		  foreach (ZipArchiveEntry entry in archive.Entries){
 			if (entry.FullName.EndsWith(".ini", StringComparison.OrdinalIgnoreCase)){
-              String destinationPath = Path.GetFullPath(Path.Combine(_p3d3dTempFilderPath, entry.FullName));
+              String destinationPath = Path.GetFullPath(Path.Combine(tempConfigFolderPath, entry.FullName));
               if (!destinationPath.StartsWith(tempFolderFullPath, StringComparison.OrdinalIgnoreCase)){
                 continue;
               }
@@ -101,7 +101,7 @@ public class CImgConfig{
 			}
 		  }  
 		} 
-	    m_componentFilePath = _p3d3dTempFilderPath + _cfgFileName; 
+	    m_componentFilePath = tempConfigFolderPath + _cfgFileName; 
 	        
 		if (_configuration.api.loadConfig(m_componentFilePath) < 0 && !_isOffline){
 		  return Package3dGlobals.Package3dErr.CfgLoadFailed; 
@@ -122,8 +122,8 @@ public class CImgConfig{
   
   public Package3dGlobals.Package3dErr saveDataTo(config3DViewer _configuration, String _packageName, Boolean _isOffline){
 	if(Path.GetExtension(_packageName) == ".dalvinia"){
-	  int slashIdx = _packageName.LastIndexOf("_p3d.dalvinia");
-      String packageNameTrunc = _packageName.Substring(0, slashIdx);
+	  int suffixIdx = _packageName.LastIndexOf("_p3d.dalvinia");
+      String packageNameTrunc = _packageName.Substring(0, suffixIdx);
       m_componentFilePath = packageNameTrunc + "_cfg.ini"; 
       
       int lastSlashPos = _configuration.api.config.calibrationFile.LastIndexOfAny(new char[] { '\\', '/' });
@@ -139,15 +139,15 @@ public class CImgConfig{
     }
     else{
       try{
-        String _p3d3dTempFilderPath = Path.GetTempPath();
-        _p3d3dTempFilderPath = Path.Combine(_p3d3dTempFilderPath, "Lanvovio", "3D", "TempConfig") + Path.DirectorySeparatorChar;
-	    Directory.CreateDirectory(_p3d3dTempFilderPath);
+        String tempConfigFolderPath = Path.GetTempPath();
+        tempConfigFolderPath = Path.Combine(tempConfigFolderPath, "Lanvovio", "3D", "TempConfig") + Path.DirectorySeparatorChar;
+	    Directory.CreateDirectory(tempConfigFolderPath);
 	    String cfgFileName = Path.GetFileNameWithoutExtension(_packageName) + "_cfg.ini";
-	    String cfgFilePath = _p3d3dTempFilderPath + cfgFileName;
+	    String cfgFilePath = tempConfigFolderPath + cfgFileName;
 		
 		int lastSlashPos = _configuration.api.config.calibrationFile.LastIndexOfAny(new char[] { '\\', '/' });
 	    String calibFileNameOriginal = _configuration.api.config.calibrationFile.Substring(lastSlashPos+1);
-	    m_calibFilePath = _p3d3dTempFilderPath + calibFileNameOriginal;
+	    m_calibFilePath = tempConfigFolderPath + calibFileNameOriginal;
 	    if (_configuration.api.saveCalibration(m_calibFilePath) < 0 && !_isOffline){
 	      return Package3dGlobals.Package3dErr.CalibSaveToTempFailed;
 	    }	

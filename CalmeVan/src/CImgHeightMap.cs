@@ -27,8 +27,8 @@ public class CImgHeightMap{
  */
   public Boolean sourceFileExists(String _packageName){
     if(Path.GetExtension(_packageName) == ".dalvinia"){
-      int slashIdx = _packageName.LastIndexOf("_p3d.dalvinia");
-      String packageNameTrunc = _packageName.Substring(0, slashIdx);
+      int suffixIdx = _packageName.LastIndexOf("_p3d.dalvinia");
+      String packageNameTrunc = _packageName.Substring(0, suffixIdx);
       m_componentFilePath = packageNameTrunc + "_height.tiff";
       if (!File.Exists(m_componentFilePath)){
         m_componentFilePath = packageNameTrunc + "_disp.tiff";
@@ -51,8 +51,8 @@ public class CImgHeightMap{
   
   public Boolean targetFileExists(String _packageName){
     if(Path.GetExtension(_packageName) == ".dalvinia"){
-      int slashIdx = _packageName.LastIndexOf("_p3d.dalvinia");
-      String packageNameTrunc = _packageName.Substring(0, slashIdx);
+      int suffixIdx = _packageName.LastIndexOf("_p3d.dalvinia");
+      String packageNameTrunc = _packageName.Substring(0, suffixIdx);
       m_componentFilePath = packageNameTrunc + "_height.tiff";
       return File.Exists(m_componentFilePath);
     }

@@ -364,7 +364,7 @@ namespace CalmeVan
         {
             // This flag is true only when a mask was loaded and judged usable, and it is passed on
             // to adjustCurrentConfig.
-            bool maskImgWrongSize = false;
+            bool maskImgUsable = false;
 
             if (System.IO.Path.GetExtension(_packageName) == ".dalvinia")
             {
@@ -377,7 +377,7 @@ namespace CalmeVan
 
                         if (m_MaskImg_24bit != null)
                         {
-                            maskImgWrongSize = true;
+                            maskImgUsable = true;
                             // A mask is rejected only when its width differs from imgWidth and it
                             // is also too narrow for offsetImageA + imgWidth. For example, with
                             // imgWidth 1000 and offset 200, a 1100-wide mask is rejected and a
@@ -386,7 +386,7 @@ namespace CalmeVan
                                 && ((_configuration.api.config.offsetImageA + _configuration.api.config.imgWidth) > m_MaskImg_24bit.Width))
                             {
                                 helper.infoBox("Mask image in package has different size than specified in configuration. Full image will be processed");
-                                maskImgWrongSize = false;
+                                maskImgUsable = false;
                             }
                         }
                     }
@@ -413,7 +413,7 @@ namespace CalmeVan
                         }
 
 
-                        int ret = helper.adjustCurrentConfig(ref _lastConfig, _configuration, m_sourceImgA, true, maskImgWrongSize);
+                        int ret = helper.adjustCurrentConfig(ref _lastConfig, _configuration, m_sourceImgA, true, maskImgUsable);
                         // A failed config adjustment is ignored when offline. Online, the source
                         // is released, but the cut images made above are kept.
                         if (_isOffline == false && ret < 0)
@@ -453,7 +453,7 @@ namespace CalmeVan
                         }
 
 
-                        int ret = helper.adjustCurrentConfig(ref _lastConfig, _configuration, m_sourceImgA, true, maskImgWrongSize);
+                        int ret = helper.adjustCurrentConfig(ref _lastConfig, _configuration, m_sourceImgA, true, maskImgUsable);
                         if (_isOffline == false && ret < 0)
                         {
                             helper.disposeBitmap(ref m_sourceImgA);
@@ -542,12 +542,12 @@ namespace CalmeVan
 
                                 if (m_MaskImg_24bit != null)
                                 {
-                                    maskImgWrongSize = true;
+                                    maskImgUsable = true;
                                     if (m_MaskImg_24bit.Width != _configuration.api.config.imgWidth
                                         && ((_configuration.api.config.offsetImageA + _configuration.api.config.imgWidth) > m_MaskImg_24bit.Width))
                                     {
                                         helper.infoBox("Mask image in package has different size than specified in configuration. Full image will be processed");
-                                        maskImgWrongSize = false;
+                                        maskImgUsable = false;
                                     }
                                 }
                             }
@@ -566,7 +566,7 @@ namespace CalmeVan
                                 return Package3dGlobals.Package3dErr.RawImgCreateSubImgFailed;
                             }
 
-                            int ret = helper.adjustCurrentConfig(ref _lastConfig, _configuration, m_sourceImgA, true, maskImgWrongSize);
+                            int ret = helper.adjustCurrentConfig(ref _lastConfig, _configuration, m_sourceImgA, true, maskImgUsable);
                             if (_isOffline == false && ret < 0)
                             {
                                 helper.disposeBitmap(ref m_sourceImgA);
@@ -593,7 +593,7 @@ namespace CalmeVan
                                 return Package3dGlobals.Package3dErr.RawImgCreateSubImgFailed;
                             }
 
-                            int ret = helper.adjustCurrentConfig(ref _lastConfig, _configuration, m_sourceImgA, true, maskImgWrongSize);
+                            int ret = helper.adjustCurrentConfig(ref _lastConfig, _configuration, m_sourceImgA, true, maskImgUsable);
                             if (_isOffline == false && ret < 0)
                             {
                                 helper.disposeBitmap(ref m_sourceImgA);

@@ -301,8 +301,8 @@ namespace CalmeVan
 				m_rectBmp.Clone(new Rectangle(m_startX, m_startY, m_roiWidth, m_roiHeight),
 				m_rectBmp.PixelFormat).Save(path);
 
-				string caption = "The zip-file, in which the vrml-file will be written, exists already. Overwrite?";
-				string message = "Zip file exisiting!";
+				string message = "The zip-file, in which the vrml-file will be written, exists already. Overwrite?";
+				string caption = "Zip file exisiting!";
 				MessageBoxButtons buttons = MessageBoxButtons.YesNo;
 				DialogResult result = DialogResult.No;
 
@@ -310,7 +310,7 @@ namespace CalmeVan
 				// stays No and the second check lets the write go ahead.
 				if (System.IO.File.Exists(_filename + ".zip"))
 				{
-					result = System.Windows.Forms.MessageBox.Show(caption, message, buttons);
+					result = System.Windows.Forms.MessageBox.Show(message, caption, buttons);
 				}
 
 				if (result == DialogResult.Yes||!System.IO.File.Exists(_filename + ".zip"))
@@ -324,8 +324,8 @@ namespace CalmeVan
 						// archive is finalized.
 						using (var archive = new ZipArchive(fileStream, ZipArchiveMode.Create, true))
 						{
-							var readmeEntry = archive.CreateEntry(Path.GetFileName(_filename), CompressionLevel.Optimal);
-							using (var streamToZip = readmeEntry.Open())
+							var vrmlEntry = archive.CreateEntry(Path.GetFileName(_filename), CompressionLevel.Optimal);
+							using (var streamToZip = vrmlEntry.Open())
 							{
 								m_memStream.CopyTo(streamToZip);
 								streamToZip.Close();

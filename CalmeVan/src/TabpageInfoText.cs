@@ -47,31 +47,31 @@ namespace CalmeVan
                 m_distInfo = "Height map gray value : ";
                 // The float map value is scaled to a gray value, so 0.5 gives 128. It is passed to
                 // grayToMm as UInt16.
-                float currentDist = heightMapIn.m_heightmapInFloat[pixelPosY * heightMapIn.width + pixelPosX] * 256.0f;
+                float currentGray = heightMapIn.m_heightmapInFloat[pixelPosY * heightMapIn.width + pixelPosX] * 256.0f;
                 float distMm = -1.0f;
                 Int32 nRes = 0;
                 decimal distMmDeciPoints = 0m;
                 // A gray value of 0 means no measurement. grayToMm is skipped, nRes stays 0 and
                 // distMm stays -1, so the text shows "(No Value)".
-                if (currentDist != 0.0f)
+                if (currentGray != 0.0f)
                 {
-                    nRes = configuration.api.grayToMm( &distMm, (UInt16)currentDist);
+                    nRes = configuration.api.grayToMm( &distMm, (UInt16)currentGray);
                 }
                 if (nRes == 0)
                 {
                     distMmDeciPoints = decimal.Round((decimal)distMm, 3);
                     if (distMmDeciPoints < 0.0m)
                     {
-                        m_distInfo += ((int)currentDist).ToString() + " / (No Value); ";
+                        m_distInfo += ((int)currentGray).ToString() + " / (No Value); ";
                     }
                     else
                     {
-                        m_distInfo += ((int)currentDist).ToString() + ". Distance of current point to camera: " + distMmDeciPoints.ToString() + " mm. ";
+                        m_distInfo += ((int)currentGray).ToString() + ". Distance of current point to camera: " + distMmDeciPoints.ToString() + " mm. ";
                     }
                 }
                 else
                 {
-                    m_distInfo += ((int)currentDist).ToString() + " / --- mm; ";
+                    m_distInfo += ((int)currentGray).ToString() + " / --- mm; ";
                 }
 
                 float tmpDistMm = 0.0f;

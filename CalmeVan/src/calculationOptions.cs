@@ -1721,19 +1721,19 @@ namespace CalmeVan
                     ret = this.m_config.api.setConfig();
                     if ((ret != 0) && (this.m_offlineCalcOption == false))
                     {
-                        string tmp = "";
-                        int tmp2 = 0;
-                        this.m_config.api.errorToString(ref tmp, this.m_config.m_generalSettings.m_errTextMaxLength, ref tmp2, ret, this.m_config.m_generalSettings.m_errTextLang);
-                        helper.errorOccuredBox("Can't read calibration/configuration! ERR:" + ret + ". " + tmp);
+                        string errStr = "";
+                        int writtenBytes = 0;
+                        this.m_config.api.errorToString(ref errStr, this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
+                        helper.errorOccuredBox("Can't read calibration/configuration! ERR:" + ret + ". " + errStr);
                     }
 
                     ret = this.m_config.api.reinitialize();
                     if ((ret != 0) && (this.m_offlineCalcOption == false))
                     {
-                        string tmp = "";
-                        int tmp2 = 0;
-                        this.m_config.api.errorToString(ref tmp, this.m_config.m_generalSettings.m_errTextMaxLength, ref tmp2, ret, this.m_config.m_generalSettings.m_errTextLang);
-                        helper.errorOccuredBox("Can't reinitialize API! ERR:" + ret + ". " + tmp);
+                        string errStr = "";
+                        int writtenBytes = 0;
+                        this.m_config.api.errorToString(ref errStr, this.m_config.m_generalSettings.m_errTextMaxLength, ref writtenBytes, ret, this.m_config.m_generalSettings.m_errTextLang);
+                        helper.errorOccuredBox("Can't reinitialize API! ERR:" + ret + ". " + errStr);
                     }
                     initGuiFromLocalSettings(this.m_config);
                     // After a declined camera change the GUI is filled from the snapshot, matching

@@ -220,7 +220,7 @@ namespace CalmeVan
 							// we have received a control packet
 							controlPacket cPacket = new controlPacket();
 							// test if it is ok
-							Boolean noError = false;
+							Boolean hasError = false;
 							Int32 yp_out = -1;
 							Byte yp_out_c = asyncSocketListener.extractUInt8FromString(s, "TYPE");
 							yp_out = (Int32)yp_out_c;
@@ -240,7 +240,7 @@ namespace CalmeVan
 										break;
 									default :
 										helper.errorOccuredBox("unknown output type");
-										noError = true;
+										hasError = true;
 										break;
 									}
 								}
@@ -249,7 +249,7 @@ namespace CalmeVan
 							if ((cPacket.address = asyncSocketListener.extractUInt64FromString(s, "ADDRESS")) == 0)
 								{
 								helper.errorOccuredBox("unknown address");
-								noError = true;
+								hasError = true;
 								}
 							Trace.WriteLine("ADDRESS(decimal):"+cPacket.address);
 							cPacket.pid = asyncSocketListener.extractUInt32FromString(s, "PID");
@@ -277,11 +277,11 @@ namespace CalmeVan
 							else
 								{
 								helper.errorOccuredBox("wrong PID/ADDRESS sent!");
-								noError = true;
+								hasError = true;
 								}
 
 							// start configuring the viewer and the corresponding tcp/ip connection
-							if ( (noError == false) && (m_cbUpdateFunction != null) )
+							if ( (hasError == false) && (m_cbUpdateFunction != null) )
 								{
 								try
 									{

@@ -162,7 +162,7 @@ namespace CalmeVan
 
             double widthOneSpace = graphic.MeasureString(" ", fm.Font).Width;
             string newSpace = " ";
-            for (double imgWidthTmp = 0; imgWidthTmp + widthOneSpace < start; imgWidthTmp = imgWidthTmp + widthOneSpace)
+            for (double paddingWidth = 0; paddingWidth + widthOneSpace < start; paddingWidth = paddingWidth + widthOneSpace)
             {
                 newSpace += " ";
             }
@@ -828,9 +828,9 @@ namespace CalmeVan
             py_1 = _p3d[startIndex + 1];
             pz_1 = _p3d[startIndex + 2];
 
-            var isZero = px_1 != 0 || py_1 != 0 || pz_1 != 0;
+            var isNonZero = px_1 != 0 || py_1 != 0 || pz_1 != 0;
 
-            return pz_1 >= _zMin && pz_1 <= _zMax && isZero;
+            return pz_1 >= _zMin && pz_1 <= _zMax && isNonZero;
         }
 
         public static bool quadInP3dIsValid(float[] _p3d, int _realWidth, int _realHeight, int _bpp, int _startX, int _startY, int _stepX, int _stepY, float _zMin = float.MinValue, float _zMax = float.MaxValue)
@@ -947,13 +947,13 @@ namespace CalmeVan
             if(spacePos >0)
             {
                 day = _srcStr.Substring(0, spacePos);
-                string tmpChar = _srcStr.Substring(spacePos+1);
+                string monthAndYear = _srcStr.Substring(spacePos+1);
 
-                spacePos = tmpChar.IndexOf(' ');
+                spacePos = monthAndYear.IndexOf(' ');
                 if (spacePos > 0)
                 {
-                    month = tmpChar.Substring(0, 3);
-                    year = tmpChar.Substring(spacePos + 1);
+                    month = monthAndYear.Substring(0, 3);
+                    year = monthAndYear.Substring(spacePos + 1);
                 }
             }
             if(day !="" && month != "" && year != "")
@@ -1445,8 +1445,8 @@ namespace CalmeVan
         public static unsafe string calcHeightDiff(Roi2Compare _roi1, Roi2Compare _roi2, float[] _dispFloat, int _imgWidth, int _imgHeight, config3DViewer _cfg, ref float h1, ref float h2, ref float distance2d, ref float distance3d)
         {
             string str = "";
-            bool tmp1 = _roi1.calcAvgGrayValInRoi(_dispFloat, _imgWidth, _imgHeight);
-            bool tmp2 = _roi2.calcAvgGrayValInRoi(_dispFloat, _imgWidth, _imgHeight);
+            bool roi1HasValues = _roi1.calcAvgGrayValInRoi(_dispFloat, _imgWidth, _imgHeight);
+            bool roi2HasValues = _roi2.calcAvgGrayValInRoi(_dispFloat, _imgWidth, _imgHeight);
             float DmmROI1 = 0;
             float DmmROI2 = 0;
             _cfg.api.grayToMm(&DmmROI1, ((UInt16)(_roi1.m_avgGrayVal * 256.0F)));
@@ -1454,7 +1454,7 @@ namespace CalmeVan
             h1 = DmmROI1;
             h2 = DmmROI2;
 
-            if (tmp1 & tmp2)
+            if (roi1HasValues & roi2HasValues)
             {
                 str = str + "1st area (green) at: [" + _roi1.m_centerX + ", " + _roi1.m_centerY + "]\n";
                 str = str + "2nd area (blue) at: [" + _roi2.m_centerX + ", " + _roi2.m_centerY + "]\n\n";

@@ -241,21 +241,21 @@ namespace CalmeVan
             {
                 if (!m_configuration.m_localSettings.m_hideAxis)
                 {
-                    float lableDividerSteps = m_textRenderer.GetFontSize();
+                    float fontSizeOld = m_textRenderer.GetFontSize();
                     // The label size follows the X extent with a minimum of 8. For example, an
                     // extent of 400 gives 20, and a 3D text height of 2.5.
                     fontSizeForLables = Math.Max(8, ((float)Math.Ceiling(Math.Abs((m_3dModelInfo.maxX - m_3dModelInfo.minX) / 20))));
-                    float fontHeigt = fontSizeForLables / 8;
+                    float fontHeight = fontSizeForLables / 8;
                     // The font is only changed when it differs by more than 3 from the current
                     // size, so small extent changes do not reset the renderer every frame.
-                    if (Math.Abs(lableDividerSteps - fontSizeForLables) > 3)
+                    if (Math.Abs(fontSizeOld - fontSizeForLables) > 3)
                     {
                         m_textRenderer.SetFontSize(fontSizeForLables);
-                        m_textRenderer.Set3dHeight(fontHeigt);
+                        m_textRenderer.Set3dHeight(fontHeight);
                     }
 
                     // Tick marks extend a quarter of the text height above and below the axis.
-                    float textWhiteSpace = fontHeigt / 2;
+                    float textWhiteSpace = fontHeight / 2;
                     double lineUp = textWhiteSpace / 2;
                     double lineDown = -textWhiteSpace / 2;
 

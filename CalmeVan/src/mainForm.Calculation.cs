@@ -157,7 +157,7 @@ namespace CalmeVan
 
             int ret = 0;
             string buffer = "";
-            int rv, iWidth, iHeight, ch, height, confCh, p3dCh;
+            int rv, iWidth, iHeight, ch, heightCh, confCh, p3dCh;
             ulong dataLen, heightDataLen, confDataLen, p3dDataLen;
             BitmapData rawImgAdata, rawImgBData;
             IntPtr rawImgAPtr, rawImgBPtr, rawDataPtr;
@@ -172,7 +172,7 @@ namespace CalmeVan
                 iWidth = -1;
                 iHeight = -1;
                 ch = -1;
-                height = -1;
+                heightCh = -1;
                 confCh = -1;
                 p3dCh = -1;
                 dataLen = 0;
@@ -207,13 +207,13 @@ namespace CalmeVan
                         return false;
                     }
                     rawDataPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(Convert.ToInt32(dataLen));
-                    byte* rawDatabufferPtr = (byte*)rawDataPtr.ToPointer();
+                    byte* rawDataABufferPtr = (byte*)rawDataPtr.ToPointer();
                     byte[] rawDataArray = new byte[dataLen];
                     System.Runtime.InteropServices.Marshal.Copy(rawImgAPtr, rawDataArray, 0, Convert.ToInt32(dataLen));
-                    System.Runtime.InteropServices.Marshal.Copy(rawDataArray, 0, (IntPtr)((void*)rawDatabufferPtr), Convert.ToInt32(dataLen));
+                    System.Runtime.InteropServices.Marshal.Copy(rawDataArray, 0, (IntPtr)((void*)rawDataABufferPtr), Convert.ToInt32(dataLen));
 
                     m_pkg3d.m_imgRaw.m_sourceImgA.UnlockBits(rawImgAdata);
-                    byte* rawDataBufferPtr = null;
+                    byte* rawDataBBufferPtr = null;
                     byte* rawGrayImgAMaskBufferPtr = null;
 
 
@@ -240,10 +240,10 @@ namespace CalmeVan
 
                         rawImgBPtr = rawImgBData.Scan0;
                         rawDataPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(Convert.ToInt32(dataLen));
-                        rawDataBufferPtr = (byte*)rawDataPtr.ToPointer();
+                        rawDataBBufferPtr = (byte*)rawDataPtr.ToPointer();
                         byte[] rawDataBArray = new byte[dataLen];
                         System.Runtime.InteropServices.Marshal.Copy(rawImgBPtr, rawDataBArray, 0, Convert.ToInt32(dataLen));
-                        System.Runtime.InteropServices.Marshal.Copy(rawDataBArray, 0, (IntPtr)((void*)rawDataBufferPtr), Convert.ToInt32(dataLen));
+                        System.Runtime.InteropServices.Marshal.Copy(rawDataBArray, 0, (IntPtr)((void*)rawDataBBufferPtr), Convert.ToInt32(dataLen));
 
                         m_pkg3d.m_imgRaw.m_sourceImgB.UnlockBits(rawImgBData);
                         rawDataBArray = null;
@@ -275,7 +275,7 @@ namespace CalmeVan
 
                     if (ret != 0 && ret != (int)e3d_error.eIP_ERR_ALREADY_STARTED)
                     {
-                        System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawDatabufferPtr));
+                        System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawDataABufferPtr));
                         rawDataArray = null;
                         GC.Collect();
                         m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref rv, ret, m_configuration.m_generalSettings.m_errTextLang);
@@ -283,10 +283,10 @@ namespace CalmeVan
                         throw new Exception("Can't start the calculation!");
                     }
                     
-                    ret = m_configuration.api.setSrcImgPtr(0, rawDatabufferPtr);
+                    ret = m_configuration.api.setSrcImgPtr(0, rawDataABufferPtr);
                     if (ret < 0)
                     {
-                        System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawDatabufferPtr));
+                        System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawDataABufferPtr));
                         rawDataArray = null;
                         GC.Collect();
                         m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref rv, ret, m_configuration.m_generalSettings.m_errTextLang);
@@ -295,10 +295,10 @@ namespace CalmeVan
                     }
                     if (m_configuration.api.config.numCams == 2)
                     {
-                        ret |= m_configuration.api.setSrcImgPtr(1, rawDataBufferPtr);
+                        ret |= m_configuration.api.setSrcImgPtr(1, rawDataBBufferPtr);
                         if (ret < 0)
                         {
-                            System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawDataBufferPtr));
+                            System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawDataBBufferPtr));
                             m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref rv, ret, m_configuration.m_generalSettings.m_errTextLang);
                             errorOccured("Can't set source image(B) pointer! Err:" + ret + ". " + buffer);
                             throw new Exception("Can't set source image(B) pointer!");
@@ -319,7 +319,7 @@ namespace CalmeVan
                     ret |= m_configuration.api.setSrcImgLoaded(0);
                     if (ret < 0)
                     {
-                        System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawDatabufferPtr));
+                        System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawDataABufferPtr));
                         rawDataArray = null;
                         GC.Collect();
                         m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref rv, ret, m_configuration.m_generalSettings.m_errTextLang);
@@ -331,7 +331,7 @@ namespace CalmeVan
                         ret |= m_configuration.api.setSrcImgLoaded(1);
                         if (ret < 0)
                         {
-                            System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawDataBufferPtr));
+                            System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawDataBBufferPtr));
                             m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref rv, ret, m_configuration.m_generalSettings.m_errTextLang);
                             errorOccured("Set source image loaded (2nd camera) failed! Err:" + ret + ". " + buffer);
                             throw new Exception("Set source image loaded(2nd camera) failed!");
@@ -339,17 +339,17 @@ namespace CalmeVan
                         
                         if (!m_configuration.api.blockUntilImageIsLoaded(2))
                         {
-                            System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawDataBufferPtr));
+                            System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawDataBBufferPtr));
                             errorOccured("Blocking (till image is loaded) failed!");
                             throw new Exception("Blocking (till image is loaded) failed!");
                         }
-                        System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawDataBufferPtr));
+                        System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawDataBBufferPtr));
                     }
                     else
                     {
                         if (!m_configuration.api.blockUntilImageIsLoaded(1))
                         {
-                            System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawDatabufferPtr));
+                            System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawDataABufferPtr));
                             rawDataArray = null;
                             GC.Collect();
                             errorOccured("Blocking (till image is loaded) failed!");
@@ -358,7 +358,7 @@ namespace CalmeVan
                     }
                     #endregion
                     //Release the memory for rawData
-                    System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawDatabufferPtr));
+                    System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawDataABufferPtr));
                     rawDataArray = null;
                     GC.Collect();
                     
@@ -374,7 +374,7 @@ namespace CalmeVan
                         m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref ret, rv, m_configuration.m_generalSettings.m_errTextLang);
                         helper.errorOccuredBox("Can't getDestImgInfo for rectified image! ERR:" + rv + ". " + buffer);
                     }
-                    rv = m_configuration.api.getDestImgInfo(outImgType.OUT_TYPE_DEPTH, &iWidth, &iHeight, &height, &heightDataLen); //for Height map
+                    rv = m_configuration.api.getDestImgInfo(outImgType.OUT_TYPE_DEPTH, &iWidth, &iHeight, &heightCh, &heightDataLen); //for Height map
                     if (rv < 0)
                     {
                         m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref ret, rv, m_configuration.m_generalSettings.m_errTextLang);
@@ -503,7 +503,7 @@ namespace CalmeVan
                         }
                         if (rv >= 0)
                         {
-                            rv = updateHeightmapInPkg3d((byte*)dataBufferPtr, m_oriWidth, m_oriHeight, height, m_oriWidth * sizeof(ushort), ref m_pkg3d);
+                            rv = updateHeightmapInPkg3d((byte*)dataBufferPtr, m_oriWidth, m_oriHeight, heightCh, m_oriWidth * sizeof(ushort), ref m_pkg3d);
                         }
                         else
                         {

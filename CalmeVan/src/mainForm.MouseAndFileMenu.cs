@@ -561,7 +561,7 @@ namespace CalmeVan
             string rawFileBoth = "";
 
             string height3dFile = "";
-            string xmlFile = "";
+            string iniFile = "";
             string p3dFile = "";
             string confMapFile = "";
             string calibrationFile = "";
@@ -600,7 +600,7 @@ namespace CalmeVan
 
             colorNameFile = saveBasePath + "_tex.png";
             height3dFile = saveBasePath + "_height.tiff";
-            xmlFile = saveBasePath + "_cfg.ini";
+            iniFile = saveBasePath + "_cfg.ini";
             p3dFile = saveBasePath + "_p3d.dalvinia";
             confMapFile = saveBasePath + "_confmap.dat";
 
@@ -636,7 +636,7 @@ namespace CalmeVan
             // The confidence map file is not part of the overwrite check; it is overwritten
             // silently.
             if (File.Exists(rawFileBoth) || File.Exists(rawFileA) || File.Exists(rawFileB) || File.Exists(colorNameFile) ||
-                File.Exists(height3dFile) || File.Exists(xmlFile) || File.Exists(p3dFile) || File.Exists(calibrationFile))
+                File.Exists(height3dFile) || File.Exists(iniFile) || File.Exists(p3dFile) || File.Exists(calibrationFile))
             {
                 if (MessageBox.Show("Component(s) of the data package already existing. Overwrite the whole data package and proceed ?", "Data package existing !", MessageBoxButtons.YesNo) != DialogResult.Yes)
                 {
@@ -656,7 +656,7 @@ namespace CalmeVan
 
             // saveConfig takes an ANSI C string, so paths with characters outside the ANSI code
             // page may not come through unchanged. The HGlobal memory is not freed here.
-            IntPtr pointr = Marshal.StringToHGlobalAnsi(xmlFile);
+            IntPtr pointr = Marshal.StringToHGlobalAnsi(iniFile);
             sbyte* sb = (sbyte*)pointr.ToPointer();
             ret = m_configuration.api.saveConfig(sb, true);
             if (ret < 0  && !m_offline)
