@@ -918,7 +918,7 @@ namespace CalmeVan
                     return false;
             }
 
-            float imgScaleFactorToScreen = -1, screenScaleToRoiSreenWidth = -1, aboveRoiScreenWidth = 0.0F, leftRoiScreenWidth = 0.0F, emtpyAreaAboveScreenWidth = 0.0F, emtpyAreaLeftScreenWidth = 0.0F;
+            float imgScaleFactorToScreen = -1, screenScaleToRoiScreenWidth = -1, aboveRoiScreenWidth = 0.0F, leftRoiScreenWidth = 0.0F, emptyAreaAboveScreenWidth = 0.0F, emptyAreaLeftScreenWidth = 0.0F;
             int startValidX = 0, startValidY = 0, endValidX, endValidY = pictureBoxBitmapResult.ClientSize.Width;
             bool validPosition = false;
             bool hasWhiteSpaceHorizontally = false, hasWhiteSpaceVertically = false;
@@ -930,10 +930,10 @@ namespace CalmeVan
             float horiRatio = 1.0F * pictureBoxBitmapResult.ClientSize.Width / width;
             if (RelRatio < horiRatio)
             {
-                screenScaleToRoiSreenWidth = pictureBoxBitmapResult.ClientSize.Height * 1f / height;
+                screenScaleToRoiScreenWidth = pictureBoxBitmapResult.ClientSize.Height * 1f / height;
                 imgScaleFactorToScreen = pictureBoxBitmapResult.ClientSize.Height * 1f / m_imgObj.m_img_Origin.Height;
                 aboveRoiScreenWidth = (pictureBoxBitmapResult.ClientSize.Width - m_imgObj.m_img_Origin.Width * imgScaleFactorToScreen) / 2.0f;
-                emtpyAreaAboveScreenWidth = (pictureBoxBitmapResult.ClientSize.Width - m_imgZoomRoi.Width * screenScaleToRoiSreenWidth) / 2.0f;
+                emptyAreaAboveScreenWidth = (pictureBoxBitmapResult.ClientSize.Width - m_imgZoomRoi.Width * screenScaleToRoiScreenWidth) / 2.0f;
 
                 // Marks which axis has the bands, so the range check below tests only the banded
                 // axis.
@@ -941,10 +941,10 @@ namespace CalmeVan
             }
             else
             {
-                screenScaleToRoiSreenWidth = pictureBoxBitmapResult.ClientSize.Width * 1f / width;
+                screenScaleToRoiScreenWidth = pictureBoxBitmapResult.ClientSize.Width * 1f / width;
                 imgScaleFactorToScreen = pictureBoxBitmapResult.ClientSize.Width * 1f / m_imgObj.m_img_Origin.Width;
                 leftRoiScreenWidth = (pictureBoxBitmapResult.ClientSize.Height - m_imgObj.m_img_Origin.Height * imgScaleFactorToScreen) / 2.0f;
-                emtpyAreaLeftScreenWidth = (pictureBoxBitmapResult.ClientSize.Height - m_imgZoomRoi.Height * screenScaleToRoiSreenWidth) / 2.0f;
+                emptyAreaLeftScreenWidth = (pictureBoxBitmapResult.ClientSize.Height - m_imgZoomRoi.Height * screenScaleToRoiScreenWidth) / 2.0f;
 
                 hasWhiteSpaceVertically = true;
             }
@@ -953,16 +953,16 @@ namespace CalmeVan
             // m_imgZoomRoi.
             if (!m_ImgRoi_IsValid)
             {
-                emtpyAreaAboveScreenWidth = aboveRoiScreenWidth;
-                emtpyAreaLeftScreenWidth = leftRoiScreenWidth;
+                emptyAreaAboveScreenWidth = aboveRoiScreenWidth;
+                emptyAreaLeftScreenWidth = leftRoiScreenWidth;
             }
 
             // Ceiling and Floor keep the valid screen range inside the drawn image, so its edge
             // pixels count as inside.
-            startValidX = (int)Math.Ceiling(emtpyAreaAboveScreenWidth);
-            startValidY = (int)Math.Ceiling(emtpyAreaLeftScreenWidth);
-            endValidX = (int)Math.Floor(pictureBoxBitmapResult.ClientSize.Width - emtpyAreaAboveScreenWidth);
-            endValidY = (int)Math.Floor(pictureBoxBitmapResult.ClientSize.Height - emtpyAreaLeftScreenWidth);
+            startValidX = (int)Math.Ceiling(emptyAreaAboveScreenWidth);
+            startValidY = (int)Math.Ceiling(emptyAreaLeftScreenWidth);
+            endValidX = (int)Math.Floor(pictureBoxBitmapResult.ClientSize.Width - emptyAreaAboveScreenWidth);
+            endValidY = (int)Math.Floor(pictureBoxBitmapResult.ClientSize.Height - emptyAreaLeftScreenWidth);
             correctedOffsetX = startValidX; correctedOffsetY = startValidY;
 
             // With adjustToBorders, a point in a band is pulled onto the image edge. modMouseX and
@@ -978,10 +978,10 @@ namespace CalmeVan
 
             if (m_ImgRoi_IsValid)
             {
-                pixelPosX = (int)((mouseX - emtpyAreaAboveScreenWidth) / screenScaleToRoiSreenWidth + m_imgZoomRoi.X);
-                pixelPosY = (int)((mouseY - emtpyAreaLeftScreenWidth) / screenScaleToRoiSreenWidth + m_imgZoomRoi.Y);
-                correctedOffsetX = (int)(startValidX + mouseX - emtpyAreaAboveScreenWidth);
-                correctedOffsetY = (int)(startValidY + mouseY - emtpyAreaLeftScreenWidth);
+                pixelPosX = (int)((mouseX - emptyAreaAboveScreenWidth) / screenScaleToRoiScreenWidth + m_imgZoomRoi.X);
+                pixelPosY = (int)((mouseY - emptyAreaLeftScreenWidth) / screenScaleToRoiScreenWidth + m_imgZoomRoi.Y);
+                correctedOffsetX = (int)(startValidX + mouseX - emptyAreaAboveScreenWidth);
+                correctedOffsetY = (int)(startValidY + mouseY - emptyAreaLeftScreenWidth);
             }
             else
             {
