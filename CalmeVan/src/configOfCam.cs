@@ -104,7 +104,8 @@ namespace CalmeVan
              */
             m_camera = CS_API.CS_API.InitCsCameraIf(@"..\data\cydetor_config");
             // When initialization fails, m_camera stays null and the combo box stays empty.
-            // Auto-detect then finds no camera, and load or save fails on an index of -1.
+            // Auto-detect then finds no camera, and load or save reports that no connection is
+            // selected.
             if (m_camera == null)
             {
                 label_exec_res.Text = "CYDETOR initialization failed!";
@@ -385,6 +386,12 @@ namespace CalmeVan
             String err_text = "";
             Int32 err_textLen = 0;
 
+            if (idx < 0)
+            {
+                label_exec_res.Text = "Loading failed! No camera connection selected.";
+                return;
+            }
+
             this.Enabled = false;
 
             // The delegate captures idx, so the connection selected at the time of the click is
@@ -431,6 +438,12 @@ namespace CalmeVan
             String err_text = "";
             Int32 err_textLen = 0;
 
+
+            if (idx < 0)
+            {
+                label_exec_res.Text = "Saving failed! No camera connection selected.";
+                return;
+            }
 
             this.Enabled = false;
             ProgressbarFormWithBgworker task = new ProgressbarFormWithBgworker("Saving config to camera",

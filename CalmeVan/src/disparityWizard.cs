@@ -102,8 +102,11 @@ namespace CalmeVan
 
 
 			// Setting Value fires the ValueChanged handlers, which already enforce lower < upper.
-			lowerDisparityScrollbar.Value = _originDStart;
+			// The lower bar goes to its minimum first, so neither start is clamped by the value
+			// the other bar had before.
+			lowerDisparityScrollbar.Value = lowerDisparityScrollbar.Minimum;
 			upperDisparityScrollbar.Value = _originDEnd;
+			lowerDisparityScrollbar.Value = _originDStart;
 
 			// init pfotos
 			rectPictPreview.Image = m_reducedRectifiedImageWithPlane;

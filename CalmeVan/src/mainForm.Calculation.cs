@@ -190,6 +190,7 @@ namespace CalmeVan
                     {
                         m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref ret, rv, m_configuration.m_generalSettings.m_errTextLang);
                         errorOccured("Can't set SrcImageInfo ! Err:" + rv + ". " + buffer);
+                        m_pkg3d.m_imgRaw.m_sourceImgA.UnlockBits(rawImgAdata);
                         return false;
                     }
                     // set raw image color channel to BGR 
@@ -198,6 +199,7 @@ namespace CalmeVan
                     {
                         m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref ret, rv, m_configuration.m_generalSettings.m_errTextLang);
                         errorOccured("Can't set SrcImge channel order ! Err:" + rv + ". " + buffer);
+                        m_pkg3d.m_imgRaw.m_sourceImgA.UnlockBits(rawImgAdata);
                         return false;
                     }
                     rawImgAPtr = rawImgAdata.Scan0;
@@ -227,6 +229,7 @@ namespace CalmeVan
                         {
                             m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref ret, rv, m_configuration.m_generalSettings.m_errTextLang);
                             errorOccured("Can't set SrcImageInfo ! Err:" + rv + ". " + buffer);
+                            m_pkg3d.m_imgRaw.m_sourceImgB.UnlockBits(rawImgBData);
                             return false;
                         }
                         // set raw image color channel to BGR 
@@ -235,6 +238,7 @@ namespace CalmeVan
                         {
                             m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref ret, rv, m_configuration.m_generalSettings.m_errTextLang);
                             errorOccured("Can't set SrcImge channel order ! Err:" + rv + ". " + buffer);
+                            m_pkg3d.m_imgRaw.m_sourceImgB.UnlockBits(rawImgBData);
                             return false;
                         }
 
@@ -405,6 +409,8 @@ namespace CalmeVan
                         m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref ret, rv, m_configuration.m_generalSettings.m_errTextLang);
                         helper.errorOccuredBox("getNextImgBlocking failed! ERR:" + rv + ". " + buffer);
                     }
+                    // The mask buffer is released once the calculation has ended.
+                    System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)rawGrayImgAMaskBufferPtr));
                     if (m_configuration.api.config.doCalcRectifiedImage == true)
                     {
                         rawDataPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(new IntPtr((Int64)dataLen));
@@ -436,7 +442,7 @@ namespace CalmeVan
                             m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref ret, rv, m_configuration.m_generalSettings.m_errTextLang);
                             helper.errorOccuredBox("Can't get rectified image from CS-3D-Api! ERR:" + rv + ". " + buffer);
                         }
-                        System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)dataBufferPtr));
+                        System.Runtime.InteropServices.Marshal.FreeHGlobal(rawDataPtr);
 
                     }
                     else
@@ -477,7 +483,7 @@ namespace CalmeVan
                                 m_configuration.m_generalSettings.m_errTextLang);
                             helper.errorOccuredBox("Can't get rectified image (B) from CS-3D-Api! ERR:" + rv + ". " + buffer);
                         }
-                        System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)dataBufferPtr));
+                        System.Runtime.InteropServices.Marshal.FreeHGlobal(rawDataPtr);
                     }
                     else
                     {
@@ -514,7 +520,7 @@ namespace CalmeVan
                                 rv, m_configuration.m_generalSettings.m_errTextLang);
                             helper.errorOccuredBox("getLastImage (disp) failed! ERR:" + rv + ". " + buffer);
                         }
-                        System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)dataBufferPtr));
+                        System.Runtime.InteropServices.Marshal.FreeHGlobal(rawDataPtr);
                     }
                     else
                     {
@@ -547,7 +553,7 @@ namespace CalmeVan
                             m_configuration.api.errorToString(ref buffer, m_configuration.m_generalSettings.m_errTextMaxLength, ref ret, rv, m_configuration.m_generalSettings.m_errTextLang);
                             helper.errorOccuredBox("getLastImage (confidence map) failed! ERR:" + rv + ". " + buffer);
                         }
-                        System.Runtime.InteropServices.Marshal.FreeHGlobal((IntPtr)((void*)dataBufferPtr));
+                        System.Runtime.InteropServices.Marshal.FreeHGlobal(rawDataPtr);
                     }
                     else
                     {

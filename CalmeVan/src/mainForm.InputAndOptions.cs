@@ -611,8 +611,8 @@ namespace CalmeVan
                                     ret = m_configuration.api.getDestImgInfo(outImgType.outDispRect, &wid, &high, &dist, &buf_size);
                                     ret = m_configuration.api.getNextImgBlocking(m_configuration.m_localSettings.m_timeoutInSec * 1000);
 
-                                    // getLastImage may repoint curImgTmpPtr, and the pointer it
-                                    // then holds is what gets freed below.
+                                    // getLastImage may repoint curImgTmpPtr, so the buffer
+                                    // allocated here (tempPtr2) is what gets freed below.
                                     IntPtr tempPtr2 = Marshal.AllocHGlobal((IntPtr)((Int64)(buf_size)));
                                     byte* curImgTmpPtr = (byte*)tempPtr2.ToPointer();
                                     ret = m_configuration.api.getLastImage(outImgType.outDispRect, &curImgTmpPtr);
@@ -647,7 +647,7 @@ namespace CalmeVan
                                         m_configuration.api.setConfig();
                                     }
 
-                                    Marshal.FreeHGlobal(((IntPtr)(void*)curImgTmpPtr));
+                                    Marshal.FreeHGlobal(tempPtr2);
                                 }
 
                             }

@@ -46,6 +46,12 @@ namespace CSAPI.Tests
             return ((Label)typeof(configOfCam).GetField("label_exec_res", Private).GetValue(dialog)).Text;
         }
 
+        static string execute(configOfCam dialog)
+        {
+            typeof(configOfCam).GetMethod("btn_cfgOfCam_execute_Click", Private).Invoke(dialog, new object[] { null, EventArgs.Empty });
+            return ((Label)typeof(configOfCam).GetField("label_exec_res", Private).GetValue(dialog)).Text;
+        }
+
         [Fact]
         public void SearchShowsTheConnectedCameras()
         {
@@ -69,6 +75,9 @@ namespace CSAPI.Tests
 
             Assert.Equal("CYDETOR initialization failed!", ((Label)typeof(configOfCam).GetField("label_exec_res", Private).GetValue(dialog)).Text);
             Assert.StartsWith("No camera found!", search(dialog, true));
+            // nothing to load from or save to: reported, not thrown from the worker
+            Assert.Equal("Loading failed! No camera connection selected.", execute(dialog));
+            Assert.Equal("Saving failed! No camera connection selected.", execute(new configOfCam(ref cfg, false, false)));
         }
 
         [Fact]

@@ -214,15 +214,25 @@ namespace Calculation.Tests
         public void HeightRangeWizardFromOptionsRecalculatesWithinTheChosenRange()
         {
             mainForm v = loadAndCalculatePair();
-            Ui.Scripts["calculationOptions"] = f => Ui.Field<Button>(f, "executeDisparityWizard").PerformClick();
+            Ui.Scripts["calculationOptions"] = f =>
+            {
+                Ui.Field<NumericUpDown>(f, "dispStartUD").Value = 4;
+                Ui.Field<NumericUpDown>(f, "dispEndUD").Value = 16;
+                Ui.Field<Button>(f, "executeDisparityWizard").PerformClick();
+            };
+            int startLower = 0, startUpper = 0;
             Ui.Scripts["disparityWizard"] = f =>
             {
+                startLower = Ui.Field<HScrollBar>(f, "lowerDisparityScrollbar").Value;
+                startUpper = Ui.Field<HScrollBar>(f, "upperDisparityScrollbar").Value;
                 Ui.Field<HScrollBar>(f, "lowerDisparityScrollbar").Value = 2;
                 Ui.Field<HScrollBar>(f, "upperDisparityScrollbar").Value = 10;
                 Ui.Field<Button>(f, "ApplyChangesAndClose").PerformClick();
             };
             click(v, "optionsToolStripMenuItem");
             Assert.Empty(Ui.SeenNow());
+            // the wizard opens on the range the calculation used
+            Assert.Equal(new[] { 4, 16 }, new[] { startLower, startUpper });
             Assert.Equal(new[] { 2, 10 }, new[] { cfg(v).api.config.dStart, cfg(v).api.config.dEnd });
             Assert.True(share(v, Shift, 2, 10) > 0.9);
         }
